@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+
+namespace SelreLin.Model.AppModel.WT.Match.Relationships
+{
+    /// <summary>
+    /// Away competitor reference as public fields, not properties.
+    /// </summary>
+    public class RACData
+    {
+        [JsonProperty(Order = 1)]
+        public string type;
+        [JsonProperty(Order = 2)]
+        public string id;
+    }
+}

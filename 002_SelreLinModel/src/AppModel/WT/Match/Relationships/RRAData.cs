@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+
+namespace SelreLin.Model.AppModel.WT.Match.Relationships
+{
+    /// <summary>
+    /// Referee assignment reference: type tag, then id.
+    /// </summary>
+    public class RRAData
+    {
+        [JsonProperty(Order = 1)]
+        public string type { get; set; }
+        [JsonProperty(Order = 2)]
+        public string id { get; set; }
+    }
+}
