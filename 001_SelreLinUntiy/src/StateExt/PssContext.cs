@@ -1,5 +1,4 @@
 using SelreLin.Untiy.Enum;
-using SelreLin.Untiy.WcfExt;
 using System;
 using System.IO.Ports;
 using System.Windows.Controls;

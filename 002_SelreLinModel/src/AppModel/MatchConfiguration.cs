@@ -1,4 +1,3 @@
-using HandyControl.Controls;
 
 namespace SelreLin.Model.AppModel
 {

@@ -1,5 +1,4 @@
 using System;
-using HandyControl.Data;
 
 namespace SelreLin.Model.AppModel
 {

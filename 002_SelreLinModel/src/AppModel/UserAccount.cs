@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SelreLin.Model.LoginModel;
-using log4net;
 
 namespace SelreLin.Model.AppModel
 {

@@ -1,4 +1,5 @@
 using SelreLin.Data.Core.IDataService;
+using BrataVik.Data.Core.IDataService;
 using SelreLin.Data.Core.DataProvider;
 using SelreLin.Model.DataContext;
 using System.Data;
