@@ -11,7 +11,6 @@ using SelreLin.Untiy;
 using System.Windows.Markup;
 using System.Media;
 using log4net;
-using MahApps.Metro.Controls.Dialogs;
 using SelreLin.UI;
 using SelreLin.Model;
 using SelreLin.Model.AppModel;

@@ -1,12 +1,7 @@
-using DMSkin.Core;
-using ExcelData.Business;
-using SelreLin.Business;
 using SelreLin.Communication;
 using SelreLin.Model;
-using SelreLin.Model.DataModel;
 using SelreLin.UI;
 using SelreLin.Untiy;
-using SelreLin.Untiy.EventArgs;
 using log4net.Appender;
 using Microsoft.Practices.Unity;
 using System.Collections.Concurrent;

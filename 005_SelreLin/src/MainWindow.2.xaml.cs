@@ -1,6 +1,5 @@
 using SelreLin.IMatchService;
 using SelreLin.Model;
-using SelreLin.ModelCMT;
 using SelreLin.UI.MatchManagerWindow;
 using Microsoft.Practices.Unity;
 using System;
@@ -11,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Media.Imaging;
 using System.Windows.Media;
 using System.Drawing;
-using DMSkin.Bipupu;
 using Image2 = System.Windows.Controls.Image;
 using SelreLin.Untiy;
 using SelreLin.UI.EquTestWindow;

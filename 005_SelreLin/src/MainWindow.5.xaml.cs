@@ -1,24 +1,9 @@
-using DMSkin.Win32;
 using SelreLin.Device;
-using SelreLin.Device.Port;
-using SelreLin.Device.Port.Channel;
-using SelreLin.Device.Port.Rule;
 using SelreLin.IMatchService;
 using SelreLin.Model.AppModel;
-using SelreLin.Model.AppModel.External.WT;
-using SelreLin.Model.AppModel.Internal.Enum;
 using SelreLin.Model.AppModel.WT;
 using SelreLin.Model.AppModel.WT.Enum;
-using SelreLin.MultiMonitorUtil;
-using SelreLin.Repository.Hasuu;
-using SelreLin.Service.MatchService.Match.Info;
-using SelreLin.Service.MatchService.Match.OutData;
-using SelreLin.Service.MatchService.Match.Port;
-using SelreLin.Service.MatchService.Match.Port.Channel;
-using SelreLin.Service.PSSService;
-using SelreLin.Single;
 using SelreLin.Untiy;
-using SelreLin.Untiy.CommonExt;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
@@ -31,11 +16,9 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
-using SelreLin.Data.Model;
 using Path = System.IO.Path;
 using System.Management.Instrumentation;
 using System.Windows.Threading;
-using SelreLin.Model.AppModel.Info;
 using Microsoft.Win32;
 
 namespace SelreLin

@@ -15,7 +15,6 @@ using Point = System.Drawing.Point;
 using Timer = System.Timers.Timer;
 using TimeType = SelreLin.Untiy.Enum.PssEnum.TimeType;
 
-using DMSkin.Metro.Controls;
 
 using Microsoft.Practices.Unity;
 
@@ -24,46 +23,20 @@ using json = Newtonsoft.Json;
 
 using SelreLin.Communication;
 using SelreLin.Data.Core;
-using SelreLin.Data.Core.DAO;
-using SelreLin.Data.Core.DAO.Impl;
 using SelreLin.IMatchService;
 using SelreLin.Model;
 using SelreLin.Model.AppModel;
-using SelreLin.Model.AppModel.Match.Enum;
-using SelreLin.Model.AppModel.New;
-using SelreLin.Model.AppModel.Pss;
 using SelreLin.Model.AppModel.WT.Enum;
 using SelreLin.MatchService;
-using SelreLin.MatchService.Impl.SFMS;
-using SelreLin.MatchService.Impl.SFMS.Dto.Match;
-using SelreLin.MatchService.Impl.SFMS.Dto.Pss;
-using SelreLin.MatchService.MatchDevice;
-using SelreLin.MatchService.MatchDevice.Dto;
-using SelreLin.MatchService.MatchDevice.MatchData;
-using SelreLin.MatchService.MatchJudgement;
-using SelreLin.MatchService.MatchJudgement.PSS;
-using SelreLin.MatchService.MatchUtil;
-using SelreLin.MatchService.ProjectSpecialAction;
-using SelreLin.MatchService.Services;
-using SelreLin.MatchService.Services.IGameRefereeService;
 using SelreLin.Untiy;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
 using SelreLin.Untiy.LogExt;
-using SelreLin.UISkinModel;
-using SelreLin.MatchService.Impl.Zeni;
-using SelreLin.MatchService.MatchAchievement;
-using SelreLin.MatchService.WT;
 using Key = System.Windows.Input.Key;
 using log4net;
 using System.Drawing;
 using Color = System.Windows.Media.Color;
-using SelreLin.UISkinModel.Style.Toast;
-using HSelreLin.UISkinModel.TechnicalReviewcationSkin;
-using SelreLin.MatchService.ListenerManager.AcceptDevice;
-using SelreLin.MatchService.ListenerManager.AcceptDevice.BodyDatas;
-using SelreLin.MatchService.ListenerManager.AcceptDevice.HeadDatas;
 
 #endregion
 

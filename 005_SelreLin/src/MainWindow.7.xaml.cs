@@ -6,7 +6,6 @@ using SelreLin.Untiy.EventExt;
 using SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
-using MahApps.Metro.Controls;
 using System;
 using System.ComponentModel;
 using System.Windows;

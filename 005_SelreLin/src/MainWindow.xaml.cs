@@ -13,8 +13,6 @@ using System.Windows.Threading;
 using log4net;
 using log4net.Appender;
 using SelreLin.Device;
-using SelreLin.Device.Protocol;
-using SelreLin.Device.SerialPort;
 using SelreLin.IMatchService;
 using SelreLin.Model;
 using SelreLin.MatchService;
@@ -23,30 +21,15 @@ using Microsoft.Practices.Unity.Configuration;
 using SelreLin.Untiy;
 using System.Windows.Controls.Primitives;
 using SelreLin.UI;
-using SelreLin.Setting;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.StateExt;
-using SelreLin.Untiy.Utils.Http;
 using SelreLin.Data.Core;
-using SelreLin.Untiy.Utils;
-using SelreLin.Untiy.StateExt.Sorteo;
 using ActionProp = SelreLin.Untiy.Enum.ActionProp;
-using SelreLin.Data.Core.Model;
-using SelreLin.Untiy.StateExt.Orchestrator;
-using ClassLibrary.HardwareMonitoring;
-using PowerLiDector;
-using SelreLin.Untiy.Simulator;
-using SelreLin.Communication.MessageStructWebsocket;
-using SelreLin.Communication.WebClient;
-using SelreLin.MessageStructForDataAPI;
 using SelreLin.Untiy.Enum;
 using System.Data.SQLite;
 
 
 using System.Windows.Forms;
-using SelreLin.ResultUpload;
-using MahApps.Metro;
-using MahApps.Metro.Controls;
 
 namespace SelreLin
 {

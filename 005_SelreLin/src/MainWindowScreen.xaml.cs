@@ -13,7 +13,6 @@ using SelreLin.Data;
 using SelreLin.Model;
 using System.Threading;
 using SelreLin.Untiy;
-using SelreLin.Data.Services;
 using SelreLin.Untiy.UtilsExt;
 using System.Windows.Data;
 using DMSkin;

@@ -3,7 +3,6 @@ using SelreLin.Model.AppModel;
 using SelreLin.Model.LoginModel;
 using SelreLin.Untiy;
 using SelreLin.Untiy.UtilsExt;
-using MahApps.Metro.Controls;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using SelreLin.ConfigFile;
 using SelreLin.Model.AppModel;
-using SelreLin.Untiy.CommunicationMsgExt;
 using System.Data;
 using System.Management;
 using SelreLin.Data.Core.IDataService;

@@ -9,7 +9,6 @@ using SelreLin.IMatchService;
 using SelreLin.Model.AppModel;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
-using SelreLin.Untiy.ApiExt;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy;
 using System.Windows.Controls;

@@ -2,7 +2,6 @@ using SelreLin.ConfigFile;
 using System;
 using System.Linq;
 using SelreLin.IMatchService;
-using SelreLin.Untiy.ApiExt;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy;
 using SelreLin.Model.AppModel;

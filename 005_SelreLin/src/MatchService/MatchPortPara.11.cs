@@ -9,15 +9,12 @@ using System.Windows.Media;
 
 using System.Windows.Media.Animation;
 using Newtonsoft.Json;
-using SelreLin.Communication.PortSerialPortLib;
 
 using System.Media;
 using SelreLin.Model;
-using MahApps.Metro.Controls;
 using SelreLin.Untiy.UtilsExt;
 using SelreLin.Untiy.StateExt;
 using System.Windows.Controls;
-using SelreLin.Untiy.SoundExt;
 using SelreLin.Communication.SerialPortContext;
 using SelreLin.IMatchService;
 

@@ -1,23 +1,15 @@
 using DMSkin;
-using DMSkin.Core;
-using SelreLin.ArbitrationService;
 using SelreLin.Communication;
 using SelreLin.Communication.SerialPortContext;
 using SelreLin.Config;
 using SelreLin.Device;
 using SelreLin.IMatchService;
 using SelreLin.Model.AppModel;
-using SelreLin.Model.AppModel.Public;
 using SelreLin.Model.AppModel.WT;
-using SelreLin.Model.AppModel.WT.UIWidth;
-using SelreLin.Model.Config;
-using SelreLin.Model.DbModel;
-using SelreLin.MUtils;
 using SelreLin.Untiy;
 using SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
-using MahApps.Metro.Controls;
 using Microsoft.Practices.Unity;
 using Newtonsoft.Json;
 using NPOI.POIFS.Storage;
@@ -30,7 +22,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using WT_MatchAction = SelreLin.Model.AppModel.WT.Enum.MatchAction;
-using static SelreLin.Communication.EquipmentService;
 
 namespace SelreLin.MatchService
 {

@@ -1,8 +1,6 @@
 using SelreLin.Communication.SerialPortContext;
 using SelreLin.IMatchService;
 using SelreLin.Model.AppModel;
-using SelreLin.Model.Configuration;
-using SelreLin.Model.Utils;
 using SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
@@ -13,11 +11,8 @@ using System.Media;
 using System.Windows;
 using SelreLin.Device;
 using System.Windows.Media;
-using SelreLin.Data.BLL;
-using SelreLin.Model.DBModel;
 using SelreLin.MatchService;
 using DMSkin;
-using static SelreLin.Model.Configuration.DeviceInitiaConfiguration;
 using SelreLin.Model.AppModel.WT.Enum;
 
 namespace SelreLin.MatchService

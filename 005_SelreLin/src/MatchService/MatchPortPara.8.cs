@@ -1,6 +1,5 @@
 using SelreLin.Communication.SerialPortContext;
 using SelreLin.IMatchService;
-using SelreLin.Model.Mat;
 using SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;

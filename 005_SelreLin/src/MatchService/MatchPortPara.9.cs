@@ -1,5 +1,4 @@
 using SelreLin.Communication;
-using SelreLin.Data.Core.Model;
 using SelreLin.IMatchService;
 using SelreLin.Model;
 using SelreLin.Untiy;

@@ -9,20 +9,16 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Media;
-using SelreLin.ComProc;
-using SelreLin.Core;
 using SelreLin.Device;
 using SelreLin.Model;
 using SelreLin.SerialPortContext;
 using SelreLin.UI.EquTestWindow;
-using SelreLin.UI.RefereeMatchWindow;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
 using SelreLin.Communication.SerialPortContext;
 using SelreLin.IMatchService;
-using SelreLin.Untiy.Interface;
 
 namespace SelreLin.MatchService
 {

@@ -1,6 +1,5 @@
 using SelreLin.Model;
 using SelreLin.Untiy;
-using Lark.Taekwondo.Comm.Serial;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using SelreLin.Controls.Full;
 using SelreLin.Untiy;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;

@@ -2,7 +2,6 @@ using SelreLin.Data.Core.DataService;
 using SelreLin.Data.Core.DataProvider;
 using System.Data.SQLite;
 using System.Data.Common;
-using SelreLin.Init;
 using SelreLin.Model.AppModel;
 using System;
 using System.Windows;
@@ -11,15 +10,10 @@ using SelreLin.Model.AppModel.WT.Enum;
 using SelreLin.Model.AppModel.WT;
 using System.Windows.Media;
 using SelreLin.Communication;
-using SelreLin.Untiy.CommandExt.Broadcast.Info;
-using SelreLin.Untiy.CommandExt.Broadcast;
-using SelreLin.Untiy.CommandExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.UtilsExt;
 using SelreLin.Device;
-using SelreLin.Model.DbModel;
-using SelreLin.Data.Core.DbTable;
 using SelreLin.Untiy.LogExt;
 namespace SelreLin.UI
 {

@@ -1,4 +1,3 @@
-using SelreLin.Data.Utility;
 using SelreLin.Untiy;
 using SelreLin.Untiy.UtilsExt;
 using System;
@@ -10,19 +9,11 @@ using SelreLin.Model.AppModel;
 using SelreLin.Device;
 using System.Windows.Media;
 using System.Management;
-using SelreLin.Model.Communication;
-using SelreLin.Model.Communication.Events;
-using SelreLin.Service;
 using System.Windows.Controls;
-using SelreLin.Model.Application;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Model.AppModel.WT;
 using SelreLin.Model.AppModel.WT.Enum;
 using System.Windows.Media.Animation;
-using SelreLin.Model.Hardware;
-using SelreLin.Data.Repository;
-using SelreLin.Publisher;
-using SelreLin.Device.EvokeMethodDevice;
 
 namespace SelreLin.UI
 {

@@ -13,10 +13,7 @@ namespace SelreLin.UI {
     using System.Windows.Media.Media3D;
     using System.Windows.Media.TextFormatting;
     using SelreLin.Model.AppModel;
-    using SelreLin.Model.AppModel.Judge;
     using SelreLin.Model.AppModel.WT.Enum;
-    using SelreLin.Untiy.Infrastructure;
-    using SelreLin.Untiy.Setting;
     using SelreLin.Untiy.StateExt;
     using SelreLin.Untiy.UtilsExt;
     using Microsoft.Practices.Unity;

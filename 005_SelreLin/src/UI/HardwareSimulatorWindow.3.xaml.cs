@@ -1,14 +1,10 @@
 using SelreLin.Data.Core;
-using SelreLin.Data.Report;
-using SelreLin.Model.AEntity;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.AppModel.WT;
 using SelreLin.Model.AppModel.WT.Enum;
-using SelreLin.Model.FileFormat;
 using SelreLin.Untiy;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
-using MahApps.Metro.Controls;
 using Microsoft.Win32;
 using NPOI.XSSF.UserModel;
 using Newtonsoft.Json;

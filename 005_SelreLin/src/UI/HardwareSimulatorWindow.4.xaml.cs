@@ -1,10 +1,5 @@
-using Communication.SerialPort;
-using DMSkin.Metro.Controls;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.AppModel.WT.Enum;
-using SelreLin.Service.Concrete;
-using SelreLin.Service.Contracts;
-using SelreLin.Service.Services;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
 using Microsoft.Practices.Unity;

@@ -1,5 +1,3 @@
-using DMSkin.Metro.Controls;
-using SelreLin.Common;
 using SelreLin.MatchService;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.AppModel.WT.Enum;
@@ -7,7 +5,6 @@ using SelreLin.Untiy;
 using SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
-using MahApps.Metro.Controls;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,5 +1,3 @@
-using DMSkin.Metro.Controls;
-using SelreLin.Data.Bll;
 using System;
 using System.Linq;
 using System.Windows;
@@ -8,15 +6,9 @@ using System.Windows.Media;
 using SelreLin.Untiy.StateExt;
 using RadioButton = System.Windows.Controls.RadioButton;
 using MessageBox = System.Windows.MessageBox;
-using VideoManager.NetSdk;
-using VideoManager;
 using SelreLin.Untiy.UtilsExt;
-using SelreLin.Communication.Net.TCP;
-using SelreLin.Data.Model;
 using SelreLin.Device;
 using SelreLin.Untiy.LogExt;
-using SelreLin.Data.Model.Enum;
-using SelreLin.Untiy.SavePathExt;
 using DeviceType = SelreLin.Untiy.Enum.PssEnum.DeviceType;
 using static System.Net.Mime.MediaTypeNames;
 

@@ -4,7 +4,6 @@ namespace SelreLin.UI
     using SelreLin.IMatchService;
     using SelreLin.Model.AppModel;
     using SelreLin.MatchService;
-    using SelreLin.MatchService.AppModel;
     using SelreLin.Untiy.Enum;
     using SelreLin.Untiy.StateExt;
     using System;

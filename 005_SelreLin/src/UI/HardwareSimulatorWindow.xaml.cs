@@ -1,5 +1,4 @@
 using SelreLin.Model.AppModel.WT;
-using SelreLin.Untiy.DB;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
 using System;

@@ -1,5 +1,4 @@
 using SelreLin.Communication.OVR.Context;
-using SelreLin.Data.Core.DataEntity;
 using SelreLin.Data.Core.IDataService;
 using SelreLin.Device;
 using SelreLin.IMatchService;

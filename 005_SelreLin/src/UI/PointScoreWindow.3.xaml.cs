@@ -1,12 +1,8 @@
 using DMSkin;
-using SelreLin.Communication.SocketServiceManager;
 using SelreLin.MatchService;
-using SelreLin.MatchService.Daos.System.Command;
-using SelreLin.MatchService.Models;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.AppModel.WT;
 using SelreLin.Model.AppModel.WT.Enum;
-using SelreLin.Util;
 using Newtonsoft.Json;
 using System.IO.Ports;
 using System.Linq;

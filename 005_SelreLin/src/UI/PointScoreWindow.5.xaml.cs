@@ -1,10 +1,7 @@
 using DMSkin;
-using SelreLin.Functional;
 using SelreLin.Model;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.AppModel.WT.Enum;
-using SelreLin.UI.Common;
-using SelreLin.Untiy.Glove;
 using SelreLin.Untiy.StateExt;
 using System;
 using System.Linq;

@@ -1,11 +1,7 @@
 using SelreLin.Model.AppModel;
 using SelreLin.Model.AppModel.WT.Enum;
-using SelreLin.Untiy.AnalysisExt;
-using SelreLin.Untiy.ExtensionExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
-using SelreLin.Untiy.ViewExt;
-using SelreLin.Untiy.ViewModelExt;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,12 +1,8 @@
 using DMSkin;
-using SelreLin.application;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.AppModel.WT.Enum;
-using SelreLin.Model.AppModel.WT.Interface;
-using SelreLin.Model.AppModel.WT.Service;
 using SelreLin.Untiy;
 using SelreLin.Untiy.StateExt;
-using MahApps.Metro.Controls;
 using Microsoft.Practices.Unity;
 using NPOI.SS.Formula.Functions;
 using System.Linq;

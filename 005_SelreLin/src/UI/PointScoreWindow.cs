@@ -3,15 +3,12 @@ namespace SelreLin.UI
     using DMSkin;
     using SelreLin.ConfigFile;
     using SelreLin.Device;
-    using SelreLin.Log;
     using SelreLin.MatchService;
     using SelreLin.Model;
     using SelreLin.Model.AppModel;
     using SelreLin.Model.AppModel.WT;
     using SelreLin.Model.AppModel.WT.Enum;
     using SelreLin.Model.EventModel;
-    using SelreLin.UI.UserProtocol.Player;
-    using SelreLin.UnityConfigurationFiles;
     using SelreLin.Untiy;
     using SelreLin.Untiy.Enum;
     using SelreLin.Untiy.EventExt;
@@ -35,9 +32,7 @@ namespace SelreLin.UI
     using System.Windows.Media.Media3D;
     using UI.EquTestWindow;
     using Application = System.Windows.Application;
-    using SelreLin.Machine;
     using System.Net.Sockets;
-    using Model.WT.Json;
 
     /// <summary>
     /// PointScoreWindow.xaml 的交互逻辑

@@ -2,25 +2,12 @@ namespace SelreLin.UI
 {
 	using DMSkin;
 	using SelreLin.ConfigFile;
-	using SelreLin.Messages.Model.Score;
-	using SelreLin.Messages.Scoreboard;
-	using SelreLin.Messages.Scoreboard.Info;
-	using SelreLin.Messages.Scoreboard.Score;
-	using SelreLin.Messages.Scoreboard.Settings;
-	using SelreLin.Messages.Scoreboard.Timer;
 	using SelreLin.Model.AppModel;
-	using SelreLin.Model.AppModel.Network;
 	using SelreLin.Model.AppModel.WT.Enum;
-	using SelreLin.Model.Repository;
-	using SelreLin.Model.UI;
-	using SelreLin.Repository;
 	using SelreLin.Untiy;
 	using SelreLin.Untiy.StateExt;
 	using SelreLin.Untiy.UtilsExt;
-	using MahApps.Metro.Controls;
-	using MahApps.Metro.Controls.Dialogs;
 	using Microsoft.Practices.Unity;
-	using Model.AppModel.Apps.Base;
 	using NPOI.XSSF.UserModel;
 	using System;
 	using System.Collections.Generic;

@@ -6,19 +6,15 @@ using System.Windows;
 using System.Windows.Controls;
 using SelreLin.MatchService;
 using Microsoft.Practices.Unity;
-using SelreLin.Data.Core.DataModel.UniForm.WorldTaekwondo;
 using SelreLin.Untiy;
 using SelreLin.Untiy.UtilsExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Model.AppModel;
-using static SelreLin.Data.Core.BizModel.UniForm.EnumConfig;
 using SelreLin.Untiy.LogExt;
 using System.Linq;
-using SelreLin.Data.Core.BizModel.UniForm;
 using SelreLin.Model.AppModel.WT.Enum;
 using SelreLin.Untiy.Enum;
 using System.Threading;
-using SelreLin.Untiy.CheckingSystemStatuses;
 using System.Timers;
 
 namespace SelreLin.UI

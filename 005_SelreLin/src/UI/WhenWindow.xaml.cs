@@ -1,24 +1,17 @@
 using DMSkin;
 using SelreLin.Model;
 using SelreLin.Model.AppModel;
-using SelreLin.Model.Config;
-using SelreLin.Model.ConstData;
-using SelreLin.Model.DB;
 using SelreLin.Model.EventModel;
-using SelreLin.Model.ConfigModel;
-using Model.ConfigModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using SelreLin.Communication.SocketManager;
 using SelreLin.Untiy.EventExt;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Model.AppModel.WT.Enum;
 using System.ComponentModel;
 using System.Xml.Linq;
-using SelreLin.Untiy.Config;
 using SelreLin.Untiy.Enum;
 using Log = SelreLin.Untiy.Log;
 

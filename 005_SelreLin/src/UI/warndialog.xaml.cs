@@ -1,5 +1,4 @@
 using SelreLin.Untiy.LogExt;
-using SelreLin.Untiy.TranslationExt;
 using System.Windows;
 using System.Windows.Controls;
 

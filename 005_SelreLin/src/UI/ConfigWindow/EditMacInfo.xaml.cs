@@ -1,7 +1,5 @@
 using SelreLin.IMatchService;
 using SelreLin.Model.DataContext;
-using SelreLin.Model.SystemConfigModel;
-using SelreLin.Model.UICache;
 using SelreLin.Untiy.UtilsExt;
 using Microsoft.Practices.Unity;
 using System;

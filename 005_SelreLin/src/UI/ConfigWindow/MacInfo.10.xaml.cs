@@ -1,18 +1,7 @@
 using DMSkin;
-using DMSkin.Messages;
-using SelreLin.Core;
-using SelreLin.Core.ConfgManager;
-using SelreLin.Core.DesUtils;
-using SelreLin.Core.LogManage;
-using SelreLin.Model.HardMacInfo;
-using SelreLin.UI.ModularWindow;
-using SelreLin.UI.ModularWindow.Controls;
-using SelreLin.UI.Service;
-using SelreLin.SportsTechAI.Client;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using Sport;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -22,8 +11,6 @@ using System.Management;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using ZT.CallPlatform.Client;
-using ZT.CallPlatform.Model;
 
 namespace SelreLin.UI.ConfigWindow
 {

@@ -1,8 +1,4 @@
 using DMSkin;
-using SelreLin.IService.Models;
-using SelreLin.Model.Context;
-using SelreLin.UI.Login;
-using SelreLin.Untiy.Helper;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,8 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using SelreLin.Untiy;
 using SelreLin.Untiy.UtilsExt;
-using SelreLin.Model.Excel;
-using SelreLin.IService;
 
 namespace SelreLin.UI.ConfigWindow
 {

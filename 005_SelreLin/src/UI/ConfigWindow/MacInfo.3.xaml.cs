@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using SelreLin.Untiy;
 using SelreLin.Communication;
 using SelreLin.Model;
-using SelreLin.Tools;
 using log4net;
 
 namespace SelreLin.UI.ConfigWindow

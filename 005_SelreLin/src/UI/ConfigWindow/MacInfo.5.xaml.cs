@@ -1,15 +1,6 @@
 using DMSkin;
-using InternalInterface;
 using SelreLin.Model;
-using SelreLin.Model.ResultModel;
-using SelreLin.ServiceModel;
 using SelreLin.Untiy;
-using SelreLin.UI.Models;
-using SelreLin.UI.PreviewControl;
-using SelreLin.UI.ScoreWindow;
-using SelreLin.UI.SetNameControl;
-using SelreLin.UI.TrayWindow;
-using SelreLin.UI.WinHelper;
 using Microsoft.Practices.Unity;
 using Microsoft.Win32;
 using Newtonsoft.Json;

@@ -1,12 +1,5 @@
-using DataEntity.Data;
-using SelreLin.Common;
 using SelreLin.Device;
 using SelreLin.IMatchService;
-using SelreLin.Model.Common;
-using SelreLin.Model.Common.Enums;
-using SelreLin.Model.Common.Enums.CommandSymbol;
-using SelreLin.Model.JY;
-using SelreLin.UI.JY;
 using SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.UtilsExt;
 using Microsoft.Practices.Unity;

@@ -11,7 +11,6 @@ namespace SelreLin.UI.EquTestWindow
     using DMSkin;
     using SelreLin.MatchService;
     using SelreLin.Model;
-    using SelreLin.Model.Sync;
     using SelreLin.Untiy;
     using SelreLin.Untiy.ControlByDynamic;
     using SelreLin.Untiy.Enum;

@@ -1,5 +1,3 @@
-using SelreLin.Model.EquTestSettings;
-using SelreLin.Resources.Display;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,7 +1,6 @@
 using SelreLin.IMatchService;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.DataContext;
-using SelreLin.Model.DataModel;
 using SelreLin.Untiy.UtilsExt;
 using Microsoft.Practices.Unity;
 using System;

@@ -1,4 +1,3 @@
-using SelreLin.Communication.OVRWS;
 using SelreLin.IMatchService;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.DataContext;

@@ -14,7 +14,6 @@ using SelreLin.Model.DataContext;
 using SelreLin.Untiy;
 using SelreLin.Untiy.ControlByDynamic;
 using SelreLin.Untiy.EventExt;
-using SelreLin.Untiy.ExcelExt;
 using SelreLin.Untiy.JsonExt;
 using SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.StateExt;

@@ -1,5 +1,4 @@
 using SelreLin.Model.AppModel;
-using SelreLin.Model.DataModel;
 using SelreLin.UI.ScoreboardScoreRecord;
 using System.Windows;
 using System.Windows.Controls;
