@@ -5,6 +5,7 @@ using SelreLin.Model.AppModel;
 using SelreLin.Model.AppModel.WT.Enum;
 using SelreLin.SerialPortContext;
 using SelreLin.Untiy;
+using LogExt = SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.ControlByDynamic;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;

@@ -463,21 +463,6 @@ namespace SelreLin
             }
         }
 
-        private void ChangeTheme(string accentName, string themeName)
-        {
-            try
-            {
-                // First throws if no accent has this name. The exception is caught and logged, and
-                // the theme stays unchanged.
-                var theme = ThemeManager.Accents.First(x => x.Name == accentName);
-                var appTheme = ThemeManager.GetAppTheme(themeName);
-                ThemeManager.ChangeAppStyle(Application.Current, theme, appTheme);
-            }
-            catch (Exception ex)
-            {
-                Log.Error(MatchException.GetError(ex));
-            }
-        }
         /// <summary>
         /// _matchInfo may be null, for example from the clock ticks. In that case the type, winner
         /// and level fields are sent empty or as 0.

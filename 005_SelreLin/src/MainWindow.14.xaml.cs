@@ -25,7 +25,7 @@ namespace SelreLin
     public partial class MainWindow : Window,System.ComponentModel.INotifyPropertyChanged
     {
 // WTUDP Broadcast S
-        public void SendInfoBroadcastToWTTVG(object _matchInfo)
+        public void SendInfoBroadcastToWTTVG(object _matchInfo = null)
         {
             // Runs only when the WT data protocol is switched on or at least one UDP target has
             // supplier "WT". Otherwise no message is built and no statistic or round score is
@@ -135,7 +135,7 @@ namespace SelreLin
                         pMainWindow.SendBroadcastToWTTVG(strMatchRound);
                         // The running clock pads only the seconds. For example, minute 1 and
                         // second 5 give "1:05".
-                        string timeVal = this.gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
+                        string timeVal = gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
                         string strMatchClock = WTOVR.WTUDPBroadcast.MatchClock(timeVal, "start");
                         SendBroadcastToWTTVG(strMatchClock);
                     }
@@ -143,7 +143,7 @@ namespace SelreLin
                     {
                         string strMatchRound = WTOVR.WTUDPBroadcast.MatchRound(2);
                         pMainWindow.SendBroadcastToWTTVG(strMatchRound);
-                        string timeVal = this.gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
+                        string timeVal = gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
                         string strMatchClock = WTOVR.WTUDPBroadcast.MatchClock(timeVal, "start");
                         SendBroadcastToWTTVG(strMatchClock);
                     }
@@ -151,7 +151,7 @@ namespace SelreLin
                     {
                         string strMatchRound = WTOVR.WTUDPBroadcast.MatchRound(3);
                         pMainWindow.SendBroadcastToWTTVG(strMatchRound);
-                        string timeVal = this.gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
+                        string timeVal = gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
                         string strMatchClock = WTOVR.WTUDPBroadcast.MatchClock(timeVal, "start");
                         SendBroadcastToWTTVG(strMatchClock);
                     }
@@ -162,14 +162,14 @@ namespace SelreLin
                       (wtUDPBroadcaseFlag != "HIDE_BLUE_IVR_GRAPHIC") && (wtUDPBroadcaseFlag != "HIDE_RED_IVR_GRAPHIC") && (wtUDPBroadcaseFlag != "HIDE_REFEREE_IVR_GRAPHIC")
                      )
                 {
-                    Console.WriteLine(this.gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0'));
+                    Console.WriteLine(gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0'));
                     int intValue;
                     // If gameSecond does not parse as an integer, the method returns at once. In
                     // that case none of the later blocks run on this call, including the score,
                     // penalty, video-review and injury blocks, and the round-score bookkeeping.
-                    if (int.TryParse(this.gameSecond.ToString(),out intValue))
+                    if (int.TryParse(gameSecond.ToString(),out intValue))
                     {
-                        string timeVal = this.gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
+                        string timeVal = gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
                         string strMatchClock = WTOVR.WTUDPBroadcast.MatchClock(timeVal, null);
                         SendBroadcastToWTTVG(strMatchClock);
                     }else
@@ -179,7 +179,7 @@ namespace SelreLin
                 }
                 else if (matchStatus == "MATCH_RESUME" && wtUDPBroadcaseFlag == "")
                 {
-                    string timeVal = this.gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
+                    string timeVal = gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
                     string strMatchClock = WTOVR.WTUDPBroadcast.MatchClock(timeVal, "start");
                     SendBroadcastToWTTVG(strMatchClock);
                 }
@@ -190,7 +190,7 @@ namespace SelreLin
                           (wtUDPBroadcaseFlag != "VR_REFEREE_REQUEST") && (wtUDPBroadcaseFlag != "VR_REFEREE_ACCEPTED") && (wtUDPBroadcaseFlag != "VR_REFEREE_REJECTED")
                          )
                 {
-                    string timeVal = this.gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
+                    string timeVal = gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
                     string strMatchClock = WTOVR.WTUDPBroadcast.MatchClock(timeVal, "stop");
                     pMainWindow.SendBroadcastToWTTVG(strMatchClock);
                 }
@@ -200,7 +200,7 @@ namespace SelreLin
                 }
                 else if (matchStatus == "ROUND_END"&& wtIsTie== false && wtUDPBroadcaseFlag== "CONFIRM")
                 {
-                    string timeVal = this.gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
+                    string timeVal = gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
                     string strMatchClock = WTOVR.WTUDPBroadcast.MatchClock(timeVal, "stopEnd");
                     pMainWindow.SendBroadcastToWTTVG(strMatchClock);
 
@@ -383,7 +383,7 @@ namespace SelreLin
                 // matchStatus chain above.
                 if (wtUDPBroadcaseFlag == "REST")
                 {
-                    string timeVal = (this.RestDownCount / 60).ToString() + ":" + (this.RestDownCount%60).ToString().PadLeft(2, '0');
+                    string timeVal = (RestDownCount / 60).ToString() + ":" + (RestDownCount%60).ToString().PadLeft(2, '0');
                     string strMatchBreak= WTOVR.WTUDPBroadcast.MatchBreak(timeVal);
                     Console.WriteLine(strMatchBreak);
                     pMainWindow.SendBroadcastToWTTVG(strMatchBreak);
@@ -392,16 +392,16 @@ namespace SelreLin
                 {
                     // When a tie is decided, the clock is stopped and the round result is sent
                     // here, since the tie case is not handled by the ROUND_END branch.
-                    string timeVal = this.gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
+                    string timeVal = gameMinute.ToString() + ":" + gameSecond.ToString().PadLeft(2, '0');
                     string strMatchClock = WTOVR.WTUDPBroadcast.MatchClock(timeVal, "stopEnd");
                     pMainWindow.SendBroadcastToWTTVG(strMatchClock);
 
                     if (currentRound == 1)
                     {
-                        Console.WriteLine(this.PQWin);
+                        Console.WriteLine(PQWin);
                         // PQWin uses the same coding as the superiority winner: 1 means blue and 2
                         // means red. Any other value leaves the stored round winner unchanged.
-                        int t = this.PQWin;
+                        int t = PQWin;
                         if (t == 1)
                         {
                             wtRound1Winner = "blue";
@@ -415,7 +415,7 @@ namespace SelreLin
                     }
                     else if (currentRound == 2)
                     {
-                        int t = this.PQWin;
+                        int t = PQWin;
                         if (t == 1)
                         {
                             wtRound2Winner = "blue";
@@ -429,7 +429,7 @@ namespace SelreLin
                     }
                     else if (currentRound == 3)
                     {
-                        int t = this.PQWin;
+                        int t = PQWin;
                         if (t == 1)
                         {
                             wtRound3Winner = "blue";

@@ -12,6 +12,7 @@ using System.Windows.Media;
 using System.Drawing;
 using Image2 = System.Windows.Controls.Image;
 using SelreLin.Untiy;
+using LogExt = SelreLin.Untiy.LogExt;
 using SelreLin.UI.EquTestWindow;
 using System.Timers;
 using System.Drawing.Imaging;

@@ -4,6 +4,7 @@ using SelreLin.Model.AppModel;
 using SelreLin.Model.AppModel.WT;
 using SelreLin.Model.AppModel.WT.Enum;
 using SelreLin.Untiy;
+using LogExt = SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;

@@ -12,7 +12,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using static SelreLin.MatchService;
+using SelreLin.MatchService;
 using static SelreLin.Untiy.Enum.PssEnum;
 using Application = System.Windows.Application;
 using Border = System.Windows.Controls.Border;
@@ -163,11 +163,11 @@ namespace SelreLin
                 // i.
                 for (int i = 0; i < MatchRoundRuleDetermineContext.Instance.blueList.Count; i++)
                 {
-                    TreeHelper.FindChild<TextBlock>((DependencyObject)Application.Current.MainWindow, "lblblueR" + (i + 1) + "Score").Text = MatchRoundRuleDetermineContext.Instance.blueList[i].ToString();
-                    TreeHelper.FindChild<TextBlock>((DependencyObject)Application.Current.MainWindow, "lblredR" + (i + 1) + "Score").Text = MatchRoundRuleDetermineContext.Instance.redList[i].ToString();
+                    FindControl.FindChild<TextBlock>((DependencyObject)Application.Current.MainWindow, "lblblueR" + (i + 1) + "Score").Text = MatchRoundRuleDetermineContext.Instance.blueList[i].ToString();
+                    FindControl.FindChild<TextBlock>((DependencyObject)Application.Current.MainWindow, "lblredR" + (i + 1) + "Score").Text = MatchRoundRuleDetermineContext.Instance.redList[i].ToString();
 
-                    Border blueborder = TreeHelper.FindChild<Border>((DependencyObject)Application.Current.MainWindow, "lblbluerR" + (i + 1) + "win");
-                    Border redorder = TreeHelper.FindChild<Border>((DependencyObject)Application.Current.MainWindow, "lblredrR" + (i + 1) + "win");
+                    Border blueborder = FindControl.FindChild<Border>((DependencyObject)Application.Current.MainWindow, "lblbluerR" + (i + 1) + "win");
+                    Border redorder = FindControl.FindChild<Border>((DependencyObject)Application.Current.MainWindow, "lblredrR" + (i + 1) + "win");
                     blueborder.Visibility = Visibility.Hidden;
                     redorder.Visibility = Visibility.Hidden;
 

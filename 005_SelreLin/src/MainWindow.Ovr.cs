@@ -104,7 +104,7 @@ namespace SelreLin
         /// including one from a post, is only logged. Nothing is built or sent unless
         /// isUseWTDataProtocol is set.
         /// </summary>
-        public async void SendMatchInfoToWTOVR(object _matchInfo)
+        public async void SendMatchInfoToWTOVR(object _matchInfo = null)
         {
             if (pMainWindow.isUseWTDataProtocol)
                 try

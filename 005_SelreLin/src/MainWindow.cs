@@ -22,6 +22,7 @@ using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
 using Microsoft.Practices.Unity;
+using Unity.Resolution;
 
 namespace SelreLin;
 
@@ -122,7 +123,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 		InitializeComponent();
 		string text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 		txVersion.Text = text.Substring(0, text.LastIndexOf("."));
-		Console.WriteLine("获取裁判员手柄数量：：" + Equipment.Default.JudgesCount);
+		Console.WriteLine("获取裁判员手柄数量：：" + ConfigFile.Equipment.Default.JudgesCount);
 		newlanguageList = IOUtils.GetAllLanguage();
 		LanguageCombobox.ItemsSource = this.newlanguageList;
 		LanguageCombobox.Text = IOUtils.GetVaule("CurrentLanguage");
@@ -159,6 +160,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 				if (isCloseLoginWindowByCloseButton)
 				{
 					Close();
+					return;
 				}
 			}
 		}

@@ -24,7 +24,6 @@ using SelreLin.UI;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Data.Core;
-using ActionProp = SelreLin.Untiy.Enum.ActionProp;
 using SelreLin.Untiy.Enum;
 using System.Data.SQLite;
 

@@ -8,7 +8,7 @@ using SelreLin.Untiy.StateExt;
 
 namespace SelreLin
 {
-    public partial class MainWindow : System.Windows.Window, System.ComponentModel.INotifyPropertyChanged, System.Windows.Markup.IComponentConnector
+    public partial class MainWindow : System.Windows.Window, System.ComponentModel.INotifyPropertyChanged
     {
         /// <summary>
         /// Enables the double-penalty buttons only when the "UseDoubleGamJeom" setting is not "0",
