@@ -419,6 +419,7 @@ namespace SelreLin
 
             blueWinRoundCount = 0;
             redWinRoundCount = 0;
+            winner_prev = 0;
             blueWinScores = 0;
             redWinScores = 0;
             MatchRoundRuleDetermineContext.Instance.BlueGamJeomCounts = 0;
