@@ -18,8 +18,9 @@ namespace SelreLin
     {
         private void redVideoQuateButton_Click(object sender, RoutedEventArgs e)
         {
-            // The alert sound plays once (PlaySounds has no looping).
-            DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.TechMettingPath, isPlay: true);
+            // The alert sound is started with looping on, so it keeps repeating after this handler
+            // returns.
+            DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.TechMettingPath, loopFlag: true);
 
 
             // IsIVR is raised first, before the overlay and the outgoing messages, so the rest of
@@ -67,7 +68,7 @@ namespace SelreLin
         private void RefereeVideoQuateButton_Click(object sender, RoutedEventArgs e)
         {
 
-            DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.TechMettingPath, isPlay: true);
+            DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.TechMettingPath, loopFlag: true);
 
             IsIVR = true;
             ShenYiName.Text = "REFEREE";
@@ -96,7 +97,7 @@ namespace SelreLin
         /// </summary>
         private void BlueVideoQuateButton_Click(object sender, RoutedEventArgs e)
         {
-            DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.TechMettingPath, isPlay: true);
+            DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.TechMettingPath, loopFlag: true);
             IsIVR = true;
             ShenYiName.Text = "BLUE";
             ShenYiName.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#2621B9"));
