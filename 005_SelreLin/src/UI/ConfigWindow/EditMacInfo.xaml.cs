@@ -40,7 +40,7 @@ namespace SelreLin.UI.ConfigWindow
             {
                 // Replaces the whole grid source, so a save shows the stored rows, not the edited
                 // fields.
-                MacDataGrids.ItemsSource = matchService.BindDataForMac().ToDataList();
+                MacDataGrids.ItemsSource = matchService.BindDataForMac().ToDataList<MacInfoModel>();
                 // Hides the loading overlay only after the grid is bound.
                 _loading.Visibility = Visibility.Hidden;
             }));

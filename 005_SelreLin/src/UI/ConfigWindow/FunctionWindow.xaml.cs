@@ -1613,8 +1613,7 @@ namespace SelreLin.UI.ConfigWindow
                     MatchRoundRuleDetermineContext.Instance.deviceList.Clear();
 
                     // Group 1 sensors are registered only when neither the head nor the body box
-                    // is checked. Both inner blocks check BodybleCanvas, so the head sensors also
-                    // follow the body rows' enabled state.
+                    // is checked.
                     if (HeadDisEnableCheckBox.IsChecked == false && BodyDisEnableCheckBox.IsChecked == false)
                     {
                         if (BodybleCanvas.IsEnabled)
@@ -1666,7 +1665,7 @@ namespace SelreLin.UI.ConfigWindow
                                 MainWindow.pMainWindow.redBodyDevice1.SetEmpower(false);
                             }
                         }
-                        if (BodybleCanvas.IsEnabled)
+                        if (HeadblueCanvas.IsEnabled)
                         {
                             string blueHeadMac = DeviceUtils.GetMacString(Config_BlueHeadTextBox.Text.ToUpper().Replace(" ", ""));
                             string redHeadMac = DeviceUtils.GetMacString(Config_RedHeadTextBox.Text.ToUpper().Replace(" ", ""));

@@ -8,6 +8,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Management;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -154,14 +155,11 @@ namespace SelreLin.UI.ConfigWindow
             root.Children.Add(ConnectBorder);
 
             StackPanel toolPanel = new StackPanel { Orientation = Orientation.Horizontal };
+            // 赛位由构造函数从 MacInfo 表绑定（ItemsSource），此处不加固定项
             placeCombobox = new ComboBox { Width = 120 };
-            placeCombobox.Items.Add("A位");
-            placeCombobox.Items.Add("B位");
-            placeCombobox.Items.Add("C位");
-            placeCombobox.Items.Add("D位");
             placeCombobox.SelectionChanged += PlaceCombobox_Changed;
             toolPanel.Children.Add(placeCombobox);
-            ExcelButton = new Button { Content = "导出Excel" };
+            ExcelButton = new Button { Content = "导入Excel" };
             ExcelButton.Click += ExcelButton_Click;
             toolPanel.Children.Add(ExcelButton);
             DetermineButton = new Button { Content = "确定" };
@@ -265,11 +263,18 @@ namespace SelreLin.UI.ConfigWindow
             AddConfig(configPanel, out BodybleCanvas1, out Config_RedBodyTextBox);
             mainPanel.Children.Add(configPanel);
 
-            _loading = new LoadingWait();
+            _loading = new LoadingWait { Visibility = Visibility.Hidden };
             loading = new Border { Child = _loading };
             root.Children.Add(loading);
 
             Content = root;
+
+            // 代码创建的控件不在名称范围内：注册各护具位的名称，供 PlaceCombobox_Changed 用 FindName 查找
+            NameScope.SetNameScope(this, new NameScope());
+            foreach (string part in new[] { "Control", "Label", "CheckBox", "TextBox" })
+                foreach (string side in new[] { "blueHead", "blueBody", "redHead", "redBody" })
+                    for (int i = 1; i <= 21; i++)
+                        RegisterName(side + part + i, GetType().GetField(side + part + i, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this));
         }
 
         /// <summary>

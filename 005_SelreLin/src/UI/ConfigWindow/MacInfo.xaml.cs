@@ -21,7 +21,6 @@ namespace SelreLin.UI.ConfigWindow
 
         #region 委托
 
-        public delegate void SendMacResultToMacInfoWindow(List<MAC_INFO> macInfo);
         public event SendMacResultToMacInfoWindow sendMacResultToMacInfoWindow;
         #endregion
         public MacInfo(IUnityContainer container)
