@@ -6,6 +6,7 @@ namespace SelreLin.Untiy.Enum
         /// Zero is the default, so a new or reset field reads as NotKyeshi.
         /// </summary>
         NotKyeshi = 0,
+        NoCutKyeshi = NotKyeshi,
 
         /// <summary>
         /// 到时了
@@ -41,7 +42,21 @@ namespace SelreLin.Untiy.Enum
     {
         Undetected = 0,
         Detecting = 1,
-        Detected = 2
+        Detected = 2,
+
+        /// <summary>
+        /// 非测试状态：EquCheckWindow 关闭时设 Normal；帧分发在 Invalid 时计分。
+        /// </summary>
+        Normal = Undetected,
+        Invalid = Undetected,
+
+        /// <summary>
+        /// 测试护具中：EquCheckWindow 打开时设 DeviceTest；帧分发在 Effective 时交给测试界面，
+        /// ProtocolResolve 在 MatchPlay 时让 0x21/0x11 帧入队（与分发处“非测试状态下报警”对应）。
+        /// </summary>
+        DeviceTest = Detecting,
+        Effective = Detecting,
+        MatchPlay = Detecting
     }
 
     public enum SentenceStateEnum
@@ -64,7 +79,34 @@ namespace SelreLin.Untiy.Enum
         Initial = 0,
         Matching = 1,
         TimeOut = 2,
-        End = 3
+        End = 3,
+
+        /// <summary>
+        /// 计时中：回合开始设 MatchConduct，暂停后继续设 MatchNormalTime；
+        /// 接收器离线/上线与设备断开时读 OpenMatch / 計時計數中。
+        /// </summary>
+        MatchConduct = Matching,
+        MatchNormalTime = Matching,
+        OpenMatch = Matching,
+        計時計數中 = Matching,
+
+        /// <summary>
+        /// 暂停（超时）
+        /// </summary>
+        MatchTimeoutTime = TimeOut,
+
+        /// <summary>
+        /// 回合结束待确认结果：两块副屏在此状态下不显示设备状态
+        /// </summary>
+        MatchPause = 4,
+        Pause = MatchPause,
+        EndingRoundResults = MatchPause,
+        待机准备 = MatchPause,
+
+        MATCH_STATUS_REST = 5,
+        Started = 6,
+        Stop = 7,
+        determineWinner = 8
     }
 
     /// <summary>
@@ -75,7 +117,28 @@ namespace SelreLin.Untiy.Enum
         /// Zero means allowed, so incoming data is accepted unless NotAllow is set explicitly.
         /// </summary>
         Allow = 0,
-        NotAllow = 1
+        NotAllow = 1,
+
+        /// <summary>
+        /// 计时中接收数据：TimerStatus 在比赛计时器两种情况下设 BeAcceptData（同时 IsHandleDeviceData=true），
+        /// 帧分发在 UnReceive 时计分，ProtocolResolve 在 IsNotAcquisition 时让击打帧入队。
+        /// </summary>
+        BeAcceptData = Allow,
+        RECEIVE_DATA = Allow,
+        UnReceive = Allow,
+        IsNotAcquisition = Allow,
+
+        BeNotAcceptData = NotAllow,
+        StopMatch = NotAllow,
+        NOCHANGE_SCROE_AND_TIME = NotAllow,
+
+        RECEIVE_DATA_RADIO = 2,
+        Round_END = 3,
+        NextRound = 4,
+        IntervalEnd = 5,
+        Null = 6,
+        matchStarted = 7,
+        PointScoreWindow = 8
     }
 
     /// <summary>

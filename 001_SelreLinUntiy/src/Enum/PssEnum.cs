@@ -80,7 +80,40 @@ namespace SelreLin.Untiy.Enum
             JUDGE3 = 7,
 
             BLUEPUNCH = 8,
-            REDPUNCH = 9
+            REDPUNCH = 9,
+
+            /// <summary>
+            /// 无传感器数据（ScoreContent 未设 DeviceType 时的默认值）
+            /// </summary>
+            NONE = 0,
+            Mock = NONE,
+
+            /// <summary>
+            /// 同一护具的其他写法：传感器(MatchPortPara.2/.3)、模拟器(HardwareSimulatorWindow)
+            /// 存入的与裁判确认(MatchPortPara.8、HardwareSimulatorWindow.7)比对的须是同一个值。
+            /// </summary>
+            BlueBody = BLUEBODY,
+            TYPE_BLUE_BODY = BLUEBODY,
+            SENSOR_BLUE_BODY_SCORE = BLUEBODY,
+            Body = BLUEBODY,
+            BlueHead = BLUEHEAD,
+            TYPE_BLUE_HEAD = BLUEHEAD,
+            SENSOR_BLUE_HEAD_SCORE = BLUEHEAD,
+            Chest = BLUEHEAD,
+            Blue = BLUEPUNCH,
+            TYPE_BLUE_PUNCH = BLUEPUNCH,
+            SENSOR_BLUE_PUNCH_SCORE = BLUEPUNCH,
+            Vest = BLUEPUNCH,
+            RedBody = REDBODY,
+            TYPE_RED_BODY = REDBODY,
+            SENSOR_RED_BODY_SCORE = REDBODY,
+            RedHead = REDHEAD,
+            TYPE_RED_HEAD = REDHEAD,
+            SENSOR_RED_HEAD_SCORE = REDHEAD,
+            Red = REDPUNCH,
+            DEVICE = REDPUNCH,
+            SENSOR_RED_PUNCH_SCORE = REDPUNCH,
+            Belt = REDPUNCH
         }
 
         /// <summary>
@@ -253,7 +286,42 @@ namespace SelreLin.Untiy.Enum
             /// <summary>
             /// 教练申请暂停
             /// </summary>
-            PARATIMEOUTBYCOACH
+            PARATIMEOUTBYCOACH,
+
+            /// <summary>
+            /// MainWindow.TimerStatus 的八种情况，各启动一个计时器（NONE 全部停止）
+            /// </summary>
+            比赛计时器 = ATIMER,
+            最近十秒动态计时App正式按一秒一调 = MILLTIMER,
+            暂停即受伤KyeShi调用 = KYESHITIMER,
+            局间休息计时器 = RESTTIMER,
+            最近五秒时间静态暂停动作 = NONE,
+            比赛超时较准 = DOCS,
+            检录页面开启Timer = IVRKYESHITIMER,
+            教练员暂停挑战 = PARATIMEOUTBYCOACH,
+
+            /// <summary>
+            /// TimerStatus 的调用方所传的名称
+            /// </summary>
+            GAP = ATIMER,
+            計秒 = ATIMER,
+            Time = MILLTIMER,
+            Standard = MILLTIMER,
+            IsKyeshi = KYESHITIMER,
+            REST = RESTTIMER,
+            回合局间休息_WT = RESTTIMER,
+            Doctor = DOCS,
+            KyeShiTime = IVRKYESHITIMER,
+            TimeOutClockTime = PARATIMEOUTBYCOACH,
+            START = NONE,
+            None = NONE,
+            NoTime = NONE,
+            End = NONE,
+            GameOver = NONE,
+            CycleStop = NONE,
+            Round = NONE,
+            Stop = NONE,
+            匯 = NONE
         }
         public enum LanguageType
         {
