@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace SelreLin.MatchService
 {
-    class ContestWeightManage : IContestWeightManage
+    public class ContestWeightManage : IContestWeightManage
     {
         IContestWeightService icontestWeightService;
         public ContestWeightManage(IContestWeightService _icontestWeightService)
