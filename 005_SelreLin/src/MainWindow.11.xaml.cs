@@ -35,7 +35,7 @@ namespace SelreLin
         /// </summary>
         private static IUnityContainer CreateContainer()
         {
-            using (var container = new UnityContainer())
+            var container = new UnityContainer();
             {
                 container.RegisterType<IContestWeightService, ContestWeightService>();//注册重量赛事
                 container.RegisterType<IStagerInfoService, StagerInfoService>();
