@@ -23,7 +23,14 @@ namespace SelreLin.Untiy.Enum
         /// Here zero means timed out, so an uninitialised field reads as TimeOut.
         /// </summary>
         TimeOut = 0,
-        NotTimeOut = 1
+        NotTimeOut = 1,
+
+        /// <summary>
+        /// 暂停时设 LontTimeTimeout，继续比赛时设 InTimeout；设备重连时读 TimeOut，接收器上线时读 NoOperate。
+        /// </summary>
+        LontTimeTimeout = TimeOut,
+        InTimeout = NotTimeOut,
+        NoOperate = NotTimeOut
     }
 
     /// <summary>
@@ -65,7 +72,38 @@ namespace SelreLin.Untiy.Enum
         DifferenceWin = 1,
         AdvantageWin = 2,
         GoldPointWin = 3,
-        PtfPointWin = 4
+        PtfPointWin = 4,
+
+        /// <summary>
+        /// 判罚规则(PointWinning/GameWinning…RulesJudging)所设与主窗口、结果窗口所读的其他写法
+        /// </summary>
+        ATTENTION = Ordinary,
+        NormalRoundEnd = Ordinary,
+        DIFFERENTIAL = DifferenceWin,
+        DifferentialTimeout = DifferenceWin,
+        ACTION_PUNCH_DIFFERENTIAL = DifferenceWin,
+        继续_Diffrential = DifferenceWin,
+        RoundWinbyDiffScores = DifferenceWin,
+        最高点승 = DifferenceWin,
+        Time = DifferenceWin,
+        Sup = AdvantageWin,
+        GoldenMatch = GoldPointWin,
+        RoundWinByGoldenScores = GoldPointWin,
+        黄金得点승 = GoldPointWin,
+        Score = PtfPointWin,
+
+        /// <summary>
+        /// 金分回合计时结束后待自动判定
+        /// </summary>
+        AutomaticDecision = 5,
+        AutomaticDecisionContext = AutomaticDecision,
+        승리 = AutomaticDecision,
+
+        /// <summary>
+        /// 犯规(扣分)达上限获胜
+        /// </summary>
+        RoundWinByPunitive = 6,
+        沦点승 = RoundWinByPunitive
     }
 
     /// <summary>
@@ -150,7 +188,13 @@ namespace SelreLin.Untiy.Enum
         /// Zero means online, so an unset value reads as online.
         /// </summary>
         IsReceiverOnline = 0,
-        NotReceiverOnline = 1
+        NotReceiverOnline = 1,
+
+        OnLine = IsReceiverOnline,
+        OffLine = NotReceiverOnline,
+        NoConnect = NotReceiverOnline,
+        UnConnect = NotReceiverOnline,
+        ReceiverOnlineState_No = NotReceiverOnline
     }
 
     /// <summary>
@@ -165,7 +209,24 @@ namespace SelreLin.Untiy.Enum
         /// <summary>
         /// Default is 4, not zero, so an unset field reads as Blue.
         /// </summary>
-        Default = 4
+        Default = 4,
+
+        /// <summary>
+        /// 主窗口的录像申请按钮所设与记分窗口、主窗口所读的其他写法
+        /// </summary>
+        BluePoint = Blue,
+        录像_Blue = Blue,
+        RedPoint = Red,
+        录像_Red = Red,
+        RefereePoint = Referee,
+        Video_Referee = Referee,
+        Indexes = TechnicalReview,
+        观点分 = Default,
+        FiveAddScore = Default,
+
+        AutomaticAdjudication = 5,
+        Second = 6,
+        WinDecideButton = 7
     }
 
     /// <summary>
@@ -177,7 +238,9 @@ namespace SelreLin.Untiy.Enum
         /// Zero means connected, so an unset value reads as connected.
         /// </summary>
         IsConnect = 0,
-        UnConnect = 1
+        UnConnect = 1,
+
+        Connect = IsConnect
     }
 
 
@@ -188,6 +251,12 @@ namespace SelreLin.Untiy.Enum
     {
         IsConnect = 0,
         UnConnect = 1,
+
+        /// <summary>
+        /// 握手成功设 OutMatch；重连线程重新匹配时设 InMatch
+        /// </summary>
+        OutMatch = IsConnect,
+        InMatch = UnConnect,
     }
 
     /// <summary>
@@ -204,6 +273,33 @@ namespace SelreLin.Untiy.Enum
         /// 标准
         /// </summary>
         WriteWithRfid=1
+    }
+
+    /// <summary>
+    /// 记分牌技术分名称（按名称使用：ToString）
+    /// </summary>
+    public enum ScoreBoardEnum
+    {
+        Red,
+        RedHeadTech
+    }
+
+    /// <summary>
+    /// 加减分（按名称使用：ToString）
+    /// </summary>
+    public enum AddReduceCutPointsEnum
+    {
+        Remove
+    }
+
+    /// <summary>
+    /// 比赛日志事件名：名称即 PssContext 常量的值（按名称使用：ToString）
+    /// </summary>
+    public enum SetPoint
+    {
+        RED_HEAD_TECH_POINT,
+        KYE_SHI,
+        RESUME
     }
 
 }

@@ -233,7 +233,19 @@ namespace SelreLin.Untiy.Enum
         public enum MatchStatus
         {
             End = 0x1,
-            GetReady = 0x00
+            GetReady = 0x00,
+
+            /// <summary>
+            /// 存入数据库的状态：0 未开始，其他为已结束
+            /// </summary>
+            MatchEnd = End,
+            Finish = End,
+            Ready = GetReady,
+
+            /// <summary>
+            /// 与 MainWindow.matchStatus 的字符串比较（按名称使用）
+            /// </summary>
+            MATCH_TIME = 2
         }
 
         /// <summary>
@@ -264,6 +276,16 @@ namespace SelreLin.Untiy.Enum
             BLUE = 1,
             RED = 2,
 
+            Blue = BLUE,
+            Red = RED,
+
+            /// <summary>
+            /// 非录像申请（记分按钮打开）：双方加减分按钮都可用
+            /// </summary>
+            None = NONE,
+            Init = NONE,
+            ALL = NONE,
+            NoBody = NONE
         }
 
         public enum TimeType
@@ -328,8 +350,28 @@ namespace SelreLin.Untiy.Enum
             ZH = 1,
             EN = 2,
             KO = 3,
+            KoreaLanguage = KO,
             RU = 4,
             ES = 5
+        }
+
+        /// <summary>
+        /// 犯规：传给 Blue/RedAddPointButtonPQ 的数目，双重犯规记 2
+        /// </summary>
+        public enum GamJeom
+        {
+            DubGamJeom = 2
+        }
+
+        /// <summary>
+        /// 比赛日志事件名：名称即 PssContext 常量的值（按名称使用：ToString）
+        /// </summary>
+        public enum LogMatchEvent
+        {
+            RED_PUNCH_HIT,
+            BLUE_JUDGE_PUNCH,
+            BLUE_JUDGE_TOPOINTS,
+            BLUE_PUNCH_POINT
         }
 
         /// <summary>
