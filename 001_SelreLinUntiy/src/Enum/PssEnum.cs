@@ -80,7 +80,40 @@ namespace SelreLin.Untiy.Enum
             JUDGE3 = 7,
 
             BLUEPUNCH = 8,
-            REDPUNCH = 9
+            REDPUNCH = 9,
+
+            /// <summary>
+            /// 无传感器数据（ScoreContent 未设 DeviceType 时的默认值）
+            /// </summary>
+            NONE = 0,
+            Mock = NONE,
+
+            /// <summary>
+            /// 同一护具的其他写法：传感器(MatchPortPara.2/.3)、模拟器(HardwareSimulatorWindow)
+            /// 存入的与裁判确认(MatchPortPara.8、HardwareSimulatorWindow.7)比对的须是同一个值。
+            /// </summary>
+            BlueBody = BLUEBODY,
+            TYPE_BLUE_BODY = BLUEBODY,
+            SENSOR_BLUE_BODY_SCORE = BLUEBODY,
+            Body = BLUEBODY,
+            BlueHead = BLUEHEAD,
+            TYPE_BLUE_HEAD = BLUEHEAD,
+            SENSOR_BLUE_HEAD_SCORE = BLUEHEAD,
+            Chest = BLUEHEAD,
+            Blue = BLUEPUNCH,
+            TYPE_BLUE_PUNCH = BLUEPUNCH,
+            SENSOR_BLUE_PUNCH_SCORE = BLUEPUNCH,
+            Vest = BLUEPUNCH,
+            RedBody = REDBODY,
+            TYPE_RED_BODY = REDBODY,
+            SENSOR_RED_BODY_SCORE = REDBODY,
+            RedHead = REDHEAD,
+            TYPE_RED_HEAD = REDHEAD,
+            SENSOR_RED_HEAD_SCORE = REDHEAD,
+            Red = REDPUNCH,
+            DEVICE = REDPUNCH,
+            SENSOR_RED_PUNCH_SCORE = REDPUNCH,
+            Belt = REDPUNCH
         }
 
         /// <summary>
@@ -200,7 +233,19 @@ namespace SelreLin.Untiy.Enum
         public enum MatchStatus
         {
             End = 0x1,
-            GetReady = 0x00
+            GetReady = 0x00,
+
+            /// <summary>
+            /// 存入数据库的状态：0 未开始，其他为已结束
+            /// </summary>
+            MatchEnd = End,
+            Finish = End,
+            Ready = GetReady,
+
+            /// <summary>
+            /// 与 MainWindow.matchStatus 的字符串比较（按名称使用）
+            /// </summary>
+            MATCH_TIME = 2
         }
 
         /// <summary>
@@ -231,6 +276,16 @@ namespace SelreLin.Untiy.Enum
             BLUE = 1,
             RED = 2,
 
+            Blue = BLUE,
+            Red = RED,
+
+            /// <summary>
+            /// 非录像申请（记分按钮打开）：双方加减分按钮都可用
+            /// </summary>
+            None = NONE,
+            Init = NONE,
+            ALL = NONE,
+            NoBody = NONE
         }
 
         public enum TimeType
@@ -253,15 +308,70 @@ namespace SelreLin.Untiy.Enum
             /// <summary>
             /// 教练申请暂停
             /// </summary>
-            PARATIMEOUTBYCOACH
+            PARATIMEOUTBYCOACH,
+
+            /// <summary>
+            /// MainWindow.TimerStatus 的八种情况，各启动一个计时器（NONE 全部停止）
+            /// </summary>
+            比赛计时器 = ATIMER,
+            最近十秒动态计时App正式按一秒一调 = MILLTIMER,
+            暂停即受伤KyeShi调用 = KYESHITIMER,
+            局间休息计时器 = RESTTIMER,
+            最近五秒时间静态暂停动作 = NONE,
+            比赛超时较准 = DOCS,
+            检录页面开启Timer = IVRKYESHITIMER,
+            教练员暂停挑战 = PARATIMEOUTBYCOACH,
+
+            /// <summary>
+            /// TimerStatus 的调用方所传的名称
+            /// </summary>
+            GAP = ATIMER,
+            計秒 = ATIMER,
+            Time = MILLTIMER,
+            Standard = MILLTIMER,
+            IsKyeshi = KYESHITIMER,
+            REST = RESTTIMER,
+            回合局间休息_WT = RESTTIMER,
+            Doctor = DOCS,
+            KyeShiTime = IVRKYESHITIMER,
+            TimeOutClockTime = PARATIMEOUTBYCOACH,
+            START = NONE,
+            None = NONE,
+            NoTime = NONE,
+            End = NONE,
+            GameOver = NONE,
+            CycleStop = NONE,
+            Round = NONE,
+            Stop = NONE,
+            匯 = NONE
         }
         public enum LanguageType
         {
             ZH = 1,
             EN = 2,
             KO = 3,
+            KoreaLanguage = KO,
             RU = 4,
             ES = 5
+        }
+
+        /// <summary>
+        /// 犯规：传给 Blue/RedAddPointButtonPQ 的数目，双重犯规记 2
+        /// </summary>
+        public enum GamJeom
+        {
+            DubGamJeom = 2
+        }
+
+        /// <summary>
+        /// 比赛日志事件名：名称即 PssContext 常量的值（按名称使用：ToString）
+        /// </summary>
+        public enum LogMatchEvent
+        {
+            RED_PUNCH_HIT,
+            BLUE_JUDGE_PUNCH,
+            BLUE_JUDGE_TOPOINTS,
+            BLUE_PUNCH_POINT
         }
 
         /// <summary>
