@@ -82,7 +82,7 @@ namespace SelreLin
                         {
                             PauseMatch();
                             matchProcessContext.matchStateEnum = MatchStateEnum.Pause;
-                            this.TimerStatus(PssEnum.TimeType.Round);
+                            TimerStatus(PssEnum.TimeType.Round);
                             DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.BeforeStart, true);
                             WTMatchActionPosition();
                             matchStatus = MatchAction.MATCH_TIE.ToString(); // 赛事平局
@@ -347,7 +347,7 @@ namespace SelreLin
                 matchProcessContext.receiveMatchDataEnum = ReceiveMatchDataEnum.IntervalEnd;
                 matchProcessContext.matchStateEnum = MatchStateEnum.Pause;
                 matchStatus = MatchAction.INTERVAL_END.ToString(); // 场间休息结束
-                this.TimerStatus(PssEnum.TimeType.Round);
+                TimerStatus(PssEnum.TimeType.Round);
                 
                 this.NextRound_ButtonControlStatus();
                 Dispatcher.Invoke(() =>
