@@ -263,6 +263,7 @@ namespace SelreLin
         internal Button equTestButton = new Button();
         internal Button configButton = new Button();
         internal Button fullScreenButton = new Button();
+        internal Button BtnHardwareSimulator = new Button();
         internal StackPanel Judge1StatusCanvas = new StackPanel();
         /// <summary>
         /// ProgressBar clamps Value to the range between Minimum and Maximum. A reading outside
@@ -362,6 +363,7 @@ namespace SelreLin
             equTestButton.Click += EquTestButton_Click;
             configButton.Click += ConfigButton_Click;
             fullScreenButton.Click += FullScreenButton_Click;
+            BtnHardwareSimulator.Click += BtnHardwareSimulator_Click;
             // Checked fires only when a box goes from unchecked to checked. Unchecking rdbtnGroup1
             // or rdbtnGroup2 calls no handler here, and neither does re-checking a box that is
             // already checked.
