@@ -1,5 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows;
@@ -37,6 +38,20 @@ public partial class App : Application
 			{
 				MessageBox.Show("The program is already running");
 			}
+		}
+	}
+
+	/// <summary>
+	/// MainWindow has no XAML (its view is built in code), so it is started here instead of
+	/// through StartupUri. When the login is cancelled its constructor has already closed it, and
+	/// it is then no longer among the application's windows.
+	/// </summary>
+	private void App_Startup(object sender, StartupEventArgs e)
+	{
+		MainWindow mainWindow = new MainWindow();
+		if (Windows.OfType<Window>().Contains(mainWindow))
+		{
+			mainWindow.Show();
 		}
 	}
 
