@@ -23,16 +23,8 @@ using SelreLin.Untiy;
 
 namespace SelreLin.MatchService
 {
-    public class MatchPortPara : InitialPortPara, IMatchPortPara
+    public partial class MatchPortPara : InitialPortPara, IMatchPortPara
     {
-        private DateTime? redJ1TechTime;
-        private DateTime? redJ2TechTime;
-
-        private DateTime? redJ1STechTime;
-        private DateTime? redJ2STechTime;
-
-        private DateTime? redJ1PunchTime;
-        private DateTime? redJ2PunchTime;
 
 
 

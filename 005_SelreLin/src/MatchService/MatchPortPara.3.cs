@@ -452,8 +452,8 @@ namespace SelreLin.MatchService
         /// <param name="blueGetPoints"></param>
         /// <param name="redGetPoints"></param>
         /// <param name="footLR"></param>
-        public void AddLogParameterToList(string Type, int judgeNumber, int judgePoints, int equHitType,
-            int equHitLevel, int footLR, int blueGetPoints, int redGetPoints, string info = "", bool noRfid = false, int plus = 0)
+        public void AddLogParameterToList(string Type, int judgeNumber = 0, int judgePoints = 0, int equHitType = 0,
+            int equHitLevel = 0, int footLR = 0, int blueGetPoints = 0, int redGetPoints = 0, string info = "", bool noRfid = false, int plus = 0)
         {
             // Records one match event. The scoreboard text is built from current totals, and for a
             // finished non-total-score match it uses rounds won.
@@ -508,7 +508,7 @@ namespace SelreLin.MatchService
             else
                 scoreStr = MatchRoundRuleDetermineContext.Instance.newMatchConfig.BlueAthletes.AthletesScore.ToString() + "-" + MatchRoundRuleDetermineContext.Instance.newMatchConfig.RedAthletes.AthletesScore.ToString() + resultInfo;
             // The parameter order is fixed. Column 3 is Round, column 5 is Type and column 9 is
-            // BlueScore, and the golden-round counts read those indexes.
+            // EquHitLevel, and the golden-round counts read those indexes.
             SQLiteParameter[] para =
                        {
                              new SQLiteParameter("@id",null),

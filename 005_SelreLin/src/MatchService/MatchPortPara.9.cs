@@ -12,7 +12,7 @@ using System.Windows;
 
 namespace SelreLin.MatchService
 {
-    public partial class MatchPortPara : SerialPortContext.InitialPortPara, IMatchPortPara
+    public partial class MatchPortPara : Communication.SerialPortContext.InitialPortPara, IMatchPortPara
     {
         private void JudgeAddBlueTechScoreCondition(bool isTemp, ScoreContent tempScoreContent)
         {

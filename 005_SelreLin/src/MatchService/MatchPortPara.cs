@@ -25,7 +25,7 @@ namespace SelreLin.MatchService
     /// <summary>
     /// 串口服务类  主要处理串口通讯数据接收、处理、发送
     /// </summary>
-    public partial class MatchPortPara : InitialPortPara, IMatchPortPara
+    public partial class MatchPortPara : InitialPortPara, IMatchPortPara, IInitialPortPara
     {
         /// <summary>
         /// 读取服务器的线程
