@@ -29,15 +29,15 @@ namespace SelreLin.MatchService
         public static volatile string redFootStr = string.Empty;
         public static volatile string blueFootStr = string.Empty;
 
-        private delegate void DeleteBluePunch(Guid guid);
+        public delegate void DeleteBluePunch(Guid guid);
         private delegate void DeleteBluePunchSatisfyHitLevel(Guid guid);
-        private delegate void DeleteBlueTechPoint(Guid guid);
-        private delegate void DeleteBlueTechPunch();
+        public delegate void DeleteBlueTechPoint(Guid guid);
+        public delegate void DeleteBlueTechPunch();
         private delegate void DeleteBlueTechPunchNew(Guid guid);
-        private delegate void DeleteRedPunch(Guid guid);
+        public delegate void DeleteRedPunch(Guid guid);
         private delegate void DeleteRedPunchSatisfyHitLevel(Guid guid);
-        private delegate void DeleteRedTechPoint(Guid guid);
-        private delegate void DeleteRedTechPunch();
+        public delegate void DeleteRedTechPoint(Guid guid);
+        public delegate void DeleteRedTechPunch();
         private delegate void DeleteRedTechPunchNew(Guid guid);
 
         /// <summary>

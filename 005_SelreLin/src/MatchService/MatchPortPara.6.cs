@@ -102,7 +102,7 @@ namespace SelreLin.MatchService
                            AddLogParameterToList("RED_PUNCH_POINT", 0, 0, 0, 0, 0, 0, RedHandPoint, "");
 
 
-                           this.getPointReason = "Reason:Red_Punch(红方用拳击中对方得分) Points:" + RedHandPoint;
+                           getPointReason = "Reason:Red_Punch(红方用拳击中对方得分) Points:" + RedHandPoint;
                            //延迟0.8秒等待传感器更新，拳击得分，击打信号，WT录像定位
                            MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -167,7 +167,7 @@ namespace SelreLin.MatchService
                                     // The "RedBody" area with false registers the sensor side on
                                     // the same sc, which completes the paired score.
                                     ConfirmBlueOrRedAddTechScore("Red", "RedBody", @"", heightPos, 1, false, sc);
-                                    this.getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:red_body_tech_point(红方旋转踢踢中青方躯干得分) red_leftfoot_tech_body_point(红方左脚旋转踢踢中青方躯干得分) red_rightfoot_tech_body_point(红方右脚旋转踢踢中青方躯干得分)";
+                                    getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:red_body_tech_point(红方旋转踢踢中青方躯干得分) red_leftfoot_tech_body_point(红方左脚旋转踢踢中青方躯干得分) red_rightfoot_tech_body_point(红方右脚旋转踢踢中青方躯干得分)";
                                     //延迟0.8秒等待传感器更新，脚踢得分，击打信号，WT录像定位
                                     MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -297,7 +297,7 @@ namespace SelreLin.MatchService
                               Console.WriteLine(item);
                            }
                            AddLogParameterToList("RED_PUNCH_POINT", 0, 0, 0, 0, 0, 0, handPoint, "");
-                           this.getPointReason = "Reason:Red_Punch(红方用拳击中对方得分) Points:" + handPoint;
+                           getPointReason = "Reason:Red_Punch(红方用拳击中对方得分) Points:" + handPoint;
                            // The flag is reset after use so that the next judge press needs a new
                            // sensor punch.
                            pro_red_bodyBypunchNew = false;
@@ -376,7 +376,7 @@ namespace SelreLin.MatchService
                               MainWindow.pMainWindow.blueScoreLabel.Text = MatchRoundRuleDetermineContext.Instance.newMatchConfig.BlueAthletes.AthletesScore.ToString();
                            });
                            AddLogParameterToList("BLUE_PUNCH_POINT", 0, 0, 0, 0, 0, BlueHandPoint, 0, "");
-                           this.getPointReason = "Reason:Blue_Punch(青方用拳击中对方得分) Points:" + BlueHandPoint;
+                           getPointReason = "Reason:Blue_Punch(青方用拳击中对方得分) Points:" + BlueHandPoint;
                            //延迟0.8秒等待传感器更新，拳击得分，击打信号，WT录像定位
                            MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -427,7 +427,7 @@ namespace SelreLin.MatchService
                                  if (pro_red_body)
                                  {
                                     ConfirmBlueOrRedAddTechScore("Blue", "BlueBody", @"", heightPos, 1, false, sc);
-                                    this.getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:blue_body_tech_point(青方旋转踢踢中红方躯干得分) blue_leftfoot_tech_body_point(青方左脚旋转踢踢中红方躯干得分) blue_rightfoot_tech_body_point(青方右脚旋转踢踢中红方躯干得分)";
+                                    getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:blue_body_tech_point(青方旋转踢踢中红方躯干得分) blue_leftfoot_tech_body_point(青方左脚旋转踢踢中红方躯干得分) blue_rightfoot_tech_body_point(青方右脚旋转踢踢中红方躯干得分)";
                                     //延迟0.8秒等待传感器更新，脚踢得分，击打信号，WT录像定位
                                     MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -546,7 +546,7 @@ namespace SelreLin.MatchService
                               MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgePunchScoreContent);
                               MainWindow.pMainWindow.blueScoreLabel.Text = MatchRoundRuleDetermineContext.Instance.newMatchConfig.BlueAthletes.AthletesScore.ToString();
                            });
-                           this.getPointReason = "Reason:blue_punch_point(青方用拳击中对方得分) Points:" + BLueHandPoint;
+                           getPointReason = "Reason:blue_punch_point(青方用拳击中对方得分) Points:" + BLueHandPoint;
                            pro_blue_bodyBypunchNew = false;
                         }
                         else
@@ -626,7 +626,7 @@ namespace SelreLin.MatchService
                               if (DoubleHelper.GetMatchClassification() == 0) //平常级别
                               {
                                  ConfirmBlueOrRedAddTechScore("Red", "RedBody", "", 1, 1, false, tempRedJudgeScoreContent);
-                                 this.getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:red_body_tech_point(红方旋转踢踢中青方躯干得分) red_leftfoot_tech_body_point(红方左脚旋转踢踢中青方躯干得分) red_rightfoot_tech_body_point(红方右脚旋转踢踢中青方躯干得分)";
+                                 getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:red_body_tech_point(红方旋转踢踢中青方躯干得分) red_leftfoot_tech_body_point(红方左脚旋转踢踢中青方躯干得分) red_rightfoot_tech_body_point(红方右脚旋转踢踢中青方躯干得分)";
                                  //延迟0.8秒等待传感器更新，脚踢得分，击打信号，WT录像定位
                                  MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -639,7 +639,7 @@ namespace SelreLin.MatchService
                               else if (DoubleHelper.GetMatchClassification() == 1)//电子护具
                               {
                                  ConfirmBlueOrRedAddTechScore("Red", "RedBodySKick", "", 1, 1, false, tempRedJudgeScoreContent);
-                                 this.getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:red_body_tech_point(红方旋转踢踢中青方躯干得分) red_leftfoot_tech_body_point(红方左脚旋转踢踢中青方躯干得分) red_rightfoot_tech_body_point(红方右脚旋转踢踢中青方躯干得分)";
+                                 getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:red_body_tech_point(红方旋转踢踢中青方躯干得分) red_leftfoot_tech_body_point(红方左脚旋转踢踢中青方躯干得分) red_rightfoot_tech_body_point(红方右脚旋转踢踢中青方躯干得分)";
                                  //延迟0.8秒等待传感器更新，脚踢得分，击打信号，WT录像定位
                                  MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -655,7 +655,7 @@ namespace SelreLin.MatchService
                               // Head hits use HeadPoint for the reason text. That value comes from
                               // the parsed HeadTechPoints rule.
                               ConfirmBlueOrRedAddTechScore("Red", "RedHead", "", 1, 1, false, tempRedJudgeScoreContent);
-                              this.getPointReason = "Reason:" + redFootStr + " Points:" + HeadPoint + "说明:red_head_tech_point(红方旋转踢踢中青方护头得分) red_leftfoot_tech_head_point(红方左脚旋转踢踢中青方护头得分) red_rightfoot_tech_head_point(红方右脚旋转踢踢中青方护头得分)";
+                              getPointReason = "Reason:" + redFootStr + " Points:" + HeadPoint + "说明:red_head_tech_point(红方旋转踢踢中青方护头得分) red_leftfoot_tech_head_point(红方左脚旋转踢踢中青方护头得分) red_rightfoot_tech_head_point(红方右脚旋转踢踢中青方护头得分)";
                               //延迟0.8秒等待传感器更新，脚踢得分，击打信号，WT录像定位
                               MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -727,7 +727,7 @@ namespace SelreLin.MatchService
                               if (DoubleHelper.GetMatchClassification() == 0) //平常级别
                               {
                                  ConfirmBlueOrRedAddTechScore("Blue", "BlueBody", "", 1, 1, false, tempBlueJudgeScoreContent);
-                                 this.getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:blue_body_tech_point(青方旋转踢踢中红方躯干得分) blue_leftfoot_tech_body_point(青方左脚旋转踢踢中红方躯干得分) blue_rightfoot_tech_body_point(青方右脚旋转踢踢中红方躯干得分)";
+                                 getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:blue_body_tech_point(青方旋转踢踢中红方躯干得分) blue_leftfoot_tech_body_point(青方左脚旋转踢踢中红方躯干得分) blue_rightfoot_tech_body_point(青方右脚旋转踢踢中红方躯干得分)";
                                  //延迟0.8秒等待传感器更新，脚踢得分，击打信号，WT录像定位
                                  MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -740,7 +740,7 @@ namespace SelreLin.MatchService
                               else if (DoubleHelper.GetMatchClassification() == 1) //电子护具
                               {
                                  ConfirmBlueOrRedAddTechScore("Blue", "BlueBodySKick", "", 1, 1, false, tempBlueJudgeScoreContent);
-                                 this.getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:blue_body_tech_point(青方旋转踢踢中红方躯干得分) blue_leftfoot_tech_body_point(青方左脚旋转踢踢中红方躯干得分) blue_rightfoot_tech_body_point(青方右脚旋转踢踢中红方躯干得分)";
+                                 getPointReason = "Reason:" + redFootStr + " Points:" + BodyPoint + "说明:blue_body_tech_point(青方旋转踢踢中红方躯干得分) blue_leftfoot_tech_body_point(青方左脚旋转踢踢中红方躯干得分) blue_rightfoot_tech_body_point(青方右脚旋转踢踢中红方躯干得分)";
                                  //延迟0.8秒等待传感器更新，脚踢得分，击打信号，WT录像定位
                                  MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -754,7 +754,7 @@ namespace SelreLin.MatchService
                            else if (pro_red_head)
                            {
                               ConfirmBlueOrRedAddTechScore("Blue", "BlueHead", "", 1, 1, false, tempBlueJudgeScoreContent);
-                              this.getPointReason = "Reason:" + redFootStr + " Points:" + HeadPoint + "说明:blue_head_tech_point(青方旋转踢踢中红方护头得分) blue_leftfoot_tech_head_point(青方左脚旋转踢踢中红方护头得分) blue_rightfoot_tech_head_point(青方右脚旋转踢踢中红方护头得分)";
+                              getPointReason = "Reason:" + redFootStr + " Points:" + HeadPoint + "说明:blue_head_tech_point(青方旋转踢踢中红方护头得分) blue_leftfoot_tech_head_point(青方左脚旋转踢踢中红方护头得分) blue_rightfoot_tech_head_point(青方右脚旋转踢踢中红方护头得分)";
                               //延迟0.8秒等待传感器更新，脚踢得分，击打信号，WT录像定位
                               MainWindow.pMainWindow.WTMatchActionPosition();
 
@@ -813,7 +813,7 @@ namespace SelreLin.MatchService
                               MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                               MainWindow.pMainWindow.redScoreLabel.Text = MatchRoundRuleDetermineContext.Instance.newMatchConfig.RedAthletes.AthletesScore.ToString();
                            });
-                           this.getPointReason = "Reason:redbody_judge_topoints Points:" + Trunk;
+                           getPointReason = "Reason:redbody_judge_topoints Points:" + Trunk;
                            Log.Info(getPointReason);
                         }
                         else if (b == 2 && !MainWindow.pMainWindow.isEnableBodySensor)//蓝方身体击中
@@ -837,7 +837,7 @@ namespace SelreLin.MatchService
                               MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                               MainWindow.pMainWindow.blueScoreLabel.Text = MatchRoundRuleDetermineContext.Instance.newMatchConfig.BlueAthletes.AthletesScore.ToString();
                            });
-                           this.getPointReason = "Reason:bluebody_judge_getpoints Points:" + Trunk;
+                           getPointReason = "Reason:bluebody_judge_getpoints Points:" + Trunk;
                            Log.Info(getPointReason);
                         }
                         else if (b == 7 && !MainWindow.pMainWindow.isEnableHeadSensor)//红方头部击中
@@ -861,7 +861,7 @@ namespace SelreLin.MatchService
                               MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                               MainWindow.pMainWindow.redScoreLabel.Text = MatchRoundRuleDetermineContext.Instance.newMatchConfig.RedAthletes.AthletesScore.ToString();
                            });
-                           this.getPointReason = "Reason:redhead_judge_getpoints Points:" + HeadMask;
+                           getPointReason = "Reason:redhead_judge_getpoints Points:" + HeadMask;
                            Log.Info(getPointReason);
                         }
                         else if (b == 3 && !MainWindow.pMainWindow.isEnableHeadSensor)//蓝方头部击中
@@ -884,7 +884,7 @@ namespace SelreLin.MatchService
                               MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                               MainWindow.pMainWindow.blueScoreLabel.Text = MatchRoundRuleDetermineContext.Instance.newMatchConfig.BlueAthletes.AthletesScore.ToString();
                            });
-                           this.getPointReason = "Reason:bluehead_judge_getpoints Points:" + HeadMask;
+                           getPointReason = "Reason:bluehead_judge_getpoints Points:" + HeadMask;
                            Log.Info(getPointReason);
                         }
                      }

@@ -1,3 +1,4 @@
+using LogExt = SelreLin.Untiy.LogExt;
 using SelreLin.Communication;
 using SelreLin.IMatchService;
 using SelreLin.Model;

@@ -1577,15 +1577,15 @@ namespace SelreLin.SerialPortContext
             // overwriting each other. FileMode.Create still replaces the file if a suffix happens
             // to repeat.
             string strRandom = Utils.GenerateRandomNumber(3);
-            path = System.Environment.CurrentDirectory + @"\MatchLog\" + MatchRoundRuleDetermineContext.Instance.newMatchConfig
-                                                                          .MatchNumber + "_"+ strRandom + ".pdf";
+            path = Path.Combine(savePath == "" ? System.Environment.CurrentDirectory + @"\MatchLog\" : savePath,
+                                logMatch.matchNumber + "_"+ strRandom + ".pdf");
             try
             {
                 /// PdfPTable创建表格准备好，列数16 宽度正好是A4纸比较合适的页面宽度数字
                 doc = new Document(pageSize, 10, 10, 10, 10);
 
-                // The \MatchLog folder must already exist under the current directory, or opening
-                // the stream throws and the error is logged.
+                // The folder (savePath, or \MatchLog under the current directory when savePath is
+                // empty) must already exist, or opening the stream throws and the error is logged.
                 PdfWriter.GetInstance(doc, new FileStream(path, FileMode.Create));
 
                 doc.Open();
@@ -1707,7 +1707,7 @@ namespace SelreLin.SerialPortContext
                 }
 
                 ///列表头字段
-                table.DefaultCell.BackgroundColor = BaseColor.LIGHT_GRAY;
+                table.DefaultCell.BackgroundColor = BaseColor.LightGray;
                 PdfPCell cell = null;
                 foreach (DataColumn row in dataList.Columns)
                 {
@@ -1752,18 +1752,18 @@ namespace SelreLin.SerialPortContext
                                 case "BLUE_LEFTFOOT_HEAD_HIT":
                                 case "BLUE_HEAD_HIT":
                                     PdfPCell blueHeadImageCell = CreateCellImage("//Images//NewImages//Helmetlogo.png", 8f, 8f);
-                                    blueHeadImageCell.BorderColor = BaseColor.BLUE;
+                                    blueHeadImageCell.BorderColor = BaseColor.Blue;
                                     blueHeadImageCell.VerticalAlignment = 5;
                                     blueHeadImageCell.BorderWidth = 0f;
                                     blueHeadImageCell.Padding = 0f;
                                     PdfPCell blueHeadTextCell = new PdfPCell(new Phrase(logMatch1.Rows[i][20].ToString(), blueTitle));
-                                    blueHeadTextCell.BorderColor = BaseColor.BLUE;
+                                    blueHeadTextCell.BorderColor = BaseColor.Blue;
                                     blueHeadTextCell.VerticalAlignment = 5;
                                     blueHeadTextCell.BorderWidth = 0f;
                                     blueHeadTextCell.Padding = 0f;
                                     PdfPTable blueHeadTable = new PdfPTable(2);
                                     blueHeadTable.DefaultCell.BorderWidth = 1f;
-                                    blueHeadTable.DefaultCell.BorderColor = BaseColor.BLUE;
+                                    blueHeadTable.DefaultCell.BorderColor = BaseColor.Blue;
                                     blueHeadTable.HorizontalAlignment = 1;
                                     blueHeadTable.DefaultCell.Border = 0;
                                     blueHeadTable.AddCell(blueHeadImageCell);
@@ -1775,12 +1775,12 @@ namespace SelreLin.SerialPortContext
                                 case "BLUE_LEFTFOOT_BODY_HIT":
                                 case "BLUE_BODY_HIT":
                                     PdfPCell blueBodyImageCell = CreateCellImage("//Images//NewImages//trunklogobl.png", 8f, 8f);
-                                    blueBodyImageCell.BorderColor = BaseColor.BLUE;
+                                    blueBodyImageCell.BorderColor = BaseColor.Blue;
                                     blueBodyImageCell.VerticalAlignment = 5;
                                     blueBodyImageCell.PaddingTop = 4f;
                                     blueBodyImageCell.BorderWidth = 0f;
                                     PdfPCell blueBodyTextCell = new PdfPCell(new Phrase(logMatch1.Rows[i][20].ToString(), blueTitle));
-                                    blueBodyTextCell.BorderColor = BaseColor.BLUE;
+                                    blueBodyTextCell.BorderColor = BaseColor.Blue;
                                     blueBodyTextCell.VerticalAlignment = 5;
                                     blueBodyTextCell.BorderWidth = 0f;
                                     PdfPTable blueBodyTable = new PdfPTable(2);
@@ -1792,12 +1792,12 @@ namespace SelreLin.SerialPortContext
                                     break;
                                 case "BLUE_PUNCH_HIT":
                                     PdfPCell bluePunchImageCell = CreateCellImage("//Images//punch.png", 8f, 8f);
-                                    bluePunchImageCell.BorderColor = BaseColor.BLUE;
+                                    bluePunchImageCell.BorderColor = BaseColor.Blue;
                                     bluePunchImageCell.VerticalAlignment = 5;
                                     bluePunchImageCell.PaddingTop = 4f;
                                     bluePunchImageCell.BorderWidth = 0f;
                                     PdfPCell bluePunchTextCell = new PdfPCell(new Phrase(logMatch1.Rows[i][20].ToString(), blueTitle));
-                                    bluePunchTextCell.BorderColor = BaseColor.BLUE;
+                                    bluePunchTextCell.BorderColor = BaseColor.Blue;
                                     bluePunchTextCell.VerticalAlignment = 5;
                                     bluePunchTextCell.PaddingTop = 4f;
                                     PdfPTable bluePunchTable = new PdfPTable(2);
@@ -1811,11 +1811,11 @@ namespace SelreLin.SerialPortContext
                                 case "RED_LEFTFOOT_HEAD_HIT":
                                 case "RED_HEAD_HIT":
                                     PdfPCell redHeadImageCell = CreateCellImage("//Images//NewImages//Helmetlogored.png", 8f, 8f);
-                                    redHeadImageCell.BorderColor = BaseColor.RED;
+                                    redHeadImageCell.BorderColor = BaseColor.Red;
                                     redHeadImageCell.VerticalAlignment = 5;
                                     redHeadImageCell.BorderWidth = 0f;
                                     PdfPCell redHeadTextCell = new PdfPCell(new Phrase(logMatch1.Rows[i][20].ToString(), redTitle));
-                                    redHeadTextCell.BorderColor = BaseColor.RED;
+                                    redHeadTextCell.BorderColor = BaseColor.Red;
                                     redHeadTextCell.VerticalAlignment = 5;
                                     redHeadTextCell.BorderWidth = 0f;
                                     PdfPTable redHeadTable = new PdfPTable(2);
@@ -1829,12 +1829,12 @@ namespace SelreLin.SerialPortContext
                                 case "RED_LEFTFOOT_BODY_HIT":
                                 case "RED_BODY_HIT":
                                     PdfPCell redBodyImageCell = CreateCellImage("//Images//NewImages//trunklogo.png", 8f, 8f);
-                                    redBodyImageCell.BorderColor = BaseColor.RED;
+                                    redBodyImageCell.BorderColor = BaseColor.Red;
                                     redBodyImageCell.PaddingTop = 4f;
                                     redBodyImageCell.VerticalAlignment = 5;
                                     redBodyImageCell.BorderWidth = 0f;
                                     PdfPCell redBodyTextCell = new PdfPCell(new Phrase(logMatch1.Rows[i][20].ToString(), redTitle));
-                                    redBodyTextCell.BorderColor = BaseColor.RED;
+                                    redBodyTextCell.BorderColor = BaseColor.Red;
                                     redBodyTextCell.VerticalAlignment = 5;
                                     redBodyTextCell.BorderWidth = 0f;
                                     PdfPTable redBodyTable = new PdfPTable(2);
@@ -1846,12 +1846,12 @@ namespace SelreLin.SerialPortContext
                                     break;
                                 case "RED_PUNCH_HIT":
                                     PdfPCell redPunchImageCell = CreateCellImage("//Images//punch.png", 8f, 8f);
-                                    redPunchImageCell.BorderColor = BaseColor.RED;
+                                    redPunchImageCell.BorderColor = BaseColor.Red;
                                     redPunchImageCell.PaddingTop = 4f;
                                     redPunchImageCell.VerticalAlignment = 5;
                                     redPunchImageCell.BorderWidth = 0f;
                                     PdfPCell redPunchTextCell = new PdfPCell(new Phrase(logMatch1.Rows[i][20].ToString(), redTitle));
-                                    redPunchTextCell.BorderColor = BaseColor.RED;
+                                    redPunchTextCell.BorderColor = BaseColor.Red;
                                     redPunchTextCell.VerticalAlignment = 5;
                                     PdfPTable redPunchTable = new PdfPTable(2);
                                     redPunchTable.DefaultCell.BorderWidth = 0f;
@@ -1878,7 +1878,7 @@ namespace SelreLin.SerialPortContext
                                     if (j == 14)
                                     {
                                         cell = new PdfPCell(new Phrase("1", redTitle));
-                                        cell.BorderColor = BaseColor.RED;
+                                        cell.BorderColor = BaseColor.Red;
                                         cell.BorderWidthLeft = 1f;
                                         cell.BorderWidthRight = 1f;
                                         cell.BorderWidthTop = 1f;
@@ -1891,7 +1891,7 @@ namespace SelreLin.SerialPortContext
                                     else
                                     {
                                         cell = new PdfPCell(new Phrase("+", blueTitle));
-                                        cell.BorderColor = BaseColor.BLUE;
+                                        cell.BorderColor = BaseColor.Blue;
                                         cell.BorderWidthLeft = 1f;
                                         cell.BorderWidthRight = 1f;
                                         cell.BorderWidthTop = 1f;
@@ -1910,7 +1910,7 @@ namespace SelreLin.SerialPortContext
                                     if (j == 8)
                                     {
                                         cell = new PdfPCell(new Phrase("1", blueTitle));
-                                        cell.BorderColor = BaseColor.BLUE;
+                                        cell.BorderColor = BaseColor.Blue;
                                         cell.BorderWidthLeft = 1f;
                                         cell.BorderWidthRight = 1f;
                                         cell.BorderWidthTop = 1f;
@@ -1922,7 +1922,7 @@ namespace SelreLin.SerialPortContext
                                     else
                                     {
                                         cell = new PdfPCell(new Phrase("+", redTitle));
-                                        cell.BorderColor = BaseColor.RED;
+                                        cell.BorderColor = BaseColor.Red;
                                         cell.BorderWidthLeft = 1f;
                                         cell.BorderWidthRight = 1f;
                                         cell.BorderWidthTop = 1f;
@@ -1936,7 +1936,7 @@ namespace SelreLin.SerialPortContext
 
                                 case "BLUE_REMOVE_GAME_JEON":
                                     cell = new PdfPCell(new Phrase("-", blueTitle));
-                                    cell.BorderColor = BaseColor.BLUE;
+                                    cell.BorderColor = BaseColor.Blue;
                                     cell.BorderWidthLeft = 1f;
                                     cell.BorderWidthRight = 1f;
                                     cell.BorderWidthTop = 1f;
@@ -1949,7 +1949,7 @@ namespace SelreLin.SerialPortContext
 
                                 case "RED_REMOVE_GAME_JEON":
                                     cell = new PdfPCell(new Phrase("-", redTitle));
-                                    cell.BorderColor = BaseColor.RED;
+                                    cell.BorderColor = BaseColor.Red;
                                     cell.BorderWidthLeft = 1f;
                                     cell.BorderWidthRight = 1f;
                                     cell.BorderWidthTop = 1f;
@@ -1964,7 +1964,7 @@ namespace SelreLin.SerialPortContext
                                     if (j == 14)
                                     {
                                         cell = new PdfPCell(new Phrase("2", redTitle));
-                                        cell.BorderColor = BaseColor.RED;
+                                        cell.BorderColor = BaseColor.Red;
                                         cell.BorderWidthLeft = 1f;
                                         cell.BorderWidthRight = 1f;
                                         cell.BorderWidthTop = 1f;
@@ -1977,7 +1977,7 @@ namespace SelreLin.SerialPortContext
                                     else
                                     {
                                         cell = new PdfPCell(new Phrase("+", blueTitle));
-                                        cell.BorderColor = BaseColor.BLUE;
+                                        cell.BorderColor = BaseColor.Blue;
                                         cell.BorderWidthLeft = 1f;
                                         cell.BorderWidthRight = 1f;
                                         cell.BorderWidthTop = 1f;
@@ -1994,7 +1994,7 @@ namespace SelreLin.SerialPortContext
                                     if (j == 8)
                                     {
                                         cell = new PdfPCell(new Phrase("2", blueTitle));
-                                        cell.BorderColor = BaseColor.BLUE;
+                                        cell.BorderColor = BaseColor.Blue;
                                         cell.BorderWidthLeft = 1f;
                                         cell.BorderWidthRight = 1f;
                                         cell.BorderWidthTop = 1f;
@@ -2006,7 +2006,7 @@ namespace SelreLin.SerialPortContext
                                     else
                                     {
                                         cell = new PdfPCell(new Phrase("+", redTitle));
-                                        cell.BorderColor = BaseColor.RED;
+                                        cell.BorderColor = BaseColor.Red;
                                         cell.BorderWidthLeft = 1f;
                                         cell.BorderWidthRight = 1f;
                                         cell.BorderWidthTop = 1f;
@@ -2020,7 +2020,7 @@ namespace SelreLin.SerialPortContext
 
                                 case "BLUE_REMOVE_DOUBLE_GAM_JEOM":
                                     cell = new PdfPCell(new Phrase("-", blueTitle));
-                                    cell.BorderColor = BaseColor.BLUE;
+                                    cell.BorderColor = BaseColor.Blue;
                                     cell.BorderWidthLeft = 1f;
                                     cell.BorderWidthRight = 1f;
                                     cell.BorderWidthTop = 1f;
@@ -2033,7 +2033,7 @@ namespace SelreLin.SerialPortContext
 
                                 case "RED_REMOVE_DOUBLE_GAM_JEOM":
                                     cell = new PdfPCell(new Phrase("-", redTitle));
-                                    cell.BorderColor = BaseColor.RED;
+                                    cell.BorderColor = BaseColor.Red;
                                     cell.BorderWidthLeft = 1f;
                                     cell.BorderWidthRight = 1f;
                                     cell.BorderWidthTop = 1f;
@@ -2054,7 +2054,7 @@ namespace SelreLin.SerialPortContext
                                     // Point events print the value from column 18 (blue) or 19
                                     // (red) of the unreduced table.
                                     cell = new PdfPCell(new Phrase(logMatch1.Rows[i][18].ToString(), blueTitle));
-                                    cell.BorderColor = BaseColor.BLUE;
+                                    cell.BorderColor = BaseColor.Blue;
                                     cell.BorderWidthLeft = 1f;
                                     cell.HorizontalAlignment = 1;
                                     cell.BorderWidthRight = 1f;
@@ -2072,7 +2072,7 @@ namespace SelreLin.SerialPortContext
                                 case "RED_BODY_T_TECH_POINT":
                                 case "RED_BODY_S_TECH_POINT":
                                     cell = new PdfPCell(new Phrase(logMatch1.Rows[i][19].ToString(), redTitle));
-                                    cell.BorderColor = BaseColor.RED;
+                                    cell.BorderColor = BaseColor.Red;
                                     cell.BorderWidthLeft = 1f;
                                     cell.HorizontalAlignment = 1;
                                     cell.BorderWidthRight = 1f;
@@ -2092,7 +2092,7 @@ namespace SelreLin.SerialPortContext
                             {
                                 cell = new PdfPCell();
                                 cell.FixedHeight = 40f;
-                                cell.BorderColor = BaseColor.BLUE;
+                                cell.BorderColor = BaseColor.Blue;
                                 cell.BorderWidthLeft = 1f;
                                 cell.BorderWidthRight = 1f;
                                 cell.BorderWidthTop = 1f;
@@ -2104,7 +2104,7 @@ namespace SelreLin.SerialPortContext
                             {
                                 cell = new PdfPCell();
                                 cell.FixedHeight = 40f;
-                                cell.BorderColor = BaseColor.RED;
+                                cell.BorderColor = BaseColor.Red;
                                 cell.BorderWidthLeft = 1f;
                                 cell.BorderWidthRight = 1f;
                                 cell.BorderWidthTop = 1f;
@@ -2159,9 +2159,9 @@ namespace SelreLin.SerialPortContext
             string path = string.Empty;
             string strRandom = Utils.GenerateRandomNumber(3);
             // The file name is the match number, an underscore, a 3-digit random number and .pdf.
-            // The MatchLog folder must already exist.
-            path = System.Environment.CurrentDirectory + @"\MatchLog\" + MatchRoundRuleDetermineContext.Instance.newMatchConfig
-                                                                          .MatchNumber + "_" + strRandom + ".pdf";
+            // The folder (savePath, or MatchLog when empty) must already exist.
+            path = Path.Combine(savePath == "" ? System.Environment.CurrentDirectory + @"\MatchLog\" : savePath,
+                                MatchRoundRuleDetermineContext.Instance.newMatchConfig.MatchNumber + "_" + strRandom + ".pdf");
             try
             {
                 /// PdfPTable创建表格准备好，列数16 宽度正好是A4纸比较合适的页面宽度数字
@@ -2307,7 +2307,7 @@ namespace SelreLin.SerialPortContext
                     dataList.Columns.Remove(del_Column_name[i]);
                 }
                 ///列表头字段
-                table.DefaultCell.BackgroundColor = BaseColor.LIGHT_GRAY;
+                table.DefaultCell.BackgroundColor = BaseColor.LightGray;
                 PdfPCell emptyCell = null;
                 foreach (DataColumn row in dataList.Columns)
                 {
