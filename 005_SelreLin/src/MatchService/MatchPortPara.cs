@@ -871,17 +871,14 @@ namespace SelreLin.MatchService
                     catch (Exception exception)
                     {
                         Log.Error(MatchException.GetError(exception));
-                    }
-                    finally
-                    {
-                        if (MainWindow.matchProcessContext.ls.Count() > 0)
+                        // 出错的数据也删除，后面排队的数据照常处理
+                        lock (MainWindow.matchProcessContext.ls)
                         {
-                            MainWindow.matchProcessContext.ls.Remove(MainWindow.matchProcessContext.ls.First());
+                            if (MainWindow.matchProcessContext.ls.Count() > 0)
+                            {
+                                MainWindow.matchProcessContext.ls.Remove(MainWindow.matchProcessContext.ls.First());
+                            }
                         }
-                        MainWindow.matchProcessContext.ls.Clear();
-
-
-
                     }
 
                 }
