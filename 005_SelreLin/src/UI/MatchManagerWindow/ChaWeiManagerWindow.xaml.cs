@@ -43,9 +43,7 @@ namespace SelreLin.UI.MatchManagerWindow
             {
                 int Aid = icontestWeightManage.DelContestWei(wc.Id);
 
-                // The refreshed list comes from Listselwc, so the filter applied in Loaded is not
-                // kept.
-                AutCanut.ItemsSource = icontestWeightManage.Listselwc();
+                AutCanut.ItemsSource = icontestWeightManage.SelContestWeiWhere(MatchManagerWindow.XuanZe);
 
             }
         }

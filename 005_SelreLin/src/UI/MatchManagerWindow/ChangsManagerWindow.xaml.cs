@@ -68,9 +68,7 @@ namespace SelreLin.UI.MatchManagerWindow
             {
                 int Aid = icontestWeightManage.DelContestWei(wc.Id);
 
-                // After a delete the grid is refilled from Listselwc, not from the level filter
-                // used when adding.
-                AutCanut.ItemsSource = icontestWeightManage.Listselwc();
+                AutCanut.ItemsSource = icontestWeightManage.SelContestWeiWhere(BiSaiJiBie.Text.Trim());
 
             }
         }

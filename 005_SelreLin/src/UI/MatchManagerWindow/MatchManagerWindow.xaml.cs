@@ -188,7 +188,7 @@ namespace SelreLin.UI.MatchManagerWindow
         private void StartNewMatchFromAlReadyListView_DoubleClick(object sender, MouseButtonEventArgs e)
         {
             MatchConfiguration temp = AlReadyMatchListView.SelectedItem as MatchConfiguration;
-            MatchRoundRuleDetermineContext.Instance.matchConfigurations.Where(m => m.matchNumber == temp.matchNumber);//筛选
+            MatchRoundRuleDetermineContext.Instance.matchConfigurations = MatchRoundRuleDetermineContext.Instance.matchConfigurations.Where(m => m.matchNumber == temp.matchNumber).ToList();//筛选
             MyEventArgs e1 = new MyEventArgs();
             sendNewMatchToMainWindow(this, e1);
             this.Close();
@@ -2647,7 +2647,8 @@ namespace SelreLin.UI.MatchManagerWindow
                         gender = getZalriVan.Rows[i]["Gender"].ToString(),
                         bodyLevel = Convert.ToInt32(getZalriVan.Rows[i]["BL"]),
                         headLevel = Convert.ToInt32(getZalriVan.Rows[i]["HL"]),
-                        punchHitLevel = Convert.ToInt32(getZalriVan.Rows[i]["PL"]),
+                        // The venue database has head and body levels only (HL, BL); punches land on the body protector.
+                        punchHitLevel = Convert.ToInt32(getZalriVan.Rows[i]["BL"]),
                         subCategory = getZalriVan.Rows[i]["Contest"].ToString()
                     };
                     webP.Arena = getZalriVan.Rows[i]["Venue"].ToString();
