@@ -1,8 +1,10 @@
+-- 本地数据库结构，数据库文件不存在时由 SQLiteHelper 执行本脚本建库
+-- INT 列读出为 Int32（规则下拉框的项是 int），BOOLEAN 列读出为 bool
 CREATE TABLE IF NOT EXISTS AthleteInfo (
   id             INTEGER PRIMARY KEY AUTOINCREMENT,
   AthleteName    TEXT,
-  AthleteID      INTEGER,          -- inserted unquoted; read with Convert.ToInt32
-  AthleteCountry TEXT              -- flag abbreviation, joined to Flag2024Info.FlagNameAbbr by 005
+  AthleteID      INT,
+  AthleteCountry TEXT
 );
 CREATE TABLE IF NOT EXISTS Contest (
   Id          INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -10,21 +12,22 @@ CREATE TABLE IF NOT EXISTS Contest (
 );
 CREATE TABLE IF NOT EXISTS Contest_Weight (
   Id      INTEGER PRIMARY KEY AUTOINCREMENT,
-  Contest TEXT,                     -- = Contest.ContestName (no FK in code)
+  Contest TEXT,
   Gender  TEXT,
   Weight  TEXT,
-  Bl      TEXT,                     -- body hit level
-  Hl      TEXT,                     -- head hit level
-  Pl      TEXT                      -- punch hit level
+  Bl      TEXT,
+  Hl      TEXT,
+  Pl      TEXT
 );
 CREATE TABLE IF NOT EXISTS Flag2024Info (
   ID           INTEGER PRIMARY KEY AUTOINCREMENT,
   FlagName     TEXT,
   FlagNameAbbr TEXT,
-  FlagPath     TEXT                 -- relative path, 005 prepends Environment.CurrentDirectory
+  FlagPath     TEXT
 );
+-- DelMacInfo 清零 sqlite_sequence，故用 AUTOINCREMENT
 CREATE TABLE IF NOT EXISTS MacInfo (
-  MacID       INTEGER PRIMARY KEY AUTOINCREMENT,   -- DelMacInfo resets sqlite_sequence
+  MacID       INTEGER PRIMARY KEY AUTOINCREMENT,
   MacField    TEXT,
   MacPosition TEXT,
   MacNum      TEXT,
@@ -38,45 +41,47 @@ CREATE TABLE IF NOT EXISTS OvrUrl (
   id  INTEGER PRIMARY KEY AUTOINCREMENT,
   url TEXT
 );
+-- url 为 "a.b.c.d:port"
 CREATE TABLE IF NOT EXISTS WTUDPUrl (
   id       INTEGER PRIMARY KEY AUTOINCREMENT,
-  url      TEXT,                    -- "a.b.c.d:port"
-  supplier TEXT                     -- only rows with supplier = 'WT' are sent to
+  url      TEXT,
+  supplier TEXT
 );
+-- 默认规则，只读写 id = 1 这一行
 CREATE TABLE IF NOT EXISTS PDefaultRoundConfig (
-  id                     INTEGER PRIMARY KEY,    -- row id = 1 must be shipped
-  BodyPoints             INTEGER,
-  JudgeLeftTopPoints     INTEGER,
-  JudgeLeftCenterPoints  INTEGER,
-  JudgeLeftBottomPoints  INTEGER,
-  JudgeRightTopPoints    INTEGER,
-  JudgeRightCenterPoints INTEGER,
-  JudgeRightBottomPoints INTEGER,
-  JudgeLeftFrontPoints   INTEGER,
-  JudgeRightFrontPoints  INTEGER,
-  HeadPoints             INTEGER,
-  HeadTechPoints         INTEGER,
-  BodyTechPoints         INTEGER,
-  CellingScore           INTEGER,
-  DifferencialScore      INTEGER,
-  DiffScore              INTEGER,
-  OverTimePoints         INTEGER,
-  NearMissLevel          INTEGER,
-  PARASPoints            INTEGER,
-  PARATPoints            INTEGER,
-  Rounds                 INTEGER,
-  RoundMinute            INTEGER,
-  RoundSecond            INTEGER,
-  KyeShiMinute           INTEGER,
-  KyeShiSecond           INTEGER,
-  RestMinute             INTEGER,
-  RestSecond             INTEGER,
+  id                     INTEGER PRIMARY KEY,
+  BodyPoints             INT,
+  JudgeLeftTopPoints     INT,
+  JudgeLeftCenterPoints  INT,
+  JudgeLeftBottomPoints  INT,
+  JudgeRightTopPoints    INT,
+  JudgeRightCenterPoints INT,
+  JudgeRightBottomPoints INT,
+  JudgeLeftFrontPoints   INT,
+  JudgeRightFrontPoints  INT,
+  HeadPoints             INT,
+  HeadTechPoints         INT,
+  BodyTechPoints         INT,
+  CellingScore           INT,
+  DifferencialScore      INT,
+  DiffScore              BOOLEAN,
+  OverTimePoints         INT,
+  NearMissLevel          INT,
+  PARASPoints            INT,
+  PARATPoints            INT,
+  Rounds                 INT,
+  RoundMinute            INT,
+  RoundSecond            INT,
+  KyeShiMinute           INT,
+  KyeShiSecond           INT,
+  RestMinute             INT,
+  RestSecond             INT,
   EnableGolden           TEXT,
-  GoldenMinute           INTEGER,
-  GoldenSecond           INTEGER,
-  MatchType              TEXT,      -- '0' total score, '1' best-of
-  MaxJeomCount           INTEGER,
-  MaxGamJeom             INTEGER
+  GoldenMinute           INT,
+  GoldenSecond           INT,
+  MatchType              TEXT,
+  MaxJeomCount           INT,
+  MaxGamJeom             INT
 );
 CREATE TABLE IF NOT EXISTS PersonalMatch (
   p_id                  INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -93,48 +98,50 @@ CREATE TABLE IF NOT EXISTS PersonalMatch (
   RedAthleteID          TEXT,
   RedAthleteName        TEXT,
   RedAthleteFlag        TEXT,
-  BlueAthleteFinalScore INTEGER,
-  RedAthleteFinalScore  INTEGER,
+  BlueAthleteFinalScore INT,
+  RedAthleteFinalScore  INT,
   MatchWinner           TEXT,
   d_MatchWinBy          TEXT,
   d_MatchName           TEXT
 );
+-- 已建立的比赛，pid = PersonalMatch.p_id；status '0' 未开始
 CREATE TABLE IF NOT EXISTS PersonalMatch_Already (
   id                     INTEGER PRIMARY KEY AUTOINCREMENT,
-  pid                    INTEGER,   -- = PersonalMatch.p_id
+  pid                    INT,
   matchNumber            TEXT,
   phase                  TEXT,
   weight                 TEXT,
   gender                 TEXT,
   subCategory            TEXT,
-  bodyLevel              INTEGER,
-  headLevel              INTEGER,
-  punchHitLevel          INTEGER,
+  bodyLevel              INT,
+  headLevel              INT,
+  punchHitLevel          INT,
   blueName               TEXT,
   blueWtfId              TEXT,
   blueFlagAbbreviation   TEXT,
-  blueAthleteVideoQuota  INTEGER,
+  blueAthleteVideoQuota  INT,
   redName                TEXT,
   redWtfId               TEXT,
   redFlagAbbreviation    TEXT,
-  redAthleteVideoQuota   INTEGER,
-  differencialScore      INTEGER,
+  redAthleteVideoQuota   INT,
+  differencialScore      INT,
   paraTkdMatch           BOOLEAN,
-  rounds                 INTEGER,
-  roundTimeMinutes       INTEGER,
-  roundTimeSeconds       INTEGER,
-  kyeShiTimeMinutes      INTEGER,
-  kyeShiTimeSeconds      INTEGER,
-  restTimeMinutes        INTEGER,
-  restTimeSeconds        INTEGER,
+  rounds                 INT,
+  roundTimeMinutes       INT,
+  roundTimeSeconds       INT,
+  kyeShiTimeMinutes      INT,
+  kyeShiTimeSeconds      INT,
+  restTimeMinutes        INT,
+  restTimeSeconds        INT,
   goldenPointEnabled     BOOLEAN,
-  goldenPointTimeMinutes INTEGER,
-  goldenPointTimeSeconds INTEGER,
-  status                 TEXT,      -- '0' scheduled, else finished
+  goldenPointTimeMinutes INT,
+  goldenPointTimeSeconds INT,
+  status                 TEXT,
   d_MatchName            TEXT,
-  MaxGamJeomLable        INTEGER,
+  MaxGamJeomLable        INT,
   Competitions           TEXT
 );
+-- 下载的赛程
 CREATE TABLE IF NOT EXISTS PersonalMatch_DownLoad (
   id                     INTEGER PRIMARY KEY AUTOINCREMENT,
   matchNumber            TEXT,
@@ -142,37 +149,38 @@ CREATE TABLE IF NOT EXISTS PersonalMatch_DownLoad (
   weight                 TEXT,
   gender                 TEXT,
   subCategory            TEXT,
-  bodyLevel              INTEGER,
-  headLevel              INTEGER,
-  punchHitLevel          INTEGER,
+  bodyLevel              INT,
+  headLevel              INT,
+  punchHitLevel          INT,
   blueName               TEXT,
   blueWtfId              TEXT,
   blueFlagAbbreviation   TEXT,
-  blueAthleteVideoQuota  INTEGER,
+  blueAthleteVideoQuota  INT,
   redName                TEXT,
   redWtfId               TEXT,
   redFlagAbbreviation    TEXT,
-  redAthleteVideoQuota   INTEGER,
-  differencialScore      INTEGER,
+  redAthleteVideoQuota   INT,
+  differencialScore      INT,
   paraTkdMatch           BOOLEAN,
-  rounds                 INTEGER,
-  roundTimeMinutes       INTEGER,
-  roundTimeSeconds       INTEGER,
-  kyeShiTimeMinutes      INTEGER,
-  kyeShiTimeSeconds      INTEGER,
-  restTimeMinutes        INTEGER,
-  restTimeSeconds        INTEGER,
+  rounds                 INT,
+  roundTimeMinutes       INT,
+  roundTimeSeconds       INT,
+  kyeShiTimeMinutes      INT,
+  kyeShiTimeSeconds      INT,
+  restTimeMinutes        INT,
+  restTimeSeconds        INT,
   goldenPointEnabled     BOOLEAN,
-  goldenPointTimeMinutes INTEGER,
-  goldenPointTimeSeconds INTEGER,
+  goldenPointTimeMinutes INT,
+  goldenPointTimeSeconds INT,
   status                 TEXT,
   d_MatchName            TEXT,
-  MaxGamJeomLable        INTEGER,
+  MaxGamJeomLable        INT,
   Competitions           TEXT
 );
+-- 比赛结果，p_id = PersonalMatch.p_id
 CREATE TABLE IF NOT EXISTS PersonalMatchResult (
-  id                    INTEGER PRIMARY KEY AUTOINCREMENT,   -- PMatchLog.p_id points here
-  p_id                  INTEGER,                             -- = PersonalMatch.p_id
+  id                    INTEGER PRIMARY KEY AUTOINCREMENT,
+  p_id                  INT,
   MatchNumber           TEXT,
   MatchStartTime        TEXT,
   MatchEndTime          TEXT,
@@ -183,58 +191,65 @@ CREATE TABLE IF NOT EXISTS PersonalMatchResult (
   BlueAthleteID         TEXT,
   BlueAthleteName       TEXT,
   BlueAthleteFlag       TEXT,
-  BlueAthleteFinalScore INTEGER,
-  BlueVideoQuota        INTEGER,
+  BlueAthleteFinalScore INT,
+  BlueVideoQuota        INT,
   RedAthleteID          TEXT,
   RedAthleteName        TEXT,
-  RedAthleteFinalScore  INTEGER,
+  RedAthleteFinalScore  INT,
   RedAthleteFlag        TEXT,
-  RedVideoQuota         INTEGER,
-  MaxGamJeom            INTEGER,
-  BHScore               TEXT,      -- "blue-red" score text
-  BodyLevel             INTEGER,
-  HeadLevel             INTEGER,
-  PunchHitLevel         INTEGER,
+  RedVideoQuota         INT,
+  MaxGamJeom            INT,
+  BHScore               TEXT,
+  BodyLevel             INT,
+  HeadLevel             INT,
+  PunchHitLevel         INT,
   Phase                 TEXT,
   Contest               TEXT,
   Weight                TEXT,
   Gender                TEXT
 );
+-- 比赛日志，p_id = PersonalMatchResult.id
 CREATE TABLE IF NOT EXISTS PMatchLog (
   id          INTEGER PRIMARY KEY AUTOINCREMENT,
-  p_id        INTEGER,              -- = PersonalMatchResult.id (see MatchResultService.SaveMatchResult)
-  EventTime   TEXT,                 -- 'yyyy-MM-dd HH:mm:ss:fff'
-  Round       INTEGER,
-  RoundTime   TEXT,                 -- 'm:ss'
+  p_id        INT,
+  EventTime   TEXT,
+  Round       INT,
+  RoundTime   TEXT,
   Type        TEXT,
-  JudgeNumber INTEGER,
-  JudgePoints INTEGER,
-  EquHitType  INTEGER,
-  EquHitLevel INTEGER,
-  FootLR      INTEGER,
-  BlueScore   INTEGER,
-  RedScore    INTEGER,
+  JudgeNumber INT,
+  JudgePoints INT,
+  EquHitType  INT,
+  EquHitLevel INT,
+  FootLR      INT,
+  BlueScore   INT,
+  RedScore    INT,
   Score       TEXT,
   NotRfid     BOOLEAN
 );
+-- 模拟器击打力度，只读写 id = 1 这一行
 CREATE TABLE IF NOT EXISTS Simulator (
-  id         INTEGER PRIMARY KEY,   -- row id = 1 must be shipped
-  head       INTEGER,
-  trunk      INTEGER,
-  punch      INTEGER,
-  refereeNum INTEGER                -- 1..3
+  id         INTEGER PRIMARY KEY,
+  head       INT,
+  trunk      INT,
+  punch      INT,
+  refereeNum INT
 );
+-- 比赛阶段，language 为 'ZH' 或 'ENG'
 CREATE TABLE IF NOT EXISTS Stage (
   ID        INTEGER PRIMARY KEY AUTOINCREMENT,
   StageName TEXT,
-  language  TEXT                    -- 'ZH' or 'ENG'; InfoStage never sets it
+  language  TEXT
 );
--- Seed rows the code reads without ever inserting:
+
+-- 程序只读不插入的行
 INSERT OR IGNORE INTO PDefaultRoundConfig (id, BodyPoints, JudgeLeftTopPoints, JudgeLeftCenterPoints, JudgeLeftBottomPoints,
   JudgeRightTopPoints, JudgeRightCenterPoints, JudgeRightBottomPoints, JudgeLeftFrontPoints, JudgeRightFrontPoints,
   HeadPoints, HeadTechPoints, BodyTechPoints, CellingScore, DifferencialScore, DiffScore, OverTimePoints, NearMissLevel,
   PARASPoints, PARATPoints, Rounds, RoundMinute, RoundSecond, KyeShiMinute, KyeShiSecond, RestMinute, RestSecond,
   EnableGolden, GoldenMinute, GoldenSecond, MatchType, MaxJeomCount, MaxGamJeom)
-VALUES (1, 2, 1, 1, 1, 1, 1, 1, 2, 2, 3, 2, 2, 50, 20, 20, 2, 0, 4, 2, 3, 2, 0, 1, 0, 1, 0,
+VALUES (1, 2, 1, 1, 1, 1, 1, 1, 2, 2, 3, 2, 2, 50, 20, 'true', 2, 0, 4, 2, 3, 2, 0, 1, 0, 1, 0,
   'True', 1, 0, '0', 10, 10);
 INSERT OR IGNORE INTO Simulator (id, head, trunk, punch, refereeNum) VALUES (1, 20, 20, 20, 3);
+INSERT INTO Stage (StageName, language) VALUES
+  ('Round of 32', 'ENG'), ('Round of 16', 'ENG'), ('Quarter-final', 'ENG'), ('Semi-final', 'ENG'), ('Final', 'ENG'),
+  ('32强', 'ZH'), ('16强', 'ZH'), ('四分之一决赛', 'ZH'), ('半决赛', 'ZH'), ('决赛', 'ZH');

@@ -32,8 +32,7 @@ namespace SelreLin.Data.Core.DataService
                 try
                 {
                     // The insert and last_insert_rowid() run on the same connection in one batch,
-                    // so the id read back belongs to this insert. MatchWinnerName and
-                    // MatchWinnerId are both set from MatchWinner.
+                    // so the id read back belongs to this insert.
                     var objId = SQLiteHelper.ExecuteScalar(
                     "insert into PersonalMatchResult " +
                     "(id,p_id, MatchNumber, MatchStartTime, MatchEndTime, MatchWinnerColor, MatchWinnerName, MatchWinnerId, MatchWinBy," +
@@ -49,8 +48,8 @@ namespace SelreLin.Data.Core.DataService
                         new SQLiteParameter("@MatchStartTime",MatchRoundRuleDetermineContext.Instance.matchResult.StartTime.ToString("G")),
                         new SQLiteParameter("@MatchEndTime",MatchRoundRuleDetermineContext.Instance.matchResult.EndTime.ToString("G")),
                         new SQLiteParameter("@MatchWinnerColor",temp_winner),
-                        new SQLiteParameter("@MatchWinnerName",MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinner),
-                        new SQLiteParameter("@MatchWinnerId",MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinner),
+                        new SQLiteParameter("@MatchWinnerName",MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerName),
+                        new SQLiteParameter("@MatchWinnerId",MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerId),
                         new SQLiteParameter("@MatchWinBy",temp_winby),
                         new SQLiteParameter("@BlueAthleteID",MatchRoundRuleDetermineContext.Instance.matchResult.BlueAthleteID),
                         new SQLiteParameter("@BlueAthleteName",MatchRoundRuleDetermineContext.Instance.matchResult.BlueAthleteName),

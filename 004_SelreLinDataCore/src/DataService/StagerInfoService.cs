@@ -33,12 +33,12 @@ namespace SelreLin.Data.Core.DataService
         }
 
         /// <summary>
-        /// Inserts only StageName, escaped in the same way as DelStage, within the caller's
-        /// transaction.
+        /// Inserts StageName, escaped in the same way as DelStage, under the language that
+        /// SelectStage reads, within the caller's transaction.
         /// </summary>
         public int InfoStage(string name, SQLiteConnection conn, SQLiteTransaction transaction)
         {
-            string sql = string.Format("insert into Stage (StageName) values ( '{0}');", (name ?? string.Empty).Replace("'", "''"));
+            string sql = string.Format("insert into Stage (StageName, language) values ( '{0}', '{1}');", (name ?? string.Empty).Replace("'", "''"), IOUtils.GetVaule("CurrentLanguage") == "ZH" ? "ZH" : "ENG");
             return SQLiteHelper.ExecuteOneQuery(sql, conn, transaction);
         }
 
