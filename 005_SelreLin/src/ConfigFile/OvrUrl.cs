@@ -1,4 +1,4 @@
-// 用户设置(Settings.Designer.cs 的形式): OVR 下一场地址
+// 用户设置(Settings.Designer.cs 的形式): OVR 下一场地址(默认指向 stubs/ResultsServer 的替身服务器)
 namespace SelreLin.ConfigFile {
 
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
@@ -13,7 +13,7 @@ namespace SelreLin.ConfigFile {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:5180")]
         public string NextMatchUrl {
             get {
                 return ((string)(this["NextMatchUrl"]));
@@ -24,7 +24,7 @@ namespace SelreLin.ConfigFile {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string NextMatchRNumber {
             get {
                 return ((string)(this["NextMatchRNumber"]));

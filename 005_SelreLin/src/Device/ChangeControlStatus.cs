@@ -1,4 +1,5 @@
 using SelreLin.Untiy;
+using ControlByDynamic = SelreLin.Untiy.ControlByDynamic;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;

@@ -1,7 +1,9 @@
 using SelreLin.MatchService;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.LoginModel;
+using UserAccount = SelreLin.Model.LoginModel.UserAccount;
 using SelreLin.Untiy;
+using LogExt = SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.UtilsExt;
 using System;
 using System.Collections.Generic;

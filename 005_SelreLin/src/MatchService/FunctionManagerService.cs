@@ -11,6 +11,7 @@ using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
 using SelreLin.Untiy.Enum;
 using SelreLin.Untiy;
+using LogExt = SelreLin.Untiy.LogExt;
 using System.Windows.Controls;
 
 namespace SelreLin.MatchService

@@ -3,6 +3,7 @@ using SelreLin.Data.Core.IDataService;
 using SelreLin.IMatchService;
 using SelreLin.Model.DataContext;
 using SelreLin.Untiy;
+using LogExt = SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.UtilsExt;
 using System;
 using System.Collections.Generic;
