@@ -101,7 +101,8 @@ namespace SelreLin.Device
         /// </summary>
         /// <param name="soundPath"></param>
         /// <param name="isPlay"></param>
-        public static void PlaySounds(string soundPath, bool isPlay = true)
+        /// <param name="loopFlag">循环播放, 直到下一个声音</param>
+        public static void PlaySounds(string soundPath, bool isPlay = true, bool loopFlag = false)
         {
             if (!System.IO.File.Exists(soundPath))
             {
@@ -117,7 +118,10 @@ namespace SelreLin.Device
                     if (System.IO.File.Exists(soundPath))
                     {
                         m_soundPlayer.Load();
-                        m_soundPlayer.Play();
+                        if (loopFlag)
+                            m_soundPlayer.PlayLooping();
+                        else
+                            m_soundPlayer.Play();
                     }
                 }
             }
