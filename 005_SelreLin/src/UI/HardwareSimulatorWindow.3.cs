@@ -17,6 +17,9 @@ namespace SelreLin.UI {
     using SelreLin.Untiy.StateExt;
     using SelreLin.Untiy.UtilsExt;
     using Microsoft.Practices.Unity;
+    using DeleteBluePunch = SelreLin.MatchService.MatchPortPara.DeleteBluePunch;
+    using DeleteRedPunch = SelreLin.MatchService.MatchPortPara.DeleteRedPunch;
+    using DeleteRedTechPoint = SelreLin.MatchService.MatchPortPara.DeleteRedTechPoint;
     
     
     /// <summary>

@@ -27,40 +27,15 @@ namespace SelreLin.UI
     /// </summary>
     public partial class HardwareSimulatorWindow : Window
     {
-        private PointsRules rulesPoints;
-        private ScoreContent tempRedJudgeScoreContent = null;
-        private ScoreContent tempBlueJudgeScoreContent = null;
-        /// <summary>
-        /// Read once when the window object is built, so a change to the panel size in the rules
-        /// takes effect only in a new window. int.Parse throws if the option is not a plain
-        /// integer.
-        /// </summary>
-        private int judgeNumOption = int.Parse(Untiy.StateExt.MatchRoundRuleDetermineContext.Instance.rulesMain.COMPETITION_OPTION);//裁判人数
-        private DateTime? lastBtnBlueHeadClick;
-        private DateTime? lastBtnBlueTrunkClick;
-        private DateTime? lastBtnRedPunchClick;
         /// <summary>
         /// Records the time of the latest blue judge button press of either kick type. It is
         /// written before the 2- or 3-judge branch runs.
         /// </summary>
         private DateTime? lastBtnBlueJudgeClick;
-        #region 上下3裁判时间记录
-        private DateTime? lastBtnJ1RedPunchClick;
-        private DateTime? lastBtnJ2RedPunchClick;
-        private DateTime? lastBtnJ3RedPunchClick;
-        private DateTime? lastBtnJ1BlueTKickClick;
-        private DateTime? lastBtnJ2BlueTKickClick;
-        private DateTime? lastBtnJ3BlueTKickClick;
-        private DateTime? lastBtnJ1BlueSKickClick;
-        private DateTime? lastBtnJ2BlueSKickClick;
-        private DateTime? lastBtnJ3BlueSKickClick;
-        #endregion
         /// <summary>
         /// Static and volatile because the flags are shared by every instance and read and written
         /// across threads. Each flag stays set until an awarded score clears it here.
         /// </summary>
-        public static volatile bool pro_blue_body;
-        public static volatile bool pro_blue_head;
         public static volatile bool pro_red_punch;
         private void BtnJ2BlueTKick_Click(object sender, RoutedEventArgs e)
         {

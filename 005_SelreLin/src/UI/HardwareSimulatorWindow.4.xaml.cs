@@ -28,10 +28,10 @@ namespace SelreLin.UI
 			if (MainWindow.matchStatus == "MATCH_TIME")	{
 				if (DoubleHelper.GetMatchClassification() == 0)	{
 					if (pro_red_head)	{
-						AddLogParameterToList("RED_JUDGE_HEAD_TECH",	2,	2,	0,	0,	0,	0,	0,	"",	value: false);
+						AddLogParameterToList("RED_JUDGE_HEAD_TECH",	2,	2,	0,	0,	0,	0,	0,	"",	false);
 					}
 					else if (pro_red_body)	{
-						AddLogParameterToList("RED_JUDGE_BODY_TECH",	2,	2,	0,	0,	0,	0,	0,	"",	value: false);
+						AddLogParameterToList("RED_JUDGE_BODY_TECH",	2,	2,	0,	0,	0,	0,	0,	"",	false);
 					}
 				}
 				else if (DoubleHelper.GetMatchClassification() == 1)	{
@@ -41,7 +41,7 @@ namespace SelreLin.UI
 						return;
 					}
 					if (pro_red_body)	{
-						AddLogParameterToList("RED_JUDGE_BODY_T_TECH",	2,	1,	0,	0,	0,	0,	0,	"",	value: false);
+						AddLogParameterToList("RED_JUDGE_BODY_T_TECH",	2,	1,	0,	0,	0,	0,	0,	"",	false);
 					}
 				}
 				// lastBtnRedJudgeClick is stamped on every press during match time, whatever the
@@ -54,39 +54,39 @@ namespace SelreLin.UI
 					if (!pro_red_head	&& !	pro_red_body)	{
 						// With no pending sensor flag, the press is passed on with an empty
 						// target, so it counts as a judge-only mark.
-						JudgeConfirmTechPoint("Red","",	"",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red","",	"",	2,	2,	true,	scoreContent);
 					}
 					else if (pro_red_head && lastBtnRedHeadClick.HasValue && (systemTime2 - lastBtnRedHeadClick.Value).TotalMilliseconds > 1000.0)	{
-						JudgeConfirmTechPoint("Red","",	"",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red","",	"",	2,	2,	true,	scoreContent);
 					}	
 					else if (pro_red_head	
 					&& lastBtnRedHeadClick.HasValue	
 					&& (	systemTime2	- lastBtnRedHeadClick.Value).TotalMilliseconds	<	1000.0	
 					&&	!	lastBtnJ2RedTKickClick.HasValue)	{
-						JudgeConfirmTechPoint("Red",	"RedHead",	"",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red",	"RedHead",	"",	2,	2,	true,	scoreContent);
 					}
 					else if (pro_red_head	
 					&& lastBtnRedHeadClick.HasValue	
 					&& (	systemTime2	- lastBtnRedHeadClick.Value).TotalMilliseconds	<	1000.0	
 					&& lastBtnJ2RedTKickClick.HasValue)	{
-						JudgeConfirmTechPoint("Red",	"RedHead",	"",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red",	"RedHead",	"",	2,	2,	true,	scoreContent);
 					}	
 					else if (pro_red_body	
 					&& lastBtnRedTrunkClick.HasValue	
 					&& (	systemTime2	- lastBtnRedTrunkClick.Value).TotalMilliseconds	>	1000.0)	{
-						JudgeConfirmTechPoint("Red","",	"",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red","",	"",	2,	2,	true,	scoreContent);
 					}
 					else if (pro_red_body	
 					&& lastBtnRedTrunkClick.HasValue	
 					&& (	systemTime2	- lastBtnRedTrunkClick.Value).TotalMilliseconds	<	1000.0	
 					&& !lastBtnJ2RedTKickClick.HasValue)	{
-						JudgeConfirmTechPoint("Red","RedBody",	"",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red","RedBody",	"",	2,	2,	true,	scoreContent);
 					}
 					else if (pro_red_body	
 					&& lastBtnRedTrunkClick.HasValue	
 					&& (	systemTime2	- lastBtnRedTrunkClick.Value).TotalMilliseconds	<	1000.0	
 					&& lastBtnJ2RedTKickClick.HasValue)	{
-						JudgeConfirmTechPoint("Red","RedBody",	"",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red","RedBody",	"",	2,	2,	true,	scoreContent);
 					}	
 					if (deleteRedTechPoint	== null)	{
 						deleteRedTechPoint	+=	RemoveRedInvalidTechPointWhen2Judges;
@@ -112,7 +112,7 @@ namespace SelreLin.UI
 									IsSensor = true,
 									Guid	=	Guid.NewGuid()
 								};
-								JudgeConfirmTechPoint("Red","RedBody",	"",	2,	2,	sensor: false,	scoreContent);
+								JudgeConfirmTechPoint("Red","RedBody",	"",	2,	2,	false,	scoreContent);
 								// Clearing judge 1's and judge 2's stamps stops the same presses
 								// from confirming a second award.
 								lastBtnJ1RedTKickClick	= null;
@@ -140,7 +140,7 @@ namespace SelreLin.UI
 									IsSensor = true,
 									Guid	=	Guid.NewGuid()
 								};
-								JudgeConfirmTechPoint("Red","RedHead",	"",	2,	2,	sensor: false,	scoreContent);
+								JudgeConfirmTechPoint("Red","RedHead",	"",	2,	2,	false,	scoreContent);
 								lastBtnJ1RedTKickClick	= null;
 								lastBtnJ2RedTKickClick	= null;
 								pro_red_head	= false;
@@ -162,7 +162,7 @@ namespace SelreLin.UI
 							DateTime systemTime5	= DateTime.Now;
 							if (lastBtnRedHeadClick.HasValue && (systemTime5 - lastBtnRedHeadClick.Value).TotalMilliseconds <= 2000.0 && lastBtnRedJudgeClick.HasValue && (systemTime5 - lastBtnRedJudgeClick.Value).TotalMilliseconds <= 2000.0)	{
 								JudgePoint("redTKick",	2);
-								AddLogParameterToList("RED_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	0,	2,	"",	value: false);
+								AddLogParameterToList("RED_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	0,	2,	"",	false);
 								pro_red_head = false;
 								MainWindow.pMainWindow.WTMatchActionPosition();
 								MainWindow.matchStatus = MatchAction.REDHEADP3.ToString();
@@ -178,10 +178,10 @@ namespace SelreLin.UI
 								// The logged point value depends on classification: 2 for
 								// classification 0 and 1 for classification 1.
 								if (DoubleHelper.GetMatchClassification() == 0)	{
-									AddLogParameterToList("RED_BODY_TECH_POINT",	0,	0,	0,	0,	0,	0,	2,	"",	value: false);
+									AddLogParameterToList("RED_BODY_TECH_POINT",	0,	0,	0,	0,	0,	0,	2,	"",	false);
 								}
 								else if (DoubleHelper.GetMatchClassification() == 1)	{
-									AddLogParameterToList("RED_BODY_TECH_POINT",	0,	0,	0,	0,	0,	0,	1,	"",	value: false);
+									AddLogParameterToList("RED_BODY_TECH_POINT",	0,	0,	0,	0,	0,	0,	1,	"",	false);
 								}
 								pro_red_body = false;
 								MainWindow.pMainWindow.WTMatchActionPosition();
@@ -232,7 +232,7 @@ namespace SelreLin.UI
 		private void BtnJ2RedSKick_Click(object sender, RoutedEventArgs	e)	{
 			if (MainWindow.matchStatus == "MATCH_TIME")	{
 				if (DoubleHelper.GetMatchClassification() == 1)	{
-					AddLogParameterToList("RED_JUDGE_BODY_S_TECH",	2,	2,	0,	0,	0,	0,	0,	"",	value: false);
+					AddLogParameterToList("RED_JUDGE_BODY_S_TECH",	2,	2,	0,	0,	0,	0,	0,	"",	false);
 				}
 
 				DateTime systemTime	= DateTime.Now;
@@ -243,18 +243,18 @@ namespace SelreLin.UI
 					// When no body hit is pending, the press is recorded under bodySKick with no
 					// sensor target.
 					if (!pro_red_body)	{
-						JudgeConfirmTechPoint("Red","",	"bodySKick",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red","",	"bodySKick",	2,	2,	true,	scoreContent);
 					}
 					else if (pro_red_body	
 					&& lastBtnRedTrunkClick.HasValue	
 					&& (	systemTime2	- lastBtnRedTrunkClick.Value).TotalMilliseconds	>	1000.0)	{
-						JudgeConfirmTechPoint("Red","",	"bodySKick",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red","",	"bodySKick",	2,	2,	true,	scoreContent);
 					}
 					else if (pro_red_body	
 					&& lastBtnRedTrunkClick.HasValue	
 					&& (	systemTime2	- lastBtnRedTrunkClick.Value).TotalMilliseconds	<	1000.0	
 					&& !lastBtnJ2RedSKickClick.HasValue)	{
-						JudgeConfirmTechPoint("Red","RedBodySKick",	"",	2,	2,	sensor: true,	scoreContent);
+						JudgeConfirmTechPoint("Red","RedBodySKick",	"",	2,	2,	true,	scoreContent);
 					}	
 					if (deleteRedTechPoint	== null)	{
 						deleteRedTechPoint	+=	RemoveRedInvalidTechPointWhen2Judges;
@@ -271,7 +271,7 @@ namespace SelreLin.UI
 									IsSensor = true,
 									Guid	=	Guid.NewGuid()
 								};
-								JudgeConfirmTechPoint("Red","RedBodySKick",	"",	2,	2,	sensor: false,	scoreContent);
+								JudgeConfirmTechPoint("Red","RedBodySKick",	"",	2,	2,	false,	scoreContent);
 								lastBtnJ1RedSKickClick	= null;
 								lastBtnJ2RedSKickClick	= null;
 								pro_red_body	= false;
@@ -292,7 +292,7 @@ namespace SelreLin.UI
 							DateTime systemTime4	= DateTime.Now;
 							if (lastBtnRedTrunkClick.HasValue && (systemTime4 - lastBtnRedTrunkClick.Value).TotalMilliseconds <= 1000.0)	{
 								JudgePoint("redSKick",	2);
-								AddLogParameterToList("RED_BODY_S_TECH_POINT",	0,	0,	0,	0,	0,	0,	2,	"",	value: false);
+								AddLogParameterToList("RED_BODY_S_TECH_POINT",	0,	0,	0,	0,	0,	0,	2,	"",	false);
 								pro_red_body = false;
 								MainWindow.pMainWindow.WTMatchActionPosition();
 								MainWindow.matchStatus = MatchAction.REDBODYP4.ToString();
@@ -341,7 +341,7 @@ namespace SelreLin.UI
 					return;
 				}
 				if (judgeNumOption == 3)	{
-					AddLogParameterToList("BLUE_JUDGE_PUNCH",	3,	1,	0,	0,	0,	0,	0,	"",	value: false);
+					AddLogParameterToList("BLUE_JUDGE_PUNCH",	3,	1,	0,	0,	0,	0,	0,	"",	false);
 					// Three-judge punch agreement requires presses from judges 1 and 2 within 2000
 					// ms of this one. No sensor hit is needed.
 					if (lastBtnJ1BluePunchClick.HasValue && (systemTime - lastBtnJ1BluePunchClick.Value).TotalMilliseconds <= 2000.0 && lastBtnJ2BluePunchClick.HasValue && (systemTime - lastBtnJ2BluePunchClick.Value).TotalMilliseconds <= 2000.0)	{
@@ -432,15 +432,15 @@ namespace SelreLin.UI
 			if (MainWindow.matchStatus == "MATCH_TIME")	{
 				if (DoubleHelper.GetMatchClassification() == 0)	{
 					if (pro_blue_head)	{
-						AddLogParameterToList("BLUE_JUDGE_HEAD_TECH",	3,	2,	0,	0,	0,	0,	0,	"",	value: false);
+						AddLogParameterToList("BLUE_JUDGE_HEAD_TECH",	3,	2,	0,	0,	0,	0,	0,	"",	false);
 					}
 					else if (pro_blue_body)	{
-						AddLogParameterToList("BLUE_JUDGE_BODY_TECH",	3,	2,	0,	0,	0,	0,	0,	"",	value: false);
+						AddLogParameterToList("BLUE_JUDGE_BODY_TECH",	3,	2,	0,	0,	0,	0,	0,	"",	false);
 					}
 				}
 				else if (DoubleHelper.GetMatchClassification() == 1)	{
 					if (pro_blue_body)	{
-						AddLogParameterToList("BLUE_JUDGE_BODY_T_TECH",	3,	1,	0,	0,	0,	0,	0,	"",	value: false);
+						AddLogParameterToList("BLUE_JUDGE_BODY_T_TECH",	3,	1,	0,	0,	0,	0,	0,	"",	false);
 					}
 				}
 				DateTime systemTime	= DateTime.Now;
@@ -464,7 +464,7 @@ namespace SelreLin.UI
 							if (lastBtnBlueHeadClick.HasValue && (systemTime3 - lastBtnBlueHeadClick.Value).TotalMilliseconds <= 2000.0)
 							{
 								JudgePoint("blueTKick",	3);
-								AddLogParameterToList("BLUE_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	2,	0,	"",	value: false);
+								AddLogParameterToList("BLUE_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	2,	0,	"",	false);
 								pro_blue_head = false;
 								MainWindow.pMainWindow.WTMatchActionPosition();
 								MainWindow.matchStatus = MatchAction.BLUEHEADP13.ToString();
@@ -481,11 +481,11 @@ namespace SelreLin.UI
 								JudgePoint("blueTKick",	3);
 								if (DoubleHelper.GetMatchClassification() == 0)
 								{
-									AddLogParameterToList("BLUE_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	2,	0,	"",	value: false);
+									AddLogParameterToList("BLUE_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	2,	0,	"",	false);
 								}
 								else if (DoubleHelper.GetMatchClassification() == 1)
 								{
-									AddLogParameterToList("BLUE_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	1,	0,	"",	value: false);
+									AddLogParameterToList("BLUE_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	1,	0,	"",	false);
 								}
 								pro_blue_body = false;
 								MainWindow.pMainWindow.WTMatchActionPosition();

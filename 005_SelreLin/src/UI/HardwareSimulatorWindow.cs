@@ -91,12 +91,12 @@ namespace SelreLin.UI
         /// <param name="NewScoreAndColor">blue\red\fistblue\fistred</param>
         public delegate void SendChangeScoreToMainWindow(string NewScoreAndColor);
 
-        private event DeleteBluePunch deleteBluePunch;
-        private event DeleteRedPunch deleteRedPunch;
-        private event DeleteBlueTechPunch deleteBlueTechPunch;
-        private event DeleteRedTechPunch deleteRedTechPunch;
-        private event DeleteBlueTechPoint deleteBlueTechPoint;
-        private event DeleteRedTechPoint deleteRedTechPoint;
+        private event MatchPortPara.DeleteBluePunch deleteBluePunch;
+        private event MatchPortPara.DeleteRedPunch deleteRedPunch;
+        private event MatchPortPara.DeleteBlueTechPunch deleteBlueTechPunch;
+        private event MatchPortPara.DeleteRedTechPunch deleteRedTechPunch;
+        private event MatchPortPara.DeleteBlueTechPoint deleteBlueTechPoint;
+        private event MatchPortPara.DeleteRedTechPoint deleteRedTechPoint;
 
         public List<ScoreContent> blueScoreContents = new List<ScoreContent>();
         public List<ScoreContent> redScoreContents = new List<ScoreContent>();
@@ -123,28 +123,21 @@ namespace SelreLin.UI
         private DateTime? lastBtnRedTrunkClick = null;
         private DateTime? lastBtnRedPunchClick = null;
 
-        private DateTime? lastBtnBlueJudgeClick = null;
         private DateTime? lastBtnRedJudgeClick = null;
 
         private DateTime? lastBtnJ1BluePunchClick = null;
         private DateTime? lastBtnJ2BluePunchClick = null;
         private DateTime? lastBtnJ3BluePunchClick = null;
-        private DateTime? lastBtnJ1RedPunchClick = null;
-        private DateTime? lastBtnJ2RedPunchClick = null;
         private DateTime? lastBtnJ3RedPunchClick = null;
 
         private DateTime? lastBtnJ1BlueTKickClick = null;
         private DateTime? lastBtnJ2BlueTKickClick = null;
         private DateTime? lastBtnJ3BlueTKickClick = null;
-        private DateTime? lastBtnJ1RedTKickClick = null;
-        private DateTime? lastBtnJ2RedTKickClick = null;
         private DateTime? lastBtnJ3RedTKickClick = null;
 
         private DateTime? lastBtnJ1BlueSKickClick = null;
         private DateTime? lastBtnJ2BlueSKickClick = null;
         private DateTime? lastBtnJ3BlueSKickClick = null;
-        private DateTime? lastBtnJ1RedSKickClick = null;
-        private DateTime? lastBtnJ2RedSKickClick = null;
         private DateTime? lastBtnJ3RedSKickClick = null;
 
         /// <summary>
@@ -179,7 +172,7 @@ namespace SelreLin.UI
                     }));
                     this.ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
                     // 打击声音
-                    DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.WhenBodyHitPath, true);
+                    DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.WhenHeadHitPath, true);
                     // The fourth argument is 1 for head and punch hits and 2 for body hits.
                     this.AddLogParameterToList("BLUE_HEAD_HIT", 0, 0, 1, int.Parse(this.TbHead.Text), 0, 0, 0, "", false, 0); // 打击
                     // Blue points go in the seventh argument and red points in the eighth, as in
@@ -361,7 +354,7 @@ namespace SelreLin.UI
                     }));
                     this.ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
                     // 打击声音
-                    DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.WhenBodyHitPath, true);
+                    DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.WhenHeadHitPath, true);
                     this.AddLogParameterToList("RED_HEAD_HIT", 0, 0, 1, int.Parse(this.TbHead.Text), 0, 0, 0, "", false, 0); // 打击
                     // Red points are logged in the eighth argument; blue points use the seventh.
                     this.AddLogParameterToList("RED_HEAD_POINT", 0, 0, 0, 0, 0, 0, rulesPointsHeadPoints, "", false, 0); // 分数

@@ -6,6 +6,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using ModelWTOVR = SelreLin.Model.AppModel;
+using DeleteBluePunch = SelreLin.MatchService.MatchPortPara.DeleteBluePunch;
+using DeleteBlueTechPoint = SelreLin.MatchService.MatchPortPara.DeleteBlueTechPoint;
 namespace SelreLin.UI
 {
     public partial class HardwareSimulatorWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector

@@ -43,8 +43,8 @@ namespace SelreLin.UI
         private float roundMinute; //设置回合时间
         private float roundSecond; //设置回合时间
 
-        NewGameConfig newGameConfig = null;//蓝红双方比赛信息
-        PointsRules rulesPoints = null;//获取分值（体质 技击 摔倒 拳击）
+        NewGameConfig newGameConfig;//蓝红双方比赛信息
+        PointsRules rulesPoints;//获取分值（体质 技击 摔倒 拳击）
         IMatchPortPara matchPortPara = null;//获取常规信息
 
         private int kyeshiMinute;
@@ -52,17 +52,13 @@ namespace SelreLin.UI
         private float roundMinute1;
         private float roundSecond1;
 
-        public static PointScoreWindow p_pointScoreWindow;
-
         private int addListCount = 0;
 
         private bool isGivePoints = false;
         private List<string> reasonList = new List<string>();
 
-        public delegate void SendNewScoreToMainWindow();
         public event SendNewScoreToMainWindow sendNewScoreToMainWindow;
 
-        public delegate void SendChangeScoreToMainWindow();
         public event SendChangeScoreToMainWindow sendChangeScore;
 
         public List<ScoreContent> blueScoreContents = new List<ScoreContent>();
