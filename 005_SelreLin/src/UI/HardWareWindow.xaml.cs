@@ -8,6 +8,7 @@ using SelreLin.Untiy;
 using SelreLin.Untiy.StateExt;
 using SelreLin.Untiy.UtilsExt;
 using Microsoft.Win32;
+using LogExt = SelreLin.Untiy.LogExt;
 
 namespace SelreLin.UI
 {

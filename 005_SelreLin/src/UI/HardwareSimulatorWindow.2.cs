@@ -329,7 +329,7 @@ public partial class HardwareSimulatorWindow : Window
                         });
                         MainWindow.pMainWindow.AddScoreToOneRefereeStyleForBlue(tempBlueJudgePunchScoreContent);
                         MainWindow.pMainWindow.AutomaticDecisionContext(true);
-                        AddLogParameterToList(PssEnum.LogMatchEvent.BLUE_PUNCH_POINT.ToString(), 0, 0, 0, 0, 0, 0, addPoints8);
+                        AddLogParameterToList(PssEnum.LogMatchEvent.BLUE_PUNCH_POINT.ToString(), 0, 0, 0, 0, 0, addPoints8);
                         MainWindow.pMainWindow.WTMatchActionPosition();
                         MainWindow.matchStatus = MatchAction.Blue_Three_Point.ToString();
                         MainWindow.pMainWindow.SendInfoBroadcastToWTTVG();

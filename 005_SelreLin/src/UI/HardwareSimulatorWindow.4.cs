@@ -9,6 +9,7 @@ using System.Media;
 using System.Collections.Concurrent;
 using SelreLin.Untiy;
 using SelreLin.Untiy.StateExt;
+using LogExt = SelreLin.Untiy.LogExt;
 
 namespace SelreLin.UI
 {

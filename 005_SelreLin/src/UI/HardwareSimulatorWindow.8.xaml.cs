@@ -17,6 +17,8 @@ using System.Runtime.InteropServices;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using SelreLin.MatchService;
+using LogExt = SelreLin.Untiy.LogExt;
+using UtilsExt = SelreLin.Untiy.UtilsExt;
 
 namespace SelreLin.UI
 {

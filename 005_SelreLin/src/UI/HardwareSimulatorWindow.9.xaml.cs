@@ -12,6 +12,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
+using StateExt = SelreLin.Untiy.StateExt;
+using LogExt = SelreLin.Untiy.LogExt;
+using UtilsExt = SelreLin.Untiy.UtilsExt;
 
 namespace SelreLin.UI
 {
@@ -268,7 +271,7 @@ namespace SelreLin.UI
         /// also sends the event to the OVR list on the thread pool, unless the WT data protocol is
         /// in use.
         /// </summary>
-        public void AddLogParameterToList(string Type, int judgeNumber, int judgePoints, int equHitType, int equHitLevel, int footLR, int blueGetPoints, int redGetPoints, string info, bool noRfid = false, int plus = 0)
+        public void AddLogParameterToList(string Type, int judgeNumber, int judgePoints, int equHitType = 0, int equHitLevel = 0, int footLR = 0, int blueGetPoints = 0, int redGetPoints = 0, string info = "", bool noRfid = false, int plus = 0)
         {
             string Score = "";
             string WebLog = "";
@@ -388,8 +391,6 @@ namespace SelreLin.UI
             this.TbTrunk.Text = trunk;
             this.TbPunch.Text = punch;
             judgeNumOption = refereeNumber;
-            //初始化单选框，用户刚进去界面时为最后一次选择的单选框
-            this.DataContext = this;
             switch (refereeNumber)
             {
                 case 1:
@@ -456,6 +457,8 @@ namespace SelreLin.UI
                     BtnJ3RedSKick.IsEnabled = true;
                     break;
             }
+            //初始化单选框，用户刚进去界面时为最后一次选择的单选框（在设置 IsjudgeNumOption*Checked 之后绑定，绑定才读到它们）
+            this.DataContext = this;
             LoadRulesBtn();
         }
 

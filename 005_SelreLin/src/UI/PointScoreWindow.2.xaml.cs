@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using StateExt = SelreLin.Untiy.StateExt;
 
 namespace SelreLin.UI
 {

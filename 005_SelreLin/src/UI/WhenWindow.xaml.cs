@@ -13,7 +13,7 @@ using SelreLin.Model.AppModel.WT.Enum;
 using System.ComponentModel;
 using System.Xml.Linq;
 using SelreLin.Untiy.Enum;
-using Log = SelreLin.Untiy.Log;
+using Log = SelreLin.Untiy.LogExt.Log;
 
 namespace SelreLin.UI
 {
