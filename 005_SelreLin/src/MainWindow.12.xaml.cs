@@ -82,7 +82,7 @@ namespace SelreLin
                         {
                             PauseMatch();
                             matchProcessContext.matchStateEnum = MatchStateEnum.Pause;
-                            this.TimerStatus(PssEnum.TimeType.Round);
+                            TimerStatus(PssEnum.TimeType.Round);
                             DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.BeforeStart, true);
                             WTMatchActionPosition();
                             matchStatus = MatchAction.MATCH_TIE.ToString(); // 赛事平局
@@ -347,7 +347,7 @@ namespace SelreLin
                 matchProcessContext.receiveMatchDataEnum = ReceiveMatchDataEnum.IntervalEnd;
                 matchProcessContext.matchStateEnum = MatchStateEnum.Pause;
                 matchStatus = MatchAction.INTERVAL_END.ToString(); // 场间休息结束
-                this.TimerStatus(PssEnum.TimeType.Round);
+                TimerStatus(PssEnum.TimeType.Round);
                 
                 this.NextRound_ButtonControlStatus();
                 Dispatcher.Invoke(() =>
@@ -463,21 +463,6 @@ namespace SelreLin
             }
         }
 
-        private void ChangeTheme(string accentName, string themeName)
-        {
-            try
-            {
-                // First throws if no accent has this name. The exception is caught and logged, and
-                // the theme stays unchanged.
-                var theme = ThemeManager.Accents.First(x => x.Name == accentName);
-                var appTheme = ThemeManager.GetAppTheme(themeName);
-                ThemeManager.ChangeAppStyle(Application.Current, theme, appTheme);
-            }
-            catch (Exception ex)
-            {
-                Log.Error(MatchException.GetError(ex));
-            }
-        }
         /// <summary>
         /// _matchInfo may be null, for example from the clock ticks. In that case the type, winner
         /// and level fields are sent empty or as 0.
