@@ -48,6 +48,7 @@ namespace SelreLin.Communication.WTOVR
                 httpResponse = (HttpWebResponse)httpRequest.GetResponse();
                 Console.WriteLine(httpResponse);
                 responseStatusCode = (int)httpResponse.StatusCode;
+                httpResponse.Close();
                 // Only a response without an exception marks the server as connected.
                 MatchRoundRuleDetermineContext.Instance.IsConnectOVR = true;
 
@@ -68,6 +69,7 @@ namespace SelreLin.Communication.WTOVR
                 httpResponse = webEx.Response as HttpWebResponse;
                 if (httpResponse == null) return 0;
                 responseStatusCode = (int)httpResponse.StatusCode;
+                httpResponse.Close();
                 return responseStatusCode;
 
             }

@@ -36,6 +36,7 @@ namespace SelreLin.Communication.OVR.Context
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 var resp = (HttpWebResponse)httpWebRequest.GetResponse();
                 result = (int)resp.StatusCode;
+                resp.Close();
                 MatchRoundRuleDetermineContext.Instance.IsConnectOVR = true;
             }
             catch (WebException ex)
@@ -47,6 +48,7 @@ namespace SelreLin.Communication.OVR.Context
                 }
                 var httpWebResponse = ex.Response as HttpWebResponse;
                 result = httpWebResponse != null ? (int)httpWebResponse.StatusCode : 0;
+                httpWebResponse?.Close();
             }
             return result;
         }
@@ -63,6 +65,7 @@ namespace SelreLin.Communication.OVR.Context
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 var resp = (HttpWebResponse)httpWebRequest.GetResponse();
                 result = (int)resp.StatusCode;
+                resp.Close();
             }
             catch
             {
@@ -111,6 +114,7 @@ namespace SelreLin.Communication.OVR.Context
                 {
                     st = st + line + "\r\n";
                 }
+                res.Close();
             }
             catch (WebException ex)
             {
@@ -226,6 +230,7 @@ namespace SelreLin.Communication.OVR.Context
                 {
                     st = st + line + "\r\n";
                 }
+                res.Close();
             }
             catch (WebException ex)
             {
