@@ -71,12 +71,6 @@ namespace SelreLin.Communication.SerialPortContext
             catch
             {
             }
-            finally
-            {
-                // The finally block closes the port even after a successful open, so the port is
-                // always closed when this method returns.
-                sp.Close();
-            }
         }
 
 
