@@ -25,7 +25,7 @@ namespace ResultsServer
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         }
 
-        /// <summary>What has been posted so far (sign-in posts excepted), oldest first.</summary>
+        /// <summary>What has been posted so far (login posts excepted), oldest first.</summary>
         public List<(string Path, string Body)> Posts
         {
             get { lock (gate) return new List<(string Path, string Body)>(posts); }
