@@ -871,14 +871,17 @@ namespace SelreLin.MatchService
                     catch (Exception exception)
                     {
                         Log.Error(MatchException.GetError(exception));
-                        // 出错的数据也删除，后面排队的数据照常处理
-                        lock (MainWindow.matchProcessContext.ls)
+                    }
+                    finally
+                    {
+                        if (MainWindow.matchProcessContext.ls.Count() > 0)
                         {
-                            if (MainWindow.matchProcessContext.ls.Count() > 0)
-                            {
-                                MainWindow.matchProcessContext.ls.Remove(MainWindow.matchProcessContext.ls.First());
-                            }
+                            MainWindow.matchProcessContext.ls.Remove(MainWindow.matchProcessContext.ls.First());
                         }
+                        MainWindow.matchProcessContext.ls.Clear();
+
+
+
                     }
 
                 }
