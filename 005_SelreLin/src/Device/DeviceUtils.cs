@@ -1,7 +1,9 @@
 using SelreLin.MatchService;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.LoginModel;
+using UserAccount = SelreLin.Model.LoginModel.UserAccount;
 using SelreLin.Untiy;
+using LogExt = SelreLin.Untiy.LogExt;
 using SelreLin.Untiy.UtilsExt;
 using System;
 using System.Collections.Generic;
@@ -99,7 +101,8 @@ namespace SelreLin.Device
         /// </summary>
         /// <param name="soundPath"></param>
         /// <param name="isPlay"></param>
-        public static void PlaySounds(string soundPath, bool isPlay = true)
+        /// <param name="loopFlag">循环播放, 直到下一个声音</param>
+        public static void PlaySounds(string soundPath, bool isPlay = true, bool loopFlag = false)
         {
             if (!System.IO.File.Exists(soundPath))
             {
@@ -115,7 +118,10 @@ namespace SelreLin.Device
                     if (System.IO.File.Exists(soundPath))
                     {
                         m_soundPlayer.Load();
-                        m_soundPlayer.Play();
+                        if (loopFlag)
+                            m_soundPlayer.PlayLooping();
+                        else
+                            m_soundPlayer.Play();
                     }
                 }
             }

@@ -1,3 +1,4 @@
+using LogExt = SelreLin.Untiy.LogExt;
 using SelreLin.Communication;
 using SelreLin.IMatchService;
 using SelreLin.Model;
@@ -12,7 +13,7 @@ using System.Windows;
 
 namespace SelreLin.MatchService
 {
-    public partial class MatchPortPara : SerialPortContext.InitialPortPara, IMatchPortPara
+    public partial class MatchPortPara : Communication.SerialPortContext.InitialPortPara, IMatchPortPara
     {
         private void JudgeAddBlueTechScoreCondition(bool isTemp, ScoreContent tempScoreContent)
         {
