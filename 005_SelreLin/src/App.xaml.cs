@@ -39,14 +39,15 @@ public partial class App : Application
 				MessageBox.Show("The program is already running");
 			}
 		}
+		ShowMainWindow();
 	}
 
 	/// <summary>
-	/// MainWindow has no XAML (its view is built in code), so it is started here instead of
-	/// through StartupUri. When the login is cancelled its constructor has already closed it, and
-	/// it is then no longer among the application's windows.
+	/// MainWindow has no XAML (its view is built in code), so OnStartup starts it at the point
+	/// where StartupUri would. When the login is cancelled its constructor has already closed it,
+	/// and it is then no longer among the application's windows.
 	/// </summary>
-	private void App_Startup(object sender, StartupEventArgs e)
+	private void ShowMainWindow()
 	{
 		MainWindow mainWindow = new MainWindow();
 		if (Windows.OfType<Window>().Contains(mainWindow))
