@@ -250,6 +250,8 @@ INSERT OR IGNORE INTO PDefaultRoundConfig (id, BodyPoints, JudgeLeftTopPoints, J
 VALUES (1, 2, 1, 1, 1, 1, 1, 1, 2, 2, 3, 2, 2, 50, 20, 'true', 2, 0, 4, 2, 3, 2, 0, 1, 0, 1, 0,
   'True', 1, 0, '0', 10, 10);
 INSERT OR IGNORE INTO Simulator (id, head, trunk, punch, refereeNum) VALUES (1, 20, 20, 20, 3);
+-- 国旗表不可为空：开赛时 MatchManagerService 在国旗列表里查缩写，无国旗时列表为 null；占位图随程序在 work\flags
+INSERT INTO Flag2024Info (FlagName, FlagNameAbbr, FlagPath) VALUES ('World Taekwondo', 'WT', '\work\flags\WT.png');
 INSERT INTO Stage (StageName, language) VALUES
   ('Round of 32', 'ENG'), ('Round of 16', 'ENG'), ('Quarter-final', 'ENG'), ('Semi-final', 'ENG'), ('Final', 'ENG'),
   ('32强', 'ZH'), ('16强', 'ZH'), ('四分之一决赛', 'ZH'), ('半决赛', 'ZH'), ('决赛', 'ZH');
