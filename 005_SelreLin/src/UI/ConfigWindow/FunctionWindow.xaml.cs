@@ -2859,8 +2859,8 @@ namespace SelreLin.UI.ConfigWindow
                 for (int i = 0; i < pars.Rows.Count; i++)
                 {
                     // Each log row becomes one parameter array with a null id. The report is
-                    // written to savepath, which SaveMatchLogButton_Click has cleared to an empty
-                    // string before calling this.
+                    // written to the folder in savepath (chosen with Lujing_Click), or to MatchLog
+                    // when none is chosen.
                     data = new SQLiteParameter[]
                     {
                             new SQLiteParameter("@id",null),
@@ -2941,20 +2941,18 @@ namespace SelreLin.UI.ConfigWindow
 
         private void SaveMatchLogButton_Click(object sender, RoutedEventArgs e)
         {
-            savepath.Text = "";
-            // The row button does not select its own row, so SelectedItem can be another row or
-            // null; with null, log.pid throws.
-            var log = AduDataGrids.SelectedItem as LogMatch;
+            // The row whose button was clicked (its DataContext), not whichever row is selected.
+            var log = ((FrameworkElement)sender).DataContext as LogMatch;
             int pid = log.pid;
             LogOutPdf(pid);
-            savepath.Text = Environment.CurrentDirectory + "\\MatchLog\\";
+            if (savepath.Text.Trim() == "") savepath.Text = Environment.CurrentDirectory + "\\MatchLog\\";
             MessageBox.Show("导出成功:" + savepath.Text);
         }
 
 
         private void DeleteMatchLogButton_Click(object sender, RoutedEventArgs e)
         {
-            var log = AduDataGrids.SelectedItem as LogMatch;
+            var log = ((FrameworkElement)sender).DataContext as LogMatch;
             int pid = log.pid;
 
             functionManagerService.DelMatchResult(pid);
