@@ -1444,9 +1444,7 @@ namespace SelreLin.UI
             MatchRoundRuleDetermineContext.Instance.matchResult.Weight = MatchRoundRuleDetermineContext.Instance.newMatchConfig.WeightDivision;   //比赛体重
             MatchRoundRuleDetermineContext.Instance.matchResult.Gender = MatchRoundRuleDetermineContext.Instance.newMatchConfig.Gender;          //性别
             MatchRoundRuleDetermineContext.Instance.matchResult.Phase = MatchRoundRuleDetermineContext.Instance.newMatchConfig.Phase; //当前比赛阶段
-            // Only the localized Blue or Red label, or the literal "TIE", maps to a winner code.
-            // Any other value, such as the localized tie text, keeps MatchWinner as the raw
-            // temp_winner and leaves the winner id, flag and name from earlier.
+            // The localized Blue, Red or tie label (as the winner buttons set it) maps to a winner code.
             if (temp_winner == (string)this.TryFindResource("Blue"))
             {
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinner = "BLUE";
@@ -1461,7 +1459,7 @@ namespace SelreLin.UI
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerId = MatchRoundRuleDetermineContext.Instance.newMatchConfig.RedAthletes.AthletesId;
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerName = MatchRoundRuleDetermineContext.Instance.newMatchConfig.RedAthletes.AthletesName;
             }
-            else if (temp_winner == "TIE")
+            else if (temp_winner == (string)this.TryFindResource("TieResult"))
             {
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinner = "TIE";
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerFlagAbbr = "";
