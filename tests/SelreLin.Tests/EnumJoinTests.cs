@@ -69,14 +69,21 @@ namespace SelreLin.Tests
         [Fact]
         public void StoredHitsMeetTheJudgeConfirmation()
         {
-            // Stored by sensor frames, by the simulator; matched by MatchPortPara.8 and the
-            // simulator's judge confirmation.
-            Assert.True(new[] { DeviceType.BlueHead, DeviceType.TYPE_BLUE_HEAD, DeviceType.Chest }.All(d => d == DeviceType.SENSOR_BLUE_HEAD_SCORE));
-            Assert.True(new[] { DeviceType.BlueBody, DeviceType.TYPE_BLUE_BODY, DeviceType.Body }.All(d => d == DeviceType.SENSOR_BLUE_BODY_SCORE));
-            Assert.True(new[] { DeviceType.Blue, DeviceType.TYPE_BLUE_PUNCH, DeviceType.Vest }.All(d => d == DeviceType.SENSOR_BLUE_PUNCH_SCORE));
-            Assert.True(new[] { DeviceType.RedHead, DeviceType.TYPE_RED_HEAD }.All(d => d == DeviceType.SENSOR_RED_HEAD_SCORE));
-            Assert.True(new[] { DeviceType.RedBody, DeviceType.TYPE_RED_BODY }.All(d => d == DeviceType.SENSOR_RED_BODY_SCORE));
-            Assert.True(new[] { DeviceType.Red, DeviceType.DEVICE, DeviceType.Belt }.All(d => d == DeviceType.SENSOR_RED_PUNCH_SCORE));
+            // A sensor hit goes into the scorer's list under the protector it struck
+            // (MatchPortPara.2/.3); MatchPortPara.8 matches that list against SENSOR_<scorer>_*.
+            Assert.Equal(DeviceType.SENSOR_BLUE_HEAD_SCORE, DeviceType.RedHead);
+            Assert.Equal(DeviceType.SENSOR_BLUE_BODY_SCORE, DeviceType.RedBody);
+            Assert.Equal(DeviceType.SENSOR_BLUE_PUNCH_SCORE, DeviceType.Blue);
+            Assert.Equal(DeviceType.SENSOR_RED_HEAD_SCORE, DeviceType.BlueHead);
+            Assert.Equal(DeviceType.SENSOR_RED_BODY_SCORE, DeviceType.BlueBody);
+            Assert.Equal(DeviceType.SENSOR_RED_PUNCH_SCORE, DeviceType.Red);
+            // The simulator stores TYPE_<scorer>_*; HardwareSimulatorWindow.7 matches them.
+            Assert.True(DeviceType.TYPE_BLUE_HEAD == DeviceType.Chest && DeviceType.TYPE_BLUE_BODY == DeviceType.Body && DeviceType.TYPE_BLUE_PUNCH == DeviceType.Vest);
+            Assert.True(DeviceType.TYPE_RED_HEAD == DeviceType.RedHead && DeviceType.TYPE_RED_BODY == DeviceType.RedBody && DeviceType.DEVICE == DeviceType.Belt);
+            // Within one list head, body and punch stay apart.
+            Assert.Equal(3, new[] { DeviceType.RedHead, DeviceType.RedBody, DeviceType.Blue }.Distinct().Count());
+            Assert.Equal(3, new[] { DeviceType.BlueHead, DeviceType.BlueBody, DeviceType.Red }.Distinct().Count());
+            Assert.Equal(3, new[] { DeviceType.Chest, DeviceType.Body, DeviceType.Vest }.Distinct().Count());
             // Entries added without a sensor reading keep the default.
             Assert.Equal(DeviceType.NONE, default(DeviceType));
             Assert.Equal(DeviceType.NONE, DeviceType.Mock);

@@ -91,14 +91,15 @@ namespace SelreLin.Untiy.Enum
             /// <summary>
             /// 同一护具的其他写法：传感器(MatchPortPara.2/.3)、模拟器(HardwareSimulatorWindow)
             /// 存入的与裁判确认(MatchPortPara.8、HardwareSimulatorWindow.7)比对的须是同一个值。
+            /// 传感器得分行记被击中的对方护具(蓝方列表存 RedBody/RedHead)，MatchPortPara.8 在同一列表比对 SENSOR_BLUE_*_SCORE。
             /// </summary>
             BlueBody = BLUEBODY,
             TYPE_BLUE_BODY = BLUEBODY,
-            SENSOR_BLUE_BODY_SCORE = BLUEBODY,
+            SENSOR_RED_BODY_SCORE = BLUEBODY,
             Body = BLUEBODY,
             BlueHead = BLUEHEAD,
             TYPE_BLUE_HEAD = BLUEHEAD,
-            SENSOR_BLUE_HEAD_SCORE = BLUEHEAD,
+            SENSOR_RED_HEAD_SCORE = BLUEHEAD,
             Chest = BLUEHEAD,
             Blue = BLUEPUNCH,
             TYPE_BLUE_PUNCH = BLUEPUNCH,
@@ -106,10 +107,10 @@ namespace SelreLin.Untiy.Enum
             Vest = BLUEPUNCH,
             RedBody = REDBODY,
             TYPE_RED_BODY = REDBODY,
-            SENSOR_RED_BODY_SCORE = REDBODY,
+            SENSOR_BLUE_BODY_SCORE = REDBODY,
             RedHead = REDHEAD,
             TYPE_RED_HEAD = REDHEAD,
-            SENSOR_RED_HEAD_SCORE = REDHEAD,
+            SENSOR_BLUE_HEAD_SCORE = REDHEAD,
             Red = REDPUNCH,
             DEVICE = REDPUNCH,
             SENSOR_RED_PUNCH_SCORE = REDPUNCH,
