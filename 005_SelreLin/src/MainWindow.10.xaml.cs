@@ -83,7 +83,7 @@ namespace SelreLin
             });
             matchPortPara.AddLogParameterToList("REFEREE_VIDEO_REQUEST");
             refereeVideoQuateButton.Focusable = false;
-            wtIVRRole = RequestIVRRole.Referee.ToString();
+            wtIVRRole = RequestIVRRole.REFEREE.ToString();
             // The broadcast reads this flag, so it has to be assigned before
             // SendInfoBroadcastToWTTVG is called.
             wtUDPBroadcaseFlag = "VR_REFEREE_REQUEST";

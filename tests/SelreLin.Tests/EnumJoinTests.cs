@@ -89,6 +89,17 @@ namespace SelreLin.Tests
             Assert.Equal(DeviceType.NONE, DeviceType.Mock);
         }
 
+        [Fact]
+        public void VideoRequestRolesMeetTheirOutcome()
+        {
+            // MainWindow.10 stores the role as text; PointScoreWindow.JudgeIVRFinalStatus and
+            // the broadcast (MainWindow.14, "REFEREE") compare that text. The red request counts
+            // as athlete 2, the blue one as athlete 1.
+            Assert.Equal(RequestIVRRole.ATHLETE_2.ToString(), RequestIVRRole.Player1.ToString());
+            Assert.Equal(RequestIVRRole.ATHLETE_1.ToString(), RequestIVRRole.Player2.ToString());
+            Assert.Equal("REFEREE", RequestIVRRole.REFEREE.ToString());
+        }
+
         [Theory]
         [InlineData(typeof(MatchAction))]
         [InlineData(typeof(AdjustScoreboard))]

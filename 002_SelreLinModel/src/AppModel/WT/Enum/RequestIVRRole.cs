@@ -12,18 +12,13 @@ namespace SelreLin.Model.AppModel.WT.Enum
         REFEREE,
 
         /// <summary>
-        /// The main window stores Player1/Player2 (ToString) and the score window compares with
-        /// ATHLETE_1/ATHLETE_2 (ToString): being one value, they print alike.
+        /// The main window stores Player1 (red request, counted as athlete 2) and Player2 (blue,
+        /// athlete 1) as ToString; the score window compares with ATHLETE_1/ATHLETE_2 (ToString):
+        /// being one value, they print alike. Athlete 1 is blue, HOME.
         /// </summary>
         ATHLETE_1 = HOME,
         ATHLETE_2 = AWAY,
-        Player1 = HOME,
-        Player2 = AWAY,
-
-        /// <summary>
-        /// A value of its own: the broadcast compares the stored text with "REFEREE", and an alias
-        /// of REFEREE could print as "Referee".
-        /// </summary>
-        Referee
+        Player1 = AWAY,
+        Player2 = HOME
     }
 }
