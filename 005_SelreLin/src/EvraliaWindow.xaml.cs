@@ -545,15 +545,13 @@ namespace SelreLin
                     }
                     else
                     {
-                        // The red queue counter is rednext, not a name matching
-                        // blueNextDoubleGamJeom.
-                        rednext++;
+                        redNextDoubleGamJeom++;
                     }
                 }
             }
             else if (!StartGame)
             {
-                rednext++;
+                redNextDoubleGamJeom++;
             }
             else
             {
