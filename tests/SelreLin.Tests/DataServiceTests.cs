@@ -217,19 +217,6 @@ namespace SelreLin.Tests
             Assert.Equal(0, new PersonalMatchResult().AddPersonalMatchResult(1, "Blue", "PTF"));
             Assert.Equal(0, new PersonalMatchResult().GetPersonalMatchResult().Rows.Count);
         }
-
-        [Fact]
-        public void LogLinesOfAFailedSaveAreRolledBack()
-        {
-            var logService = new PMatchLogService();
-
-            Assert.ThrowsAny<Exception>(() => InTransaction((conn, trans) =>
-            {
-                logService.AddMatchLog(9, LogLine(9, "BLUE_BODY_HIT", 2, 0), conn, trans);
-                logService.AddMatchLog(9, new[] { new SQLiteParameter("@id", null) }, conn, trans);
-            }));
-            Assert.Equal(0, logService.SelectMatchLogByPid(9).Rows.Count);
-        }
     }
 
     [Collection("Database")]

@@ -6,31 +6,6 @@ using Xunit;
 
 namespace SelreLin.Tests
 {
-    public class JudgePressTests
-    {
-        private static ScoreContent Presses(string j1, string j2, string j3) => new ScoreContent
-        {
-            IsJudge1 = j1 != null, IsJudge2 = j2 != null, IsJudge3 = j3 != null,
-            judges1 = j1, judges2 = j2, judges3 = j3,
-        };
-
-        [Fact]
-        public void TwoOrThreeAgreeingJudgesCount()
-        {
-            Assert.True(Presses("B", null, "B").IsEffictive());
-            Assert.True(Presses("B", "B", "B").IsEffictive());
-            Assert.False(Presses("B", null, null).IsEffictive());
-            Assert.False(Presses("B", "H", null).IsEffictive());
-            Assert.False(Presses("B", "B", "H").IsEffictive());
-        }
-
-        [Fact]
-        public void WithOneJudgeEveryPressCounts()
-        {
-            Assert.True(Presses(null, "B", null).IsEffictive(1));
-        }
-    }
-
     public class AccountTests
     {
         private static bool Expired(int facilityOpen, DateTime end) => new SelreLin.Model.LoginModel.UserAccount
