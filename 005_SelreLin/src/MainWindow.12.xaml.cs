@@ -43,7 +43,7 @@ namespace SelreLin
                     WTMatchActionPosition();
                 }
 
-                matchStatus = MatchAction.MATCH_TIMER.ToString(); // 赛事进行中
+                matchStatus = MatchAction.MATCH_TIME.ToString(); // 赛事进行中
 
                 ThreadPool.QueueUserWorkItem(new WaitCallback(SendMatchInfoToWTOVR));
                 ThreadPool.QueueUserWorkItem(new WaitCallback(SendInfoBroadcastToWTTVG));
