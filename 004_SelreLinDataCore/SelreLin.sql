@@ -26,9 +26,10 @@ CREATE TABLE IF NOT EXISTS Flag2024Info (
   FlagPath     TEXT
 );
 -- DelMacInfo 清零 sqlite_sequence，故用 AUTOINCREMENT
+-- MacField 不分大小写：赛位下拉框列出的是大写（GetDistinctMacInfo），再用它按 MacField = 查询
 CREATE TABLE IF NOT EXISTS MacInfo (
   MacID       INTEGER PRIMARY KEY AUTOINCREMENT,
-  MacField    TEXT,
+  MacField    TEXT COLLATE NOCASE,
   MacPosition TEXT,
   MacNum      TEXT,
   MacLabel    TEXT,

@@ -117,6 +117,8 @@ namespace SelreLin.Tests
             Assert.Equal(new[] { "COURT1", "COURT2" }, service.GetDistinctMacInfo().OrderBy(s => s).ToArray());
             DataTable court1 = service.InitPlaceCombox("court1 ");
             Assert.Equal(new[] { "A1B2C3", "D4E5F6" }, court1.Rows.Cast<DataRow>().Select(r => r["MacNum"].ToString()).OrderBy(s => s).ToArray());
+            // MacInfo's place combo box lists the upper-cased field and queries with it.
+            Assert.Equal("0A0B0C", service.InitPlaceCombox("COURT2").Rows[0]["MacNum"]);
         }
 
         [Fact]
