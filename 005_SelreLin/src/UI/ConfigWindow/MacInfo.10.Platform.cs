@@ -1,12 +1,23 @@
 // Left out of the build (<Compile Remove> in SelreLin.csproj): the second design of MacInfo,
-// moved here verbatim from MacInfo.10.xaml.cs. It reads devices from another product's platform
-// (ZT.CallPlatform cmd0025/cmd0029, SportsTechAI, MODalManager, MACInfoManager, ConfigManager),
-// which is not available, and its members repeat the names of the design this program opens
+// moved here verbatim from MacInfo.10.xaml.cs. It reads devices from a device platform that is
+// not available (cmd0025/cmd0029 calls, MODalManager, MACInfoManager, ConfigManager), and its
+// members repeat the names of the design this program opens
 // (MacInfo.xaml.cs, .2-.9, .11: new MacInfo(IUnityContainer), local SQLite, MacResult to FunctionWindow).
 using DMSkin;
+using DMSkin.Messages;
+using SelreLin.Core;
+using SelreLin.Core.ConfgManager;
+using SelreLin.Core.DesUtils;
+using SelreLin.Core.LogManage;
+using SelreLin.Model.HardMacInfo;
+using SelreLin.UI.ModularWindow;
+using SelreLin.UI.ModularWindow.Controls;
+using SelreLin.UI.Service;
+using SelreLin.SportsTechAI.Client;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
+using Sport;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,6 +27,8 @@ using System.Management;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using ZT.CallPlatform.Client;
+using ZT.CallPlatform.Model;
 
 namespace SelreLin.UI.ConfigWindow
 {
