@@ -90,10 +90,7 @@ namespace SelreLin.Data.Core.DataProvider
         {
             using (var cmd = new SQLiteCommand(sql, conn, transaction))
             {
-                if (parameters != null)
-                {
-                    cmd.Parameters.AddRange(parameters);
-                }
+                cmd.Parameters.AddRange(parameters);
                 return cmd.ExecuteScalar();
             }
         }
@@ -108,10 +105,6 @@ namespace SelreLin.Data.Core.DataProvider
                 {
                     var ds = new DataSet();
                     adapter.Fill(ds);
-                    if (ds.Tables.Count == 0)
-                    {
-                        ds.Tables.Add(new DataTable());
-                    }
                     return ds;
                 }
             }
