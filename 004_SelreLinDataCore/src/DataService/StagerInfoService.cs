@@ -38,8 +38,8 @@ namespace SelreLin.Data.Core.DataService
         /// </summary>
         public int InfoStage(string name, SQLiteConnection conn, SQLiteTransaction transaction)
         {
-            string sql = string.Format("insert into Stage (StageName, language) values ( '{0}', '{1}');", (name ?? string.Empty).Replace("'", "''"), IOUtils.GetVaule("CurrentLanguage") == "ZH" ? "ZH" : "ENG");
-            return SQLiteHelper.ExecuteOneQuery(sql, conn, transaction);
+            string sql = string.Format("insert into Stage (StageName, language) values ( '{0}', @language);", (name ?? string.Empty).Replace("'", "''"));
+            return SQLiteHelper.ExecuteNonQuery(sql, new[] { new SQLiteParameter("@language", IOUtils.GetVaule("CurrentLanguage") == "ZH" ? "ZH" : "ENG") }, conn, transaction);
         }
 
         public DataTable SelectStage()
