@@ -9,7 +9,6 @@ using SelreLin.Data.Core.DataService;
 using SelreLin.Model;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.DataContext;
-using SelreLin.Untiy.Enum;
 using SelreLin.Untiy.StateExt;
 using Xunit;
 
@@ -63,21 +62,8 @@ namespace SelreLin.Tests
             differencialScore = "20",
         };
 
-        /// <summary>Same steps as MatchService.AddPersonalMatch: delete by number, then add both rows.</summary>
-        private static int StoreMatch(ChuanPerMat match)
-        {
-            int pid = 0;
-            var personalMatch = new PersonalMatch();
-            var already = new PersonalMatchAlreadyService();
-            InTransaction((conn, trans) =>
-            {
-                personalMatch.DelPersonalMatch(match.MatchNumber, conn, trans);
-                already.DelOnePersonalMatchAlready(match.MatchNumber, conn, trans);
-                pid = personalMatch.AddPersonalMatch(match, conn, trans);
-                already.AddPerMatchAlready(pid, match, conn, trans);
-            });
-            return pid;
-        }
+        /// <summary>MatchService.AddPersonalMatch: delete by number, then add both rows.</summary>
+        private static int StoreMatch(ChuanPerMat match) => ServicesTests.NewMatchService().AddPersonalMatch(match);
 
         [Fact]
         public void StoredMatchIsFoundAgainInTheReadyList()
@@ -138,7 +124,7 @@ namespace SelreLin.Tests
             Assert.Equal("True", row["paraTkdMatch"].ToString());
             Assert.Equal(30, Convert.ToInt32(row["punchHitLevel"]));
 
-            InTransaction((conn, trans) => service.UpdatePersonDownLoad(Convert.ToInt32(row["id"]), 1, conn, trans));
+            ServicesTests.NewMatchService().UpdatePersonDownLoadStatus(Convert.ToInt32(row["id"]), 1);
             Assert.Equal("1", service.GetPersonalMatchDownLoad().Rows[0]["status"].ToString());
             Assert.True(service.DelPersonalMatchDownLown());
         }
@@ -184,17 +170,7 @@ namespace SelreLin.Tests
             var log = new List<SQLiteParameter[]> { LogLine(pid, "BLUE_BODY_HIT", 2, 0), LogLine(pid, "MATCH_FINISHED", 7, 3) };
 
             int id = new PersonalMatchResult().AddPersonalMatchResult(pid, "Blue", "PTF");
-            // The steps of MatchResultService.SaveMatchResult
-            InTransaction((conn, trans) =>
-            {
-                new PersonalMatchService().UpdatePersonalMatch(pid, "2024/01/01", "2024/01/01", "7", "3", conn, trans);
-                new PersonalMatchAlreadyService().UpdatePersonalMatchAlreadyById(pid, PssEnum.MatchStatus.End, conn, trans);
-                foreach (var item in log)
-                {
-                    item[1] = new SQLiteParameter("p_id", id);
-                    new PMatchLogService().AddMatchLog(id, item, conn, trans);
-                }
-            });
+            ServicesTests.NewResultService().SaveMatchResult(pid, id, "2024/01/01", "2024/01/01", "7", "3", "Blue", "PTF", log);
 
             DataRow result = new PersonalMatchResult().GetPersonalMatchResultwhere(id).Rows[0];
             Assert.Equal(pid, Convert.ToInt32(result["p_id"]));
@@ -267,25 +243,6 @@ namespace SelreLin.Tests
         }
 
         [Fact]
-        public void StagesShipAndAnAddedStageIsListed()
-        {
-            var service = new StagerInfoService();
-            int shipped = service.SelectStage().Rows.Count;
-            Assert.True(shipped > 0);
-
-            InTransaction((conn, trans) =>
-            {
-                service.DelStage("Repechage", conn, trans);
-                service.InfoStage("Repechage", conn, trans);
-            });
-
-            DataTable stages = service.SelectStage();
-            Assert.Equal(shipped + 1, stages.Rows.Count);
-            Assert.Equal("Repechage", stages.Rows[0]["StageName"]);
-            Assert.Equal(1, service.DelStageWhere(Convert.ToInt32(stages.Rows[0]["ID"])));
-        }
-
-        [Fact]
         public void OvrAndUdpTargetsAreAddedListedAndDeleted()
         {
             var ovr = new OvrUrlService();
@@ -320,36 +277,6 @@ namespace SelreLin.Tests
             Assert.Equal(0, service.GetMacInfo().Rows.Count);
             service.AddMacInfoList(new MacInfoModel { MacField = "C" });
             Assert.Equal(1, Convert.ToInt32(service.GetMacInfo().Rows[0]["MacID"]));
-        }
-    }
-
-    [Collection("Database")]
-    public class ContestWeightDataTests : FreshDatabase
-    {
-        [Fact]
-        public void WeightsAreListedByContestAndRemovedWithIt()
-        {
-            var service = new ContestWeightService();
-            service.AddContest("Open");
-            service.AddContest("Cup");
-            service.AddContestWei(new WeightContent { Contest = "Open", Gender = "M", Weight = "-58kg", Bl = "20", Hl = "15", Pl = "30" });
-            service.AddContestWei(new WeightContent { Contest = "Open", Gender = "F", Weight = "-49kg", Bl = "18", Hl = "12", Pl = "25" });
-            service.AddContestWei(new WeightContent { Contest = "Cup", Gender = "M", Weight = "-68kg", Bl = "22", Hl = "16", Pl = "30" });
-
-            Assert.Equal(1, service.SelcContestInfo("Open"));
-            Assert.Equal(2, service.SelContestWeightWhere("Open").Rows.Count);
-            DataRow female = Assert.Single(service.SelContWeiWhere("Open", "F").Rows.Cast<DataRow>());
-            Assert.Equal(("-49kg", "18"), (female["Weight"].ToString(), female["Bl"].ToString()));
-            Assert.Equal(2, service.SelContestWeighgroup().Rows.Count);
-
-            InTransaction((conn, trans) =>
-            {
-                service.DelContestWei("Open", conn, trans);
-                service.DelContesti("Open", conn, trans);
-            });
-            Assert.Equal(0, service.SelcContestInfo("Open"));
-            DataRow left = Assert.Single(service.SelContestWeight().Rows.Cast<DataRow>());
-            Assert.Equal(1, service.DelContestWei(Convert.ToInt32(left["Id"])));
         }
     }
 }

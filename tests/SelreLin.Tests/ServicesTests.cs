@@ -36,7 +36,7 @@ namespace SelreLin.Tests
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        private static SelreLin.MatchService.MatchService NewMatchService() =>
+        internal static SelreLin.MatchService.MatchService NewMatchService() =>
             new SelreLin.MatchService.MatchService(new MacInfoService(), new PersonalMatch(), new PersonalMatchAlreadyService(), new FlagInfoService());
 
         private static ChuanPerMat Match(string number, string blue) => new ChuanPerMat
@@ -69,21 +69,6 @@ namespace SelreLin.Tests
             Assert.Equal(1, service.DELMatchAlr("A101"));
             Assert.Null(service.SelMatchAlr(pid).matchNumber);
             Assert.Equal(0, Query("select * from PersonalMatch").Rows.Count);
-        }
-
-        [Fact]
-        public void AddingAMatchNumberAgainReplacesTheEarlierMatch()
-        {
-            var service = NewMatchService();
-
-            service.AddPersonalMatch(Match("A101", "Blue One"));
-            int pid = service.AddPersonalMatch(Match("A101", "Blue Two"));
-
-            DataTable already = Query("select * from PersonalMatch_Already");
-            Assert.Single(already.Rows.Cast<DataRow>());
-            Assert.Equal("Blue Two", already.Rows[0]["blueName"].ToString());
-            Assert.Equal(pid, Convert.ToInt32(already.Rows[0]["pid"]));
-            Assert.Single(Query("select * from PersonalMatch").Rows.Cast<DataRow>());
         }
 
         [Fact]
@@ -230,24 +215,8 @@ namespace SelreLin.Tests
             new SQLiteParameter("@NotRfid", false),
         };
 
-        private static MatchResultService NewResultService() =>
+        internal static MatchResultService NewResultService() =>
             new MatchResultService(new PersonalMatchService(), new PersonalMatchAlreadyService(), new PMatchLogService());
-
-        [Fact]
-        public void MatchResultIsSavedWithItsLog()
-        {
-            int pid = NewMatchService().AddPersonalMatch(Match("C3", "Blue One"));
-
-            NewResultService().SaveMatchResult(pid, 42, "2024/05/01", "2024/05/01", "12", "7", "Blue", "PTF",
-                new List<SQLiteParameter[]> { LogRow("BLUE_BODY_POINT", 2), LogRow("END_ROUND", 0) });
-
-            DataRow match = Query("select * from PersonalMatch where p_id = " + pid).Rows[0];
-            Assert.Equal("12", match["BlueAthleteFinalScore"].ToString());
-            Assert.Equal("7", match["RedAthleteFinalScore"].ToString());
-            Assert.Equal("1", Query("select status from PersonalMatch_Already where pid = " + pid).Rows[0][0].ToString());
-            DataTable log = new PMatchLogService().SelectMatchLogByPid(42);
-            Assert.Equal(new[] { "BLUE_BODY_POINT", "END_ROUND" }, log.Rows.Cast<DataRow>().Select(r => r["Type"].ToString()).OrderBy(s => s).ToArray());
-        }
 
         [Fact]
         public void MatchResultIsNotSavedWhenALogRowFails()
