@@ -20,17 +20,17 @@ namespace SelreLin.Tests
     /// </summary>
     public abstract class FreshDatabase : IDisposable
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "selrelin-" + Guid.NewGuid().ToString("N"));
+        protected readonly string Folder = Path.Combine(Path.GetTempPath(), "selrelin-" + Guid.NewGuid().ToString("N"));
 
         protected FreshDatabase()
         {
-            Directory.CreateDirectory(folder);
-            SQLiteHelper.DbPath = Path.Combine(folder, "SelreLin.db");
+            Directory.CreateDirectory(Folder);
+            SQLiteHelper.DbPath = Path.Combine(Folder, "SelreLin.db");
         }
 
         public void Dispose()
         {
-            Directory.Delete(folder, true);
+            Directory.Delete(Folder, true);
         }
 
         /// <summary>Runs the calls in one transaction, as the program's services do.</summary>
@@ -130,7 +130,7 @@ namespace SelreLin.Tests
         }
 
         /// <summary>One log line as MatchPortPara.AddLogParameterToList builds it.</summary>
-        private static SQLiteParameter[] LogLine(int pid, string type, int blue, int red)
+        internal static SQLiteParameter[] LogLine(int pid, string type, int blue, int red)
         {
             int round = 1, judgeNumber = 1, judgePoints = 1, hitType = 2, hitLevel = 25, footLR = 1;
             return new[]

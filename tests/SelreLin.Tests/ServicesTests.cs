@@ -16,26 +16,13 @@ using Xunit;
 namespace SelreLin.Tests
 {
     /// <summary>
-    /// The services of 005 (compiled through tests/SelreLin.Services) on a fresh database made from the
-    /// shipped schema. SQLiteHelper.DbPath is static: every class that sets it belongs to the
-    /// "Database" collection, so they never run at the same time.
+    /// The services of 005 on a fresh database made from the shipped schema. SQLiteHelper.DbPath is
+    /// static: every class that sets it belongs to the "Database" collection, so they never run at
+    /// the same time.
     /// </summary>
     [Collection("Database")]
-    public class ServicesTests : IDisposable
+    public class ServicesTests : FreshDatabase
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "SelreLinServices" + Guid.NewGuid().ToString("N"));
-
-        public ServicesTests()
-        {
-            Directory.CreateDirectory(dir);
-            SQLiteHelper.DbPath = Path.Combine(dir, "SelreLin.db");
-        }
-
-        public void Dispose()
-        {
-            try { Directory.Delete(dir, true); } catch (IOException) { }
-        }
-
         internal static SelreLin.MatchService.MatchService NewMatchService() =>
             new SelreLin.MatchService.MatchService(new MacInfoService(), new PersonalMatch(), new PersonalMatchAlreadyService(), new FlagInfoService());
 
@@ -74,7 +61,7 @@ namespace SelreLin.Tests
         [Fact]
         public void MacListImportedFromExcelIsStored()
         {
-            string xlsx = Path.Combine(dir, "mac.xlsx");
+            string xlsx = Path.Combine(Folder, "mac.xlsx");
             var book = new XSSFWorkbook();
             var sheet = book.CreateSheet("Sheet1");
             string[][] rows =
@@ -196,25 +183,6 @@ namespace SelreLin.Tests
             Assert.Equal(0, service.SelFlagsWhere("KOR"));
         }
 
-        private static SQLiteParameter[] LogRow(string type, int blueScore) => new[]
-        {
-            new SQLiteParameter("@id", null),
-            new SQLiteParameter("@p_id", 0),
-            new SQLiteParameter("@EventTime", "2024-05-01 10:00:00:000"),
-            new SQLiteParameter("@Round", 1),
-            new SQLiteParameter("@RoundTime", "1:30"),
-            new SQLiteParameter("@Type", type),
-            new SQLiteParameter("@JudgeNumber", 0),
-            new SQLiteParameter("@JudgePoints", 0),
-            new SQLiteParameter("@EquHitType", 0),
-            new SQLiteParameter("@EquHitLevel", 0),
-            new SQLiteParameter("@FootLR", 0),
-            new SQLiteParameter("@BlueScore", blueScore),
-            new SQLiteParameter("@RedScore", 0),
-            new SQLiteParameter("@Score", blueScore + ":0"),
-            new SQLiteParameter("@NotRfid", false),
-        };
-
         internal static MatchResultService NewResultService() =>
             new MatchResultService(new PersonalMatchService(), new PersonalMatchAlreadyService(), new PMatchLogService());
 
@@ -222,14 +190,14 @@ namespace SelreLin.Tests
         public void MatchResultIsNotSavedWhenALogRowFails()
         {
             int pid = NewMatchService().AddPersonalMatch(Match("C4", "Blue One"));
-            SQLiteParameter[] broken = LogRow("BLUE_BODY_POINT", 2).Take(10).ToArray();
+            SQLiteParameter[] broken = MatchDataTests.LogLine(0, "BLUE_BODY_POINT", 2, 0).Take(10).ToArray();
 
             NewResultService().SaveMatchResult(pid, 43, "2024/05/01", "2024/05/01", "12", "7", "Blue", "PTF",
-                new List<SQLiteParameter[]> { LogRow("END_ROUND", 0), broken });
+                new List<SQLiteParameter[]> { MatchDataTests.LogLine(0, "END_ROUND", 0, 0), broken });
 
-            DataRow match = Query("select * from PersonalMatch where p_id = " + pid).Rows[0];
+            DataRow match = Query("select * from PersonalMatch").Rows[0];
             Assert.Equal("", match["BlueAthleteFinalScore"].ToString());
-            Assert.Equal("0", Query("select status from PersonalMatch_Already where pid = " + pid).Rows[0][0].ToString());
+            Assert.Equal("0", new PersonalMatch().LikeFlagWhere(pid).Rows[0]["status"].ToString());
             Assert.Equal(0, new PMatchLogService().SelectMatchLogByPid(43).Rows.Count);
         }
     }
