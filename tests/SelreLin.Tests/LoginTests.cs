@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using ResultsServer;
 using SelreLin.Model.LoginModel;
@@ -20,13 +17,8 @@ namespace SelreLin.Tests
 
         public LoginTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new StandInServer(Path.Combine(AppContext.BaseDirectory, "sample-data.json"), port);
-            server.Start();
-            url = "http://127.0.0.1:" + port + "/login";
+            server = ResultsServerTests.StartStandIn(out url);
+            url += "/login";
         }
 
         public void Dispose() => server.Dispose();

@@ -22,13 +22,20 @@ namespace SelreLin.Tests
 
         public ResultsServerTests()
         {
+            server = StartStandIn(out url);
+        }
+
+        /// <summary>Starts the stand-in with the sample data on a free loopback port; url is its base address.</summary>
+        internal static StandInServer StartStandIn(out string url)
+        {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new StandInServer(Path.Combine(AppContext.BaseDirectory, "sample-data.json"), port);
+            var server = new StandInServer(Path.Combine(AppContext.BaseDirectory, "sample-data.json"), port);
             server.Start();
             url = "http://127.0.0.1:" + port;
+            return server;
         }
 
         public void Dispose() => server.Dispose();
