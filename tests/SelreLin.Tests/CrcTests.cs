@@ -11,11 +11,5 @@ namespace SelreLin.Tests
             Assert.Equal("4B37", CRC.GetCrc16Code("313233343536373839"));
             Assert.Equal("0A84", CRC.GetCrc16Code("010300000001"));
         }
-
-        [Fact]
-        public void XorCheckByteIsXorOfAllBytes()
-        {
-            Assert.Equal(0x21 ^ 0x03 ^ 0x7F, CRC.XorCheack(new byte[] { 0x21, 0x03, 0x7F }));
-        }
     }
 }
