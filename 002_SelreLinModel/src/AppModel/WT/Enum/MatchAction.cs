@@ -161,7 +161,6 @@ namespace SelreLin.Model.AppModel.WT.Enum
         MATCH_RESULTS,
         MATCH_SUSPEND,
         MATCH_TIE,
-        MATCH_TIMER,
         MatchEnd,
         MatchResult,
         NONE,
