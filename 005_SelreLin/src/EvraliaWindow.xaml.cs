@@ -96,22 +96,6 @@ namespace SelreLin
             else return -1; //未使用感测视频
         }
         /// <summary>
-        /// 器材测试
-        /// </summary>
-        private void equTestButton_Click(object sender, RoutedEventArgs e)
-        {
-        }
-
-        private void configButton_Click(object sender, RoutedEventArgs e)
-        {
-        }
-        /// <summary>
-        /// 创新测试部分
-        /// </summary>
-        private void rdbtnGroup1_Checked(object sender, RoutedEventArgs e)
-        {
-        }
-        /// <summary>
         /// docpag alternates between 1 and 0, so each click toggles the YiBuMu overlay and doct
         /// together.
         /// </summary>
