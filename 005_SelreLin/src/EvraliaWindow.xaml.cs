@@ -96,8 +96,8 @@ namespace SelreLin
             else return -1; //未使用感测视频
         }
         /// <summary>
-        /// docpag alternates between 1 and 0, so each click toggles the YiBuMu overlay and doct
-        /// together.
+        /// docpag alternates between 1 and 0, so each click toggles the YiBuMu overlay, doct and
+        /// the doctor clock together.
         /// </summary>
         private void Doctor_Click(object sender, RoutedEventArgs e)
         {
@@ -106,12 +106,14 @@ namespace SelreLin
                 docpag--;
                 YiBuMu.Visibility = System.Windows.Visibility.Visible;
                 doct = true;
+                TimerStatus(PssEnum.TimeType.Doctor);
             }
             else
             {
                 docpag++;
                 YiBuMu.Visibility = System.Windows.Visibility.Collapsed;
                 doct = false;
+                DocTimer.Stop();
             }
         }
         /// <summary>

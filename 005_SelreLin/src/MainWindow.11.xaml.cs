@@ -379,7 +379,7 @@ namespace SelreLin
             try
             {
                 // The status is re-marked as running time on every tick.
-                matchStatus = MatchAction.Time.ToString();
+                matchStatus = MatchAction.MATCH_TIME.ToString();
 
                 // A negative minute means the previous period has run out, so the clock reloads
                 // from the round config, or from the golden-point config during golden point.
@@ -523,7 +523,7 @@ namespace SelreLin
         }
         private void updateDocShi()
         {
-            DoctTimeModel.roundTime.Time = (kyeshiMinute + ":" + kyeshiSecond.ToString().PadLeft(2, '0')).ToString();
+            DoctTimeModel.roundTime.Time = (docshiMinute + ":" + docshiSecond.ToString().PadLeft(2, '0')).ToString();
         }
         private void updateUI()
         {

@@ -261,6 +261,8 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 		docMatchKey = ConfigFile.Key.Default.Doc;
 		FinalResultKey = ConfigFile.Key.Default.Final;
 		scoreboardKey = ConfigFile.Key.Default.Point;
+		BlueGamJeom = ConfigFile.Key.Default.BlueGamJeom;
+		RedGamJeom = ConfigFile.Key.Default.RedGamJeom;
 		GetDefaultRulesPoints();
 		EnableDiffScore = true;
 		LoadUsePunchSetting();
@@ -495,8 +497,12 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 				}
 				matchProcessContext.matchStateEnum = MatchStateEnum.MATCH_STATUS_REST;
 				// The round winner is counted before the end-of-round messages are built, so the
-				// values sent already include this round.
-				CountTotalScoreWinRound();
+				// values sent already include this round; once RoundEnd has counted it (IsGivePoint), not again.
+				if (!IsGivePoint)
+				{
+					IsGivePoint = true;
+					CountTotalScoreWinRound();
+				}
 				matchStatus = MatchAction.回合结束.ToString();
 				WTMatchActionPosition();
 				matchStatus = MatchAction.结束.ToString();

@@ -34,9 +34,14 @@ namespace SelreLin
 
         /// <summary>
         /// 局间休息中改分或改判罚后：撤回本回合已记入的胜局，再按改后的比分重新判定本回合胜者。
+        /// 金点回合不计胜局（同 RoundEnd）。
         /// </summary>
         private void WinStateContext()
         {
+            if (IsGoldenMatch)
+            {
+                return;
+            }
             if (winner_prev == 1)
             {
                 blueWinRoundCount--;

@@ -11,6 +11,7 @@ using SelreLin.Device;
 using SelreLin.MatchService;
 using SelreLin.Model.AppModel;
 using SelreLin.Model.DataContext;
+using SelreLin.Untiy.StateExt;
 using Xunit;
 
 namespace SelreLin.Tests
@@ -181,6 +182,20 @@ namespace SelreLin.Tests
             int id = Convert.ToInt32(Query("select ID from Flag2024Info where FlagNameAbbr = 'KOR'").Rows[0][0]);
             service.DelFlags(id);
             Assert.Equal(0, service.SelFlagsWhere("KOR"));
+        }
+
+        [Fact]
+        public void EverySoundTheProgramLoadsShipsBesideIt()
+        {
+            new FunctionManagerService(null, null, null, null, null).GetSoundPath();
+            SoundsPath sounds = MatchRoundRuleDetermineContext.Instance.soundsPath;
+
+            string[] paths = typeof(SoundsPath).GetProperties().Where(p => p.PropertyType == typeof(string))
+                .Select(p => (string)p.GetValue(sounds)).Where(p => p != null).ToArray();
+
+            Assert.Equal(12, paths.Length);
+            Assert.All(paths, p => Assert.True(File.Exists(Path.Combine(AppContext.BaseDirectory,
+                p.Substring(Environment.CurrentDirectory.Length).Replace('\\', '/').TrimStart('/'))), p));
         }
 
         internal static MatchResultService NewResultService() =>

@@ -213,7 +213,6 @@ namespace SelreLin.Model.AppModel.WT.Enum
         Standby,
         Start,
         TIMERSTOP,
-        Time,
         UndoLastScore,
         回合结束,
         平静状态,
