@@ -228,6 +228,7 @@ namespace SelreLin
             {
                 MatchRoundRuleDetermineContext.Instance.ovr_HostUrl = OvrUrl.Default.NextMatchUrl;
                 MatchRoundRuleDetermineContext.Instance.ovr_NextMatchRNumber = OvrUrl.Default.NextMatchRNumber;
+                wtMat = OvrUrl.Default.NextMatchRNumber;
             }
         }
         #region 一下是设备上线和下线的状态

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
@@ -133,6 +134,11 @@ namespace SelreLin.Tests
             Assert.Equal("Red Eight", listed.rName);
             Assert.Equal(2, listed.roundsConfig.roundTimeMinutes);
             Assert.True(listed.roundsConfig.goldenPointEnabled);
+            // The ready list binds the paths Category.gender and Category.name, which WPF reads
+            // through property descriptors (properties only).
+            object category = TypeDescriptor.GetProperties(listed)["Category"]?.GetValue(listed);
+            Assert.Equal("F", TypeDescriptor.GetProperties(category)["gender"].GetValue(category));
+            Assert.Equal("-49kg", TypeDescriptor.GetProperties(category)["name"].GetValue(category));
 
             Assert.True(service.DelPersonalMatchAddPersonalMatchAlready("B7"));
             Assert.Null(service.GetPersonalMatchAlready());

@@ -61,7 +61,7 @@ namespace SelreLin.Model.AppModel
         public string Competitions { get; set; }
 
         //主类别
-        public Category Category = new Category();
+        public Category Category { get; set; } = new Category();
         
         //蓝方运动员
         public Athlete blueAthlete = new Athlete();

@@ -1649,7 +1649,7 @@ namespace SelreLin.SerialPortContext
 
                 Header2.Add(new Phrase("      "));
                 Header2.Add(new Phrase(" Max Gam-Jeom: ", fontTitle));
-                Header2.Add(new Phrase(MatchRoundRuleDetermineContext.Instance.rulesPoints.MaxGamJeom.ToString(), fontTitle));
+                Header2.Add(new Phrase(logMatch.maxGamJeom, fontTitle));
 
                 Phrase Header3 = new Phrase(" Blue Player: ", fontTitle);
                 Header3.Add(new Phrase(logMatch.blueAthleteName + " (" + logMatch.blueAthleteFlag + ")", fontTitle));

@@ -1275,7 +1275,7 @@ namespace SelreLin.UI
                                 wtfId = MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerId
                             },
                             matchFinalDecision = temp_winby,
-                            matchWinnerColor = temp_winner,
+                            matchWinnerColor = winnerByOVRWinnerType,
                             vmMatchInternalId = MatchRoundRuleDetermineContext.Instance.VmMatchInternalId,
                         };
                         if (!MainWindow.pMainWindow.isUseWTDataProtocol)

@@ -1526,6 +1526,8 @@ namespace SelreLin.UI.MatchManagerWindow
 
                         matchManagerService.GetDefaultRulesRound(newGameConfig);
                         NewGameConfig newMatchConfig = MatchRoundRuleDetermineContext.Instance.newMatchConfig;
+                        MatchRoundRuleDetermineContext.Instance.CURRENT_MATCH_ID = pid;
+                        MatchRoundRuleDetermineContext.Instance.VmMatchInternalId = "";
 
                         MyEventArgs e1 = new MyEventArgs();
                         // Raises the event with no null check, so the main window must subscribe
@@ -1845,6 +1847,8 @@ namespace SelreLin.UI.MatchManagerWindow
                 MatchConfiguration temp = AlReadyMatchListView.SelectedItem as MatchConfiguration;
                 MatchConfiguration personalMatchModel = imatchService.SelMatchAlr(temp.CURRENT_MATCH_ID);
                 matchManagerService.GetDefaultRulesRound(personalMatchModel);
+                MatchRoundRuleDetermineContext.Instance.CURRENT_MATCH_ID = temp.CURRENT_MATCH_ID;
+                MatchRoundRuleDetermineContext.Instance.VmMatchInternalId = "";
                 NewGameConfig newGameConfig = MatchRoundRuleDetermineContext.Instance.newMatchConfig;
                 MyEventArgs e1 = new MyEventArgs();
                 sendNewMatchToMainWindow(this, e1);
@@ -2730,6 +2734,7 @@ namespace SelreLin.UI.MatchManagerWindow
                     {
                         matchManagerService.AddPersonalMatchAlready(x, party, roundConfig);
                         MatchRoundRuleDetermineContext.Instance.CURRENT_MATCH_ID = x;
+                        MatchRoundRuleDetermineContext.Instance.VmMatchInternalId = temp.internalId ?? "";
                         MainWindow.IsMatchFromOvr = true;
 
                         {
