@@ -1,5 +1,6 @@
 #pragma warning disable CS0169
 
+using SelreLin.Model.AppModel.WT.Enum;
 using System;
 using System.Linq;
 using System.Windows;
@@ -27,6 +28,7 @@ namespace SelreLin
 // WTUDP Broadcast S
         public void SendInfoBroadcastToWTTVG(object _matchInfo = null)
         {
+            string matchStatus = WTMatchActionName.Of(MainWindow.matchStatus);
             // Runs only when the WT data protocol is switched on or at least one UDP target has
             // supplier "WT". Otherwise no message is built and no statistic or round score is
             // updated.

@@ -40,7 +40,7 @@ namespace SelreLin
                     // The courtesy and player introduction statuses are only sent before the first
                     // round of a freshly loaded match; each status gets its own position update
                     // and send, in that order.
-                    if (MainWindow.matchStatus == "MATCH_LOADED" && this.currentRound == 0)
+                    if (WTMatchActionName.Of(MainWindow.matchStatus) == "MATCH_LOADED" && this.currentRound == 0)
                     {
                         WTMatchActionPosition();
                         matchStatus = MatchAction.MATCH_COURTESY.ToString();

@@ -1,3 +1,4 @@
+using SelreLin.Model.AppModel.WT.Enum;
 using System;
 using SelreLin.Communication.OVR.Context;
 using SelreLin.Communication.WTOVR;
@@ -106,6 +107,7 @@ namespace SelreLin
         /// </summary>
         public async void SendMatchInfoToWTOVR(object _matchInfo = null)
         {
+            string matchStatus = WTMatchActionName.Of(MainWindow.matchStatus);
             if (pMainWindow.isUseWTDataProtocol)
                 try
                 {
@@ -285,6 +287,7 @@ namespace SelreLin
         /// </summary>
         public async void SendOperationMatchResultToWTOVR()
         {
+            string matchStatus = WTMatchActionName.Of(MainWindow.matchStatus);
             if (pMainWindow.isUseWTDataProtocol)
             {
                 try

@@ -1316,6 +1316,9 @@ namespace SelreLin.UI
                         MainWindow.pMainWindow.SendOperationMatchResultToWTOVR();
                     }
                     MainWindow.matchResultDecision = winby;
+                    //向WTOVR提交最终比赛结果
+                    MainWindow.pMainWindow.WTMatchActionPosition();
+                    MainWindow.SendMatchResultToWTOVR();
                     //向WTTVG发送比赛节结果广播，提示客户端回到待机界面
                     MainWindow.pMainWindow.WTMatchActionPosition();
                     // After the result is reported, the broadcast switches clients to standby, the
