@@ -159,7 +159,7 @@ namespace SelreLin.Model.AppModel.WT.Enum
 
         public static string Of(string matchStatus)
         {
-            return matchStatus != null && wtNames.TryGetValue(matchStatus, out string wtName) ? wtName : matchStatus;
+            return wtNames.TryGetValue(matchStatus, out string wtName) ? wtName : matchStatus;
         }
     }
 }
