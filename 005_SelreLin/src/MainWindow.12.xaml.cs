@@ -610,12 +610,12 @@ namespace SelreLin
                         blueAthlete = new MatchAthlete
                         {
                             name = gameConfig.BlueAthletes.AthletesName,
-                            flagAbbreviation = gameConfig.BlueAthletes.AthletesFlag,
+                            flagAbbreviation = gameConfig.BlueAthletes.FlagName,
                         },
                         redAthlete = new MatchAthlete
                         {
                             name = gameConfig.RedAthletes.AthletesName,
-                            flagAbbreviation = gameConfig.RedAthletes.AthletesFlag,
+                            flagAbbreviation = gameConfig.RedAthletes.FlagName,
                         }
                     };
                     foreach (var ov in OvrEventList)

@@ -52,6 +52,7 @@ namespace SelreLin.Tests
             Assert.Equal("A101", read.matchNumber);
             Assert.Equal("Blue One", read.blueAthlete.name);
             Assert.Equal("CHN", read.redAthlete.flagAbbr);
+            Assert.Equal(new[] { "101", "102" }, new[] { read.blueAthlete.wtfId, read.redAthlete.wtfId });
             Assert.Equal(3, read.roundsConfig.rounds);
             Assert.Equal(10, read.maxAllowedGamJeoms);
 

@@ -107,6 +107,7 @@ namespace SelreLin.MatchService
                 Athlete blue = new Athlete()
                 {
                     name = result.Rows[0]["blueName"].ToString(),
+                    wtfId = result.Rows[0]["blueWtfId"].ToString(),
                     flagAbbr = strTempBlue,
                     FlagPath = "",
                 };
@@ -121,6 +122,7 @@ namespace SelreLin.MatchService
                 Athlete red = new Athlete()
                 {
                     name = result.Rows[0]["redName"].ToString(),
+                    wtfId = result.Rows[0]["redWtfId"].ToString(),
                     flagAbbr = strTempRed,
                     FlagPath = "",
                 };

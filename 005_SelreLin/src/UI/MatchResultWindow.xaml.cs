@@ -1283,10 +1283,6 @@ namespace SelreLin.UI
                             OVRManager.PostMatchResult(MatchRoundRuleDetermineContext.Instance.ovr_HostUrl, MatchRoundRuleDetermineContext.Instance.ovr_NextMatchRNumber, JsonUtils.GetJson(mRJOVR));
                         }
 
-                        // InitNewMatch runs only when OVR is connected, and it runs after the
-                        // result JSON has been built from matchResult, so that JSON still holds
-                        // this match's data.
-                        MatchRoundRuleDetermineContext.Instance.InitNewMatch();
                         MainWindow.pMainWindow.equTestButton.IsEnabled = true;
                         MainWindow.IsMatchConduct = false;
                     }
@@ -1319,6 +1315,13 @@ namespace SelreLin.UI
                     //向WTOVR提交最终比赛结果
                     MainWindow.pMainWindow.WTMatchActionPosition();
                     MainWindow.SendMatchResultToWTOVR();
+                    // InitNewMatch runs only when OVR is connected, and only after the OVR result
+                    // and the WT round decision, operation results and final result have read
+                    // this match's data, which it clears.
+                    if (MatchRoundRuleDetermineContext.Instance.IsConnectOVR)
+                    {
+                        MatchRoundRuleDetermineContext.Instance.InitNewMatch();
+                    }
                     //向WTTVG发送比赛节结果广播，提示客户端回到待机界面
                     MainWindow.pMainWindow.WTMatchActionPosition();
                     // After the result is reported, the broadcast switches clients to standby, the
@@ -1451,14 +1454,14 @@ namespace SelreLin.UI
             if (temp_winner == (string)this.TryFindResource("Blue"))
             {
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinner = "BLUE";
-                MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerFlagAbbr = MatchRoundRuleDetermineContext.Instance.newMatchConfig.BlueAthletes.AthletesFlag;
+                MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerFlagAbbr = MatchRoundRuleDetermineContext.Instance.newMatchConfig.BlueAthletes.FlagName;
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerId = MatchRoundRuleDetermineContext.Instance.newMatchConfig.BlueAthletes.AthletesId;
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerName = MatchRoundRuleDetermineContext.Instance.newMatchConfig.BlueAthletes.AthletesName;
             }
             else if (temp_winner == (string)this.TryFindResource("Red"))
             {
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinner = "RED";
-                MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerFlagAbbr = MatchRoundRuleDetermineContext.Instance.newMatchConfig.RedAthletes.AthletesFlag;
+                MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerFlagAbbr = MatchRoundRuleDetermineContext.Instance.newMatchConfig.RedAthletes.FlagName;
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerId = MatchRoundRuleDetermineContext.Instance.newMatchConfig.RedAthletes.AthletesId;
                 MatchRoundRuleDetermineContext.Instance.matchResult.MatchWinnerName = MatchRoundRuleDetermineContext.Instance.newMatchConfig.RedAthletes.AthletesName;
             }

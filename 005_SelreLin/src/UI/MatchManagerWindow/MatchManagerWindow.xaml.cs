@@ -1506,12 +1506,14 @@ namespace SelreLin.UI.MatchManagerWindow
                             blueAthlete = new Athlete
                             {
                                 name = cp.BlueAthleteName,
+                                wtfId = cp.BlueAthleteID,
                                 flagAbbr = cp.BlueAthleteFlag,
                                 FlagPath = blueFlagPath
                             },
                             redAthlete = new Athlete
                             {
                                 name = cp.RedAthleteName,
+                                wtfId = cp.RedAthleteID,
                                 flagAbbr = cp.RedAthleteFlag,
                                 FlagPath = redFlagPath
                             },
