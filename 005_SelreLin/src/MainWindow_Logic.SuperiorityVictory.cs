@@ -189,7 +189,7 @@ namespace SelreLin
                         // not sent during rest, timeout, or the ROUND_START state. An empty flag
                         // means nothing has been broadcast yet this round, so the message goes out
                         // once until something clears the flag.
-                        if (wtIsMatchStart && IsMatching && !IsResttime && matchStatus != "MATCH_TIMEOUT" && matchStatus != "ROUND_START")
+                        if (wtIsMatchStart && IsMatching && !IsResttime && WTMatchActionName.Of(matchStatus) != "MATCH_TIMEOUT" && WTMatchActionName.Of(matchStatus) != "ROUND_START")
                         {
                             //UDP回调发送（UDP通知）
                             if (wtUDPBroadcaseFlag == "")

@@ -98,7 +98,7 @@ namespace SelreLin.UI
 								}
 								// Records which scoreboard field was last adjusted for this
 								// corner.
-								this.adjuctBlueTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.BlueBodyTech).ToString();
+								this.adjuctBlueTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_TBODY).ToString();
 							}
 						}
 						else if (this.blueScoreContents.Count() > 0)
@@ -140,7 +140,7 @@ namespace SelreLin.UI
 									// plain hit appended, so the list length stays the same.
 									this.blueScoreContents.RemoveAt(this.blueScoreContents.Count - 1);
 									this.blueScoreContents.Add(scoreContent2);
-									this.adjuctBlueTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.BlueBodyTech).ToString();
+									this.adjuctBlueTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_TBODY).ToString();
 								}
 							}
 						}
@@ -193,7 +193,7 @@ namespace SelreLin.UI
 									this.blueMainScoreContents.RemoveAt(num);
 									this.blueMainScoreContents.Insert(num, scoreContent2);
 								}
-								this.adjuctBlueTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.BlueHeadTech).ToString();
+								this.adjuctBlueTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_THEAD).ToString();
 							}
 						}
 						else if (this.blueScoreContents.Count() > 0)
@@ -224,7 +224,7 @@ namespace SelreLin.UI
 									};
 									this.blueScoreContents.RemoveAt(this.blueScoreContents.Count - 1);
 									this.blueScoreContents.Add(scoreContent2);
-									this.adjuctBlueTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.BlueHeadTech).ToString();
+									this.adjuctBlueTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_THEAD).ToString();
 								}
 							}
 						}
@@ -280,7 +280,7 @@ namespace SelreLin.UI
 									this.blueMainScoreContents.RemoveAt(num);
 									this.blueMainScoreContents.Insert(num, scoreContent2);
 								}
-								this.adjuctBluePARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.BluePARABodyKick).ToString();
+								this.adjuctBluePARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_PARA_SBODY).ToString();
 							}
 						}
 						else if (this.blueScoreContents.Count() > 0)
@@ -311,7 +311,7 @@ namespace SelreLin.UI
 									};
 									this.blueScoreContents.RemoveAt(this.blueScoreContents.Count - 1);
 									this.blueScoreContents.Add(scoreContent2);
-									this.adjuctBluePARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.BluePARABodyKick).ToString();
+									this.adjuctBluePARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_PARA_SBODY).ToString();
 								}
 							}
 						}
@@ -342,12 +342,12 @@ namespace SelreLin.UI
 								if (SelreLin.Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 0)
 								{
 									this.newGameConfig.RedAthletes.AthletesScore.BodyTechSocres -= int.Parse(this.rulesPoints.BodyTechPoints);
-									this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.BodyTechPoints), 0, "", false, 0);
+									this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.BodyTechPoints), "", false, 0);
 								}
 								else if (SelreLin.Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 1)
 								{
 									this.newGameConfig.RedAthletes.AthletesScore.PunchScores -= int.Parse(this.rulesPoints.PARATurningKickPoints);
-									this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.PARATurningKickPoints), 0, "", false, 0);
+									this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.PARATurningKickPoints), "", false, 0);
 								}
 								this.addListCount++;
 								this.ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
@@ -377,7 +377,7 @@ namespace SelreLin.UI
 									this.redMainScoreContents.RemoveAt(num);
 									this.redMainScoreContents.Insert(num, scoreContent2);
 								}
-								this.adjuctRedTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.RedBodyTech).ToString();
+								this.adjuctRedTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_RED_TBODY).ToString();
 							}
 						}
 						else if (this.redScoreContents.Count() > 0)
@@ -391,12 +391,12 @@ namespace SelreLin.UI
 									if (SelreLin.Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 0)
 									{
 										this.newGameConfig.RedAthletes.AthletesScore.BodyTechSocres -= int.Parse(this.rulesPoints.BodyTechPoints);
-										this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.BodyTechPoints), 0, "", false, 0);
+										this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.BodyTechPoints), "", false, 0);
 									}
 									else if (SelreLin.Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 1)
 									{
 										this.newGameConfig.RedAthletes.AthletesScore.PunchScores -= int.Parse(this.rulesPoints.PARATurningKickPoints);
-										this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.PARATurningKickPoints), 0, "", false, 0);
+										this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.PARATurningKickPoints), "", false, 0);
 									}
 									this.addListCount++;
 									this.ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
@@ -416,7 +416,7 @@ namespace SelreLin.UI
 									};
 									this.redScoreContents.RemoveAt(this.redScoreContents.Count - 1);
 									this.redScoreContents.Add(scoreContent2);
-									this.adjuctRedTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.RedBodyTech).ToString();
+									this.adjuctRedTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_RED_TBODY).ToString();
 								}
 							}
 						}
@@ -439,7 +439,7 @@ namespace SelreLin.UI
 							if (num != -1)
 							{
 								this.newGameConfig.RedAthletes.AthletesScore.HeadTechScores -= int.Parse(this.rulesPoints.HeadTechPoints);
-								this.AddLogParameterToList("RED_HEAD_TECH_POINT", 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.HeadTechPoints), 0, "", false, 0);
+								this.AddLogParameterToList("RED_HEAD_TECH_POINT", 0, 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.HeadTechPoints), "", false, 0);
 								this.addListCount++;
 								this.ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 								SelreLin.Untiy.StateExt.ScoreContent scoreContent2 = new SelreLin.Untiy.StateExt.ScoreContent
@@ -466,7 +466,7 @@ namespace SelreLin.UI
 									this.redMainScoreContents.RemoveAt(num);
 									this.redMainScoreContents.Insert(num, scoreContent2);
 								}
-								this.adjuctRedTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.RedHeadTech).ToString();
+								this.adjuctRedTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_RED_THEAD).ToString();
 							}
 						}
 						else if (this.redScoreContents.Count() > 0)
@@ -478,7 +478,7 @@ namespace SelreLin.UI
 								if (num2 != -1)
 								{
 									this.newGameConfig.RedAthletes.AthletesScore.HeadTechScores -= int.Parse(this.rulesPoints.HeadTechPoints);
-									this.AddLogParameterToList("RED_HEAD_TECH_POINT", 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.HeadTechPoints), 0, "", false, 0);
+									this.AddLogParameterToList("RED_HEAD_TECH_POINT", 0, 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.HeadTechPoints), "", false, 0);
 									this.addListCount++;
 									this.ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 									SelreLin.Untiy.StateExt.ScoreContent scoreContent2 = new SelreLin.Untiy.StateExt.ScoreContent
@@ -497,7 +497,7 @@ namespace SelreLin.UI
 									};
 									this.redScoreContents.RemoveAt(this.redScoreContents.Count - 1);
 									this.redScoreContents.Add(scoreContent2);
-									this.adjuctRedTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.RedHeadTech).ToString();
+									this.adjuctRedTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_RED_THEAD).ToString();
 								}
 							}
 						}
@@ -520,7 +520,7 @@ namespace SelreLin.UI
 							if (num != -1)
 							{
 								this.newGameConfig.RedAthletes.AthletesScore.BodyTechSocres -= int.Parse(this.rulesPoints.PARASpinningKickPoints);
-								this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.PARASpinningKickPoints), 0, "", false, 0);
+								this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.PARASpinningKickPoints), "", false, 0);
 								this.addListCount++;
 								this.ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 								SelreLin.Untiy.StateExt.ScoreContent scoreContent2 = new SelreLin.Untiy.StateExt.ScoreContent
@@ -547,7 +547,7 @@ namespace SelreLin.UI
 									this.redMainScoreContents.RemoveAt(num);
 									this.redMainScoreContents.Insert(num, scoreContent2);
 								}
-								this.adjuctRedPARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.BluePARABodyKick).ToString();
+								this.adjuctRedPARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_RED_PARA_SBODY).ToString();
 							}
 						}
 						else if (this.redScoreContents.Count() > 0)
@@ -559,7 +559,7 @@ namespace SelreLin.UI
 								if (num2 != -1)
 								{
 									this.newGameConfig.RedAthletes.AthletesScore.BodyTechSocres -= int.Parse(this.rulesPoints.PARASpinningKickPoints);
-									this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.PARASpinningKickPoints), 0, "", false, 0);
+									this.AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, -int.Parse(this.rulesPoints.PARASpinningKickPoints), "", false, 0);
 									this.addListCount++;
 									this.ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 									SelreLin.Untiy.StateExt.ScoreContent scoreContent2 = new SelreLin.Untiy.StateExt.ScoreContent
@@ -578,7 +578,7 @@ namespace SelreLin.UI
 									};
 									this.redScoreContents.RemoveAt(this.redScoreContents.Count - 1);
 									this.redScoreContents.Add(scoreContent2);
-									this.adjuctRedPARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.BluePARABodyKick).ToString();
+									this.adjuctRedPARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_RED_PARA_SBODY).ToString();
 								}
 							}
 						}

@@ -35,7 +35,7 @@ namespace SelreLin.UI
                 // the rule value in the config is not numeric.
                 if (newGameConfig.BlueAthletes.AthletesScore.PunchScores >= Int32.Parse(rulesPoints.PARATurningKickPoints))
                 {
-                    adjuctBluePARATBody = AdjustScoreboard.PARAT_BLUE_BODY_POINT_MINUS1.ToString();
+                    adjuctBluePARATBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_PARA_TBODY.ToString();
                     // Turning-kick points for this bout are held in PunchScores, not
                     // BodyTechSocres. The spinning-kick handlers use BodyTechSocres, so the two
                     // kinds stay separate.
@@ -131,7 +131,7 @@ namespace SelreLin.UI
                 this.blueScoreContents.Add(blueBody);
                 // The adjustment code is stored after the score change so that it always matches
                 // the latest operation for this corner and kick type.
-                adjuctBluePARATBody = AdjustScoreboard.PARAT_BLUE_BODY_POINT_ADD1.ToString();
+                adjuctBluePARATBody = AdjustScoreboard.ADJUST_ADD_BLUE_PARA_TBODY.ToString();
             }
         }
 
@@ -153,7 +153,7 @@ namespace SelreLin.UI
                 // total covers a full step.
                 if (newGameConfig.RedAthletes.AthletesScore.PunchScores >= Int32.Parse(rulesPoints.PARATurningKickPoints))
                 {
-                    adjuctRedPARATBody = AdjustScoreboard.PARAT_RED_BODY_POINT_MINUS1.ToString();
+                    adjuctRedPARATBody = AdjustScoreboard.ADJUST_REMOVE_RED_PARA_TBODY.ToString();
                     newGameConfig.RedAthletes.AthletesScore.PunchScores -= Int32.Parse(rulesPoints.PARATurningKickPoints);
                     if (redScoreContents.Count() == 0)
                     {
@@ -228,7 +228,7 @@ namespace SelreLin.UI
                     IsGetScore = true
                 };
                 this.redScoreContents.Add(redBody);
-                adjuctRedPARATBody = AdjustScoreboard.PARAT_RED_BODY_POINT_ADD1.ToString();
+                adjuctRedPARATBody = AdjustScoreboard.ADJUST_ADD_RED_PARA_TBODY.ToString();
             }
         }
         #endregion
@@ -251,7 +251,7 @@ namespace SelreLin.UI
                 // Otherwise the steps match the turning-kick handler.
                 if (newGameConfig.BlueAthletes.AthletesScore.BodyTechSocres >= Int32.Parse(rulesPoints.PARASpinningKickPoints))
                 {
-                    adjuctBluePARASBody = AdjustScoreboard.PARAS_BLUE_BODY_POINT_MINUS1.ToString();
+                    adjuctBluePARASBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_PARA_SBODY.ToString();
                     newGameConfig.BlueAthletes.AthletesScore.BodyTechSocres -= Int32.Parse(rulesPoints.PARASpinningKickPoints);
                     if (blueScoreContents.Count() == 0)
                     {
@@ -325,7 +325,7 @@ namespace SelreLin.UI
                     IsGetScore = true
                 };
                 this.blueScoreContents.Add(blueBody);
-                adjuctBluePARASBody = AdjustScoreboard.PARAS_BLUE_BODY_POINT_ADD1.ToString();
+                adjuctBluePARASBody = AdjustScoreboard.ADJUST_ADD_BLUE_PARA_SBODY.ToString();
             }
         }
 
@@ -346,7 +346,7 @@ namespace SelreLin.UI
                 // The deduction only happens when the red spinning-kick total covers a full step.
                 if (newGameConfig.RedAthletes.AthletesScore.BodyTechSocres >= Int32.Parse(rulesPoints.PARASpinningKickPoints))
                 {
-                    adjuctRedPARASBody = AdjustScoreboard.PARAS_RED_BODY_POINT_MINUS1.ToString();
+                    adjuctRedPARASBody = AdjustScoreboard.ADJUST_REMOVE_RED_PARA_SBODY.ToString();
                     newGameConfig.RedAthletes.AthletesScore.BodyTechSocres -= Int32.Parse(rulesPoints.PARASpinningKickPoints);
                     if (redScoreContents.Count() == 0)
                     {
@@ -418,7 +418,7 @@ namespace SelreLin.UI
                     IsGetScore = true
                 };
                 this.redScoreContents.Add(redBody);
-                adjuctRedPARASBody = AdjustScoreboard.PARAS_RED_BODY_POINT_ADD1.ToString();
+                adjuctRedPARASBody = AdjustScoreboard.ADJUST_ADD_RED_PARA_SBODY.ToString();
             }
         }
         #endregion

@@ -37,7 +37,7 @@ namespace SelreLin.UI
                     BlueGamJeomLabel.Text = newGameConfig.RedAthletes.AthletesScore.GamJeom.ToString();
                     RedGamJeomLabel.Text = newGameConfig.BlueAthletes.AthletesScore.GamJeom.ToString();
 
-                    adjuctRedGamJeom = Model.AppModel.WT.Enum.AdjustScoreboard.RED_MINUS_DOUBLE_GAM_JEOM.ToString();
+                    adjuctRedGamJeom = Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_DOUBLE_PENALTY.ToString();
                 }
                 
             }           

@@ -88,7 +88,7 @@ namespace SelreLin.UI
 							list[blueBody_CurrentIndex].IsBodyTech = false;
 
 							// 胸卡燈號資訊
-							adjuctBlueTBody = AdjustScoreboard.BLUE_BODY_TECH_POINT.ToString();
+							adjuctBlueTBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_TBODY.ToString();
 							}	
 						}
                         // 比分牌主畫面的 ScoreContent 為空白時
@@ -140,7 +140,7 @@ namespace SelreLin.UI
 										list[blueBodyRecord_CurrentIndex].IsBodyTech = false;
 
 									// 胸卡燈號資訊
-									adjuctBlueTBody = AdjustScoreboard.BLUE_BODY_TECH_POINT.ToString();
+									adjuctBlueTBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_TBODY.ToString();
                                     }
                                 }
                             }
@@ -200,7 +200,7 @@ namespace SelreLin.UI
 							list[blueHead_CurrentIndex].IsHeadTech = false;
 
 							// 胸卡燈號資訊
-							adjuctBlueTHead = AdjustScoreboard.BLUE_HEAD_TECH_POINT.ToString();
+							adjuctBlueTHead = AdjustScoreboard.ADJUST_REMOVE_BLUE_THEAD.ToString();
 							}
 						}
                         // 比分牌主畫面的 ScoreContent 為空白時
@@ -244,7 +244,7 @@ namespace SelreLin.UI
 										list[blueHeadRecord_CurrentIndex].IsHeadTech = false;
 
 										// 胸卡燈號資訊
-										adjuctBlueTHead = AdjustScoreboard.BLUE_HEAD_TECH_POINT.ToString();
+										adjuctBlueTHead = AdjustScoreboard.ADJUST_REMOVE_BLUE_THEAD.ToString();
                                     }
                                 }
                             }
@@ -309,7 +309,7 @@ namespace SelreLin.UI
 								list[blueBody_CurrentIndex].IsBodyTech = false;
 
 								// 胸卡燈號資訊
-								adjuctBluePARATBody = AdjustScoreboard.BLUE_PARA_BODY_TURNING_KICK_TECH_POINT.ToString();
+								adjuctBluePARATBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_PARA_TBODY.ToString();
 							}
 						}
 						// 比分牌主畫面的 ScoreContent 為空白時
@@ -355,7 +355,7 @@ namespace SelreLin.UI
 										list[blueBodyRecord_CurrentIndex].IsBodyTech = false;
 
 										// 胸卡燈號資訊
-										adjuctBluePARATBody = AdjustScoreboard.BLUE_PARA_BODY_TURNING_KICK_TECH_POINT.ToString();
+										adjuctBluePARATBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_PARA_TBODY.ToString();
 									}
 								}
 							}
@@ -416,7 +416,7 @@ namespace SelreLin.UI
 								list[blueBody_CurrentIndex].IsBodyTechSKick = false;
 
 								// 胸卡燈號資訊
-								adjuctBluePARASBody = AdjustScoreboard.BLUE_PARA_BODY_SPINNING_KICK_TECH_POINT.ToString();
+								adjuctBluePARASBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_PARA_SBODY.ToString();
 							}
 						}
 						// 比分牌主畫面的 ScoreContent 為空白時
@@ -461,7 +461,7 @@ namespace SelreLin.UI
 										list[blueBodyRecord_CurrentIndex].IsBodyTechSKick = false;
 
 										// 胸卡燈號資訊
-										adjuctBluePARASBody = AdjustScoreboard.BLUE_PARA_BODY_SPINNING_KICK_TECH_POINT.ToString();
+										adjuctBluePARASBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_PARA_SBODY.ToString();
 									}
 								}
 							}
@@ -501,8 +501,8 @@ namespace SelreLin.UI
 
 							AddLogParameterToList("RED_BODY_TECH_POINT", 
 								0, 0, 0, 0, 0, 
-								-Int32.Parse(rulesPoints.BodyTechPoints), 
-								0, "", false, 
+								0, 
+								-Int32.Parse(rulesPoints.BodyTechPoints), "", false, 
 								0
 								);
 
@@ -520,7 +520,7 @@ namespace SelreLin.UI
 							list[redBody_CurrentIndex].IsBodyTech = false;
 
 							// 胸卡燈號資訊
-							adjuctRedTBody = AdjustScoreboard.RED_BODY_TECH_POINT.ToString();
+							adjuctRedTBody = AdjustScoreboard.ADJUST_REMOVE_RED_TBODY.ToString();
 							}
 						}
                         // 比分牌主畫面的 ScoreContent 為空白時
@@ -547,8 +547,8 @@ namespace SelreLin.UI
 
 									AddLogParameterToList("RED_BODY_TECH_POINT", 
 										0, 0, 0, 0, 0, 
-										-Int32.Parse(rulesPoints.BodyTechPoints), 
-										0, "", false, 
+										0, 
+										-Int32.Parse(rulesPoints.BodyTechPoints), "", false, 
 										0
 										);
 
@@ -566,7 +566,7 @@ namespace SelreLin.UI
 										list[redBodyRecord_CurrentIndex].IsBodyTech = false;
 
 									// 胸卡燈號資訊
-									adjuctRedTBody = AdjustScoreboard.RED_BODY_TECH_POINT.ToString();
+									adjuctRedTBody = AdjustScoreboard.ADJUST_REMOVE_RED_TBODY.ToString();
                                     }
                                 }
                             }
@@ -602,8 +602,8 @@ namespace SelreLin.UI
 
 							AddLogParameterToList("RED_HEAD_TECH_POINT", 
 								0, 0, 0, 0, 0, 
-								-Int32.Parse(rulesPoints.HeadTechPoints), 
-								0, "", false, 
+								0, 
+								-Int32.Parse(rulesPoints.HeadTechPoints), "", false, 
 								0
 								);
 
@@ -621,7 +621,7 @@ namespace SelreLin.UI
 							list[redHead_CurrentIndex].IsHeadTech = false;
 
 							// 胸卡燈號資訊
-							adjuctRedTHead = AdjustScoreboard.RED_HEAD_TECH_POINT.ToString();
+							adjuctRedTHead = AdjustScoreboard.ADJUST_REMOVE_RED_THEAD.ToString();
 							}
 						}
                         // 比分牌主畫面的 ScoreContent 為空白時
@@ -646,8 +646,8 @@ namespace SelreLin.UI
 
 									AddLogParameterToList("RED_HEAD_TECH_POINT", 
 										0, 0, 0, 0, 0, 
-										-Int32.Parse(rulesPoints.HeadTechPoints), 
-										0, "", false, 
+										0, 
+										-Int32.Parse(rulesPoints.HeadTechPoints), "", false, 
 										0
 										);
 
@@ -665,7 +665,7 @@ namespace SelreLin.UI
 										list[redHeadRecord_CurrentIndex].IsHeadTech = false;
 
 									// 胸卡燈號資訊
-									adjuctRedTHead = AdjustScoreboard.RED_HEAD_TECH_POINT.ToString();
+									adjuctRedTHead = AdjustScoreboard.ADJUST_REMOVE_RED_THEAD.ToString();
                                     }
                                 }
                             }
@@ -705,8 +705,8 @@ namespace SelreLin.UI
 
 								AddLogParameterToList("RED_BODY_TECH_POINT",
 									0, 0, 0, 0, 0,
-									-remove,
-									0, "", false,
+									0,
+									-remove, "", false,
 									0
 									);
 
@@ -725,7 +725,7 @@ namespace SelreLin.UI
 								list[blueBody_CurrentIndex].IsBodyTech = false;
 
 								// 胸卡燈號資訊
-								adjuctRedPARATBody = AdjustScoreboard.RED_PARA_BODY_TURNING_KICK_TECH_POINT.ToString();
+								adjuctRedPARATBody = AdjustScoreboard.ADJUST_REMOVE_RED_PARA_TBODY.ToString();
 							}
 						}
 						// 比分牌主畫面的 ScoreContent 為空白時
@@ -751,8 +751,8 @@ namespace SelreLin.UI
 
 										AddLogParameterToList("RED_BODY_TECH_POINT",
 											0, 0, 0, 0, 0,
-											-remove,
-											0, "", false,
+											0,
+											-remove, "", false,
 											0
 											);
 
@@ -771,7 +771,7 @@ namespace SelreLin.UI
 										list[redBodyRecord_CurrentIndex].IsBodyTech = false;
 
 										// 胸卡燈號資訊
-										adjuctRedPARATBody = AdjustScoreboard.RED_PARA_BODY_TURNING_KICK_TECH_POINT.ToString();
+										adjuctRedPARATBody = AdjustScoreboard.ADJUST_REMOVE_RED_PARA_TBODY.ToString();
 									}
 								}
 							}
@@ -810,8 +810,8 @@ namespace SelreLin.UI
 
 								AddLogParameterToList("RED_BODY_TECH_POINT",
 									0, 0, 0, 0, 0,
-									-Int32.Parse(rulesPoints.PARASpinningKickPoints),
-									0, "", false,
+									0,
+									-Int32.Parse(rulesPoints.PARASpinningKickPoints), "", false,
 									0
 									);
 
@@ -830,7 +830,7 @@ namespace SelreLin.UI
 								list[blueBody_CurrentIndex].IsBodyTechSKick = false;
 
 								// 胸卡燈號資訊
-								adjuctRedPARASBody = AdjustScoreboard.RED_PARA_BODY_SPINNING_KICK_TECH_POINT.ToString();
+								adjuctRedPARASBody = AdjustScoreboard.ADJUST_REMOVE_RED_PARA_SBODY.ToString();
 							}
 						}
 						// 比分牌主畫面的 ScoreContent 為空白時
@@ -855,8 +855,8 @@ namespace SelreLin.UI
 
 										AddLogParameterToList("RED_BODY_TECH_POINT",
 											0, 0, 0, 0, 0,
-											-Int32.Parse(rulesPoints.PARASpinningKickPoints),
-											0, "", false,
+											0,
+											-Int32.Parse(rulesPoints.PARASpinningKickPoints), "", false,
 											0
 											);
 
@@ -875,7 +875,7 @@ namespace SelreLin.UI
 										list[redBodyRecord_CurrentIndex].IsBodyTechSKick = false;
 
 										// 胸卡燈號資訊
-										adjuctRedPARASBody = AdjustScoreboard.RED_PARA_BODY_SPINNING_KICK_TECH_POINT.ToString();
+										adjuctRedPARASBody = AdjustScoreboard.ADJUST_REMOVE_RED_PARA_SBODY.ToString();
 									}
 								}
 							}

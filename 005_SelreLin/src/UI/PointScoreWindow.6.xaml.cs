@@ -72,7 +72,7 @@ namespace SelreLin.UI
                                     // the adjust value is read after that. Reading it before the
                                     // refresh would capture the value from before this bonus.
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                    this.adjuctBlueTBody = AdjustScoreboard.BluePlayerTechnicalScore.ToString();
+                                    this.adjuctBlueTBody = AdjustScoreboard.ADJUST_ADD_BLUE_TBODY.ToString();
                                 }
                                 else if (DoubleHelper.GetMatchClassification() == 1)
                                 {
@@ -87,7 +87,7 @@ namespace SelreLin.UI
                                     AddLogParameterToList("BLUE_BODY_TECH_POINT", 0, 0, 0, 0, 0, punchValue02, 0, "", false, 0);
                                     addListCount++;
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                    this.adjuctBluePARATBody = AdjustScoreboard.BluePARATechPunchTXB.ToString();
+                                    this.adjuctBluePARATBody = AdjustScoreboard.ADJUST_ADD_BLUE_PARA_TBODY.ToString();
                                 }
                                 
 
@@ -118,7 +118,7 @@ namespace SelreLin.UI
                                         AddLogParameterToList("BLUE_BODY_TECH_POINT", 0, 0, 0, 0, 0, int.Parse(rulesPoints.BodyTechPoints), 0, "", false, 0);
                                         addListCount++;
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                        this.adjuctBlueTBody = AdjustScoreboard.BluePlayerTechnicalScore.ToString();
+                                        this.adjuctBlueTBody = AdjustScoreboard.ADJUST_ADD_BLUE_TBODY.ToString();
                                     }
                                     else if (DoubleHelper.GetMatchClassification() == 1)
                                     {
@@ -127,7 +127,7 @@ namespace SelreLin.UI
                                         AddLogParameterToList("BLUE_BODY_TECH_POINT", 0, 0, 0, 0, 0, punchTBodyTechValue02, 0, "", false, 0);
                                         addListCount++;
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                        this.adjuctBluePARATBody = AdjustScoreboard.BluePARATechPunchTXB.ToString();
+                                        this.adjuctBluePARATBody = AdjustScoreboard.ADJUST_ADD_BLUE_PARA_TBODY.ToString();
                                     }              
 
                                 }
@@ -166,7 +166,7 @@ namespace SelreLin.UI
                                 AddLogParameterToList("BLUE_HEAD_TECH_POINT", 0, 0, 0, 0, 0, int.Parse(rulesPoints.HeadTechPoints), 0, "", false, 0);
                                 addListCount++;
                                 ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                this.adjuctBlueTHead = AdjustScoreboard.BluePlayerHeadTesScore.ToString();
+                                this.adjuctBlueTHead = AdjustScoreboard.ADJUST_ADD_BLUE_THEAD.ToString();
                             }
                         }
                     }
@@ -193,7 +193,7 @@ namespace SelreLin.UI
                                     AddLogParameterToList("BLUE_HEAD_TECH_POINT", 0, 0, 0, 0, 0, int.Parse(rulesPoints.HeadTechPoints), 0, "", false, 0);
                                     addListCount++;
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                    this.adjuctBlueTHead = AdjustScoreboard.BluePlayerHeadTesScore.ToString();
+                                    this.adjuctBlueTHead = AdjustScoreboard.ADJUST_ADD_BLUE_THEAD.ToString();
                                 }
                             }
                         }
@@ -237,7 +237,7 @@ namespace SelreLin.UI
                                 this.RedScoreLabel.Text = newGameConfig.RedAthletes.AthletesScore + "";
                                 // This is read without the refresh call that the other branches
                                 // make first.
-                                this.adjuctBluePARASBody = AdjustScoreboard.BluePARATurningKickSCE.ToString();
+                                this.adjuctBluePARASBody = AdjustScoreboard.ADJUST_ADD_BLUE_PARA_SBODY.ToString();
                             }
                         }
                     }
@@ -264,7 +264,7 @@ namespace SelreLin.UI
                                     addListCount++;
                                     this.BlueScoreLabel.Text = newGameConfig.BlueAthletes.AthletesScore + "";
                                     this.RedScoreLabel.Text = newGameConfig.RedAthletes.AthletesScore + "";
-                                    this.adjuctBluePARASBody = AdjustScoreboard.BluePARATurningKickSCE.ToString();
+                                    this.adjuctBluePARASBody = AdjustScoreboard.ADJUST_ADD_BLUE_PARA_SBODY.ToString();
                                 }
                             }
                         }
@@ -310,7 +310,7 @@ namespace SelreLin.UI
                                     AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, int.Parse(rulesPoints.BodyTechPoints), "", false, 0);
                                     addListCount++;
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                    this.adjuctRedTBody = AdjustScoreboard.RedPlayerTechnicalTXB.ToString();
+                                    this.adjuctRedTBody = AdjustScoreboard.ADJUST_ADD_RED_TBODY.ToString();
                                 }
                                 else if (DoubleHelper.GetMatchClassification() == 1)
                                 {
@@ -321,7 +321,7 @@ namespace SelreLin.UI
                                     AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, punchTBodyTechValue, "", false, 0);
                                     addListCount++;
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                    this.adjuctRedPARATBody = AdjustScoreboard.RedPARATechPunchTXB.ToString();
+                                    this.adjuctRedPARATBody = AdjustScoreboard.ADJUST_ADD_RED_PARA_TBODY.ToString();
                                 }                                
 
                             }
@@ -351,7 +351,7 @@ namespace SelreLin.UI
                                         AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, int.Parse(rulesPoints.BodyTechPoints), "", false, 0);
                                         addListCount++;
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                        this.adjuctRedTBody = AdjustScoreboard.RedPlayerTechnicalTXB.ToString();
+                                        this.adjuctRedTBody = AdjustScoreboard.ADJUST_ADD_RED_TBODY.ToString();
                                     }
                                     else if (DoubleHelper.GetMatchClassification() == 1)
                                     {
@@ -360,7 +360,7 @@ namespace SelreLin.UI
                                         AddLogParameterToList("RED_BODY_TECH_POINT", 0, 0, 0, 0, 0, 0, punchTBodyTechValue02, "", false, 0);
                                         addListCount++;
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                        this.adjuctRedPARATBody = AdjustScoreboard.RedPARATechPunchTXB.ToString();
+                                        this.adjuctRedPARATBody = AdjustScoreboard.ADJUST_ADD_RED_PARA_TBODY.ToString();
                                     }                                   
                                     
                                 }
@@ -399,7 +399,7 @@ namespace SelreLin.UI
                                 AddLogParameterToList("RED_HEAD_TECH_POINT", 0, 0, 0, 0, 0, 0, int.Parse(rulesPoints.HeadTechPoints), "", false, 0);
                                 addListCount++;
                                 ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                this.adjuctRedTHead = AdjustScoreboard.RedPlayerHeadTXB.ToString();
+                                this.adjuctRedTHead = AdjustScoreboard.ADJUST_ADD_RED_THEAD.ToString();
                             }
                         }
                     }
@@ -425,7 +425,7 @@ namespace SelreLin.UI
                                     AddLogParameterToList("RED_HEAD_TECH_POINT", 0, 0, 0, 0, 0, 0, int.Parse(rulesPoints.HeadTechPoints), "", false, 0);
                                     addListCount++;
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
-                                    this.adjuctRedTHead = AdjustScoreboard.RedPlayerHeadTXB.ToString();
+                                    this.adjuctRedTHead = AdjustScoreboard.ADJUST_ADD_RED_THEAD.ToString();
                                 }
                             }
                         }
@@ -465,7 +465,7 @@ namespace SelreLin.UI
                                 // and skips the shared scoreboard refresh.
                                 this.BlueScoreLabel.Text = newGameConfig.BlueAthletes.AthletesScore + "";
                                 this.RedScoreLabel.Text = newGameConfig.RedAthletes.AthletesScore + "";
-                                this.adjuctRedPARASBody = AdjustScoreboard.RedPARATurningKickSCE.ToString();
+                                this.adjuctRedPARASBody = AdjustScoreboard.ADJUST_ADD_RED_PARA_SBODY.ToString();
                             }
                         }
                     }
@@ -493,7 +493,7 @@ namespace SelreLin.UI
                                     addListCount++;
                                     this.BlueScoreLabel.Text = newGameConfig.BlueAthletes.AthletesScore + "";
                                     this.RedScoreLabel.Text = newGameConfig.RedAthletes.AthletesScore + "";
-                                    this.adjuctRedPARASBody = AdjustScoreboard.RedPARATurningKickSCE.ToString();
+                                    this.adjuctRedPARASBody = AdjustScoreboard.ADJUST_ADD_RED_PARA_SBODY.ToString();
                                 }
                             }
                         }

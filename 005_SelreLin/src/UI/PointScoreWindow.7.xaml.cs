@@ -49,7 +49,7 @@ namespace SelreLin.UI
                             {
                                 // This records which scoreboard adjustment is pending for blue's
                                 // body score.
-                                adjuctBlueBody = AdjustScoreboard.CW2_ADD_BODY_3.ToString();
+                                adjuctBlueBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_BODY.ToString();
                                 // int.Parse throws if BodyPoints is not a whole number, and in
                                 // that case nothing below runs. For example, BodyScores 5 with
                                 // BodyPoints "2" becomes 3. The score is not clamped and can go
@@ -80,7 +80,7 @@ namespace SelreLin.UI
                             {
                                 if (!blueScoreContents[bindex].IsBodyTech)
                                 {
-                                    adjuctBlueBody = AdjustScoreboard.CW2_ADD_BODY_3.ToString();
+                                    adjuctBlueBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_BODY.ToString();
                                     newGameConfig.BlueAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
                                     addListCount++;
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
@@ -105,7 +105,7 @@ namespace SelreLin.UI
                             {
                                 // This records which scoreboard adjustment is pending for blue's
                                 // head score.
-                                adjuctBlueHead = AdjustScoreboard.CW_1_ADD_HEAD_3.ToString();
+                                adjuctBlueHead = AdjustScoreboard.ADJUST_REMOVE_BLUE_HEAD.ToString();
                                 // HeadPoints is parsed the same way as BodyPoints and throws if it
                                 // is not numeric.
                                 newGameConfig.BlueAthletes.AthletesScore.HeadScores -= int.Parse(rulesPoints.HeadPoints);
@@ -128,7 +128,7 @@ namespace SelreLin.UI
                             {
                                 if (!blueScoreContents[bindex].IsHeadTech)
                                 {
-                                    adjuctBlueHead = AdjustScoreboard.CW_1_ADD_HEAD_3.ToString();
+                                    adjuctBlueHead = AdjustScoreboard.ADJUST_REMOVE_BLUE_HEAD.ToString();
                                     newGameConfig.BlueAthletes.AthletesScore.HeadScores -= int.Parse(rulesPoints.HeadPoints);
                                     addListCount++;
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
@@ -153,7 +153,7 @@ namespace SelreLin.UI
                             {
                                 // This records the same body adjustment as the plain "Body"
                                 // branch.
-                                adjuctBlueBody = AdjustScoreboard.CW2_ADD_BODY_3.ToString();
+                                adjuctBlueBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_BODY.ToString();
                                 newGameConfig.BlueAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
                                 addListCount++;
                                 // Unlike the other branches, this one writes both labels straight
@@ -180,7 +180,7 @@ namespace SelreLin.UI
                             {
                                 if (!blueScoreContents[bindex].IsBodyTech && !blueScoreContents[bindex].IsBodyTechSKick)
                                 {
-                                    adjuctBlueBody = AdjustScoreboard.CW2_ADD_BODY_3.ToString();
+                                    adjuctBlueBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_BODY.ToString();
                                     newGameConfig.BlueAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
                                     addListCount++;
                                     BlueScoreLabel.Text = newGameConfig.BlueAthletes.AthletesScore.ToString();
@@ -211,7 +211,7 @@ namespace SelreLin.UI
                             {
                                 // This records which scoreboard adjustment is pending for red's
                                 // body score.
-                                adjuctRedBody = AdjustScoreboard.CW2_ADD_BODY_15.ToString();
+                                adjuctRedBody = AdjustScoreboard.ADJUST_REMOVE_RED_BODY.ToString();
                                 // int.Parse throws if BodyPoints is not numeric. The subtraction
                                 // is not clamped.
                                 newGameConfig.RedAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
@@ -236,7 +236,7 @@ namespace SelreLin.UI
                             {
                                 if (!redScoreContents[rindex].IsBodyTech)
                                 {
-                                    adjuctRedBody = AdjustScoreboard.CW2_ADD_BODY_15.ToString();
+                                    adjuctRedBody = AdjustScoreboard.ADJUST_REMOVE_RED_BODY.ToString();
                                     newGameConfig.RedAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
                                     addListCount++;
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
@@ -260,7 +260,7 @@ namespace SelreLin.UI
                             {
                                 // This records which scoreboard adjustment is pending for red's
                                 // head score.
-                                adjuctRedHead = AdjustScoreboard.CR_1_ADD_HEAD_3.ToString();
+                                adjuctRedHead = AdjustScoreboard.ADJUST_REMOVE_RED_HEAD.ToString();
                                 newGameConfig.RedAthletes.AthletesScore.HeadScores -= int.Parse(rulesPoints.HeadPoints);
                                 addListCount++;
                                 ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
@@ -281,7 +281,7 @@ namespace SelreLin.UI
                             {
                                 if (!redScoreContents[rindex].IsHeadTech)
                                 {
-                                    adjuctRedHead = AdjustScoreboard.CR_1_ADD_HEAD_3.ToString();
+                                    adjuctRedHead = AdjustScoreboard.ADJUST_REMOVE_RED_HEAD.ToString();
                                     newGameConfig.RedAthletes.AthletesScore.HeadScores -= int.Parse(rulesPoints.HeadPoints);
                                     addListCount++;
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
@@ -305,7 +305,7 @@ namespace SelreLin.UI
                             {
                                 // This records the same body adjustment as red's plain "Body"
                                 // branch.
-                                adjuctRedBody = AdjustScoreboard.CW2_ADD_BODY_15.ToString();
+                                adjuctRedBody = AdjustScoreboard.ADJUST_REMOVE_RED_BODY.ToString();
                                 newGameConfig.RedAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
                                 addListCount++;
                                 // Both labels are written straight from the scores, as in blue's
@@ -329,7 +329,7 @@ namespace SelreLin.UI
                             {
                                 if (!redScoreContents[rindex].IsBodyTech && !redScoreContents[rindex].IsBodyTechSKick)
                                 {
-                                    adjuctRedBody = AdjustScoreboard.CW2_ADD_BODY_15.ToString();
+                                    adjuctRedBody = AdjustScoreboard.ADJUST_REMOVE_RED_BODY.ToString();
                                     newGameConfig.RedAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
                                     addListCount++;
                                     BlueScoreLabel.Text = newGameConfig.BlueAthletes.AthletesScore.ToString();

@@ -93,7 +93,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //3號是青色方身體得分  
-                                        adjuctBlueTBody = AppModel.WT.Enum.AdjustScoreboard.BlueTBody.ToString();
+                                        adjuctBlueTBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_TBODY.ToString();
 
                                     }
                                     else if (Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 1)//如果是残障级
@@ -113,7 +113,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //蓝方残障级躯干技得分
-                                        adjuctBluePARATBody = AppModel.WT.Enum.AdjustScoreboard.BluePARATBody.ToString();
+                                        adjuctBluePARATBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_PARA_TBODY.ToString();
                                     }
                                 }
                             }
@@ -158,7 +158,7 @@ namespace SelreLin.UI
                                             ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                             //3號是青色方身體得分  
-                                            adjuctBlueTBody = AppModel.WT.Enum.AdjustScoreboard.BlueTBody.ToString();
+                                            adjuctBlueTBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_TBODY.ToString();
 
                                         }
                                         else if (Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 1)//如果是残障级
@@ -174,7 +174,7 @@ namespace SelreLin.UI
                                             ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                             //蓝方残障级躯干技得分
-                                            adjuctBluePARATBody = AppModel.WT.Enum.AdjustScoreboard.BluePARATBody.ToString();
+                                            adjuctBluePARATBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_PARA_TBODY.ToString();
                                         }
                                     }
                                 }
@@ -229,7 +229,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //3號是青色方身體得分  
-                                        adjuctBlueTBody = AppModel.WT.Enum.AdjustScoreboard.BlueTBody.ToString();
+                                        adjuctBlueTBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_TBODY.ToString();
 
                                     }
                                     else if (Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 1)//如果是残障级
@@ -244,7 +244,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //蓝方残障级躯干技得分
-                                        adjuctBluePARATBody = AppModel.WT.Enum.AdjustScoreboard.BluePARATBody.ToString();
+                                        adjuctBluePARATBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_PARA_TBODY.ToString();
                                     }
                                 }
                             }
@@ -304,7 +304,7 @@ namespace SelreLin.UI
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                     //2號是青色方頭部得分  
-                                    adjuctBlueTHead = AppModel.WT.Enum.AdjustScoreboard.BlueTHead.ToString();
+                                    adjuctBlueTHead = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_THEAD.ToString();
                                 }
                             }
                         }
@@ -347,7 +347,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //2號是青色方頭部得分  
-                                        adjuctBlueTHead = AppModel.WT.Enum.AdjustScoreboard.BlueTHead.ToString();
+                                        adjuctBlueTHead = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_THEAD.ToString();
                                     }
                                 }
                             }
@@ -398,7 +398,7 @@ namespace SelreLin.UI
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                     //2號是青色方頭部得分  
-                                    adjuctBlueTHead = AppModel.WT.Enum.AdjustScoreboard.BlueTHead.ToString();
+                                    adjuctBlueTHead = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_THEAD.ToString();
                                 }
                             }
                         }
@@ -459,7 +459,7 @@ namespace SelreLin.UI
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                     //蓝方躯干旋风踢得分
-                                    adjuctBluePARASBody = AppModel.WT.Enum.AdjustScoreboard.PARASBody.ToString();
+                                    adjuctBluePARASBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_PARA_SBODY.ToString();
                                 }
                             }
                         }
@@ -504,7 +504,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //蓝方躯干旋风踢得分
-                                        adjuctBluePARASBody = AppModel.WT.Enum.AdjustScoreboard.PARASBody.ToString();
+                                        adjuctBluePARASBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_PARA_SBODY.ToString();
                                     }
                                 }
                             }
@@ -556,7 +556,7 @@ namespace SelreLin.UI
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                     //蓝方躯干旋风踢得分
-                                    adjuctBluePARASBody = AppModel.WT.Enum.AdjustScoreboard.PARASBody.ToString();
+                                    adjuctBluePARASBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_BLUE_PARA_SBODY.ToString();
                                 }
                             }
                         }
@@ -620,7 +620,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //13紅色方身體得分
-                                        adjuctRedTBody = AppModel.WT.Enum.AdjustScoreboard.RedTBody.ToString();
+                                        adjuctRedTBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_TBODY.ToString();
                                     }
                                     else if (Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 1)//如果是残障级
                                     {
@@ -637,7 +637,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //紅色方残障级躯干技得分
-                                        adjuctRedPARATBody = AppModel.WT.Enum.AdjustScoreboard.RedPARATBody.ToString();
+                                        adjuctRedPARATBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_PARA_TBODY.ToString();
                                     }
                                 }
                             }
@@ -682,7 +682,7 @@ namespace SelreLin.UI
                                             ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                             //13紅色方身體得分   
-                                            adjuctRedTBody = AppModel.WT.Enum.AdjustScoreboard.RedTBody.ToString();
+                                            adjuctRedTBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_TBODY.ToString();
                                         }
                                         else if (Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 1)//如果是残障级
                                         {
@@ -697,7 +697,7 @@ namespace SelreLin.UI
                                             ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                             //紅色方残障级躯干技得分
-                                            adjuctRedPARATBody = AppModel.WT.Enum.AdjustScoreboard.RedPARATBody.ToString();
+                                            adjuctRedPARATBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_PARA_TBODY.ToString();
                                         }
                                     }
                                 }
@@ -750,7 +750,7 @@ namespace SelreLin.UI
 
 
                                         //13紅色方身體得分   
-                                        adjuctRedTBody = AppModel.WT.Enum.AdjustScoreboard.RedTBody.ToString();
+                                        adjuctRedTBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_TBODY.ToString();
                                     }
                                     else if (Untiy.UtilsExt.DoubleHelper.GetMatchClassification() == 1)//如果是残障级
                                     {
@@ -765,7 +765,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //紅色方残障级躯干技得分
-                                        adjuctRedPARATBody = AppModel.WT.Enum.AdjustScoreboard.RedPARATBody.ToString();
+                                        adjuctRedPARATBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_PARA_TBODY.ToString();
                                     }
                                 }
                             }
@@ -818,7 +818,7 @@ namespace SelreLin.UI
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                     //12号是红色方头部得分 
-                                    adjuctRedTHead = AppModel.WT.Enum.AdjustScoreboard.RedTHead.ToString();
+                                    adjuctRedTHead = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_THEAD.ToString();
                                 }
                             }
                         }
@@ -861,7 +861,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //12号是红色方头部得分 
-                                        adjuctRedTHead = AppModel.WT.Enum.AdjustScoreboard.RedTHead.ToString();
+                                        adjuctRedTHead = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_THEAD.ToString();
                                     }
                                 }
                             }
@@ -909,7 +909,7 @@ namespace SelreLin.UI
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                     //12号是红色方头部得分 
-                                    adjuctRedTHead = AppModel.WT.Enum.AdjustScoreboard.RedTHead.ToString();
+                                    adjuctRedTHead = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_THEAD.ToString();
                                 }
                             }
                         }
@@ -970,7 +970,7 @@ namespace SelreLin.UI
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                     //躯干旋风踢得分
-                                    adjuctRedPARASBody = AppModel.WT.Enum.AdjustScoreboard.PARASBody.ToString();
+                                    adjuctRedPARASBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_PARA_SBODY.ToString();
                                 }
                             }
                         }
@@ -1015,7 +1015,7 @@ namespace SelreLin.UI
                                         ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                         //躯干旋风踢得分
-                                        adjuctRedPARASBody = AppModel.WT.Enum.AdjustScoreboard.PARASBody.ToString();
+                                        adjuctRedPARASBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_PARA_SBODY.ToString();
                                     }
                                 }
                             }
@@ -1065,7 +1065,7 @@ namespace SelreLin.UI
                                     ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
 
                                     //躯干旋风踢得分
-                                    adjuctRedPARASBody = AppModel.WT.Enum.AdjustScoreboard.PARASBody.ToString();
+                                    adjuctRedPARASBody = AppModel.WT.Enum.AdjustScoreboard.ADJUST_ADD_RED_PARA_SBODY.ToString();
                                 }
                             }
                         }

@@ -563,7 +563,7 @@ namespace SelreLin.UI
                 // below change.
                 if (newGameConfig.RedAthletes.AthletesScore.HeadTechScores >= int.Parse(rulesPoints.HeadTechPoints))
                 {
-                    adjuctRedTHead = AdjustScoreboard.TechnicalPointsRemove.ToString();
+                    adjuctRedTHead = AdjustScoreboard.ADJUST_REMOVE_RED_THEAD.ToString();
                     newGameConfig.RedAthletes.AthletesScore.HeadTechScores -= int.Parse(rulesPoints.HeadTechPoints);
 
                     // With no entries added in this dialog, the mark is removed from the

@@ -89,7 +89,7 @@ namespace SelreLin.UI
 
 			// Only the latest adjustment per category is kept. Later presses overwrite it until it
 			// is sent.
-			adjuctBluePunch = AdjustScoreboard.BC_BLUE_PUNCH_POINT_PLUS.ToString();
+			adjuctBluePunch = AdjustScoreboard.ADJUST_ADD_BLUE_PUNCH.ToString();
 
 		}
 
@@ -149,7 +149,7 @@ namespace SelreLin.UI
 				redScoreContents.Add(content);
 			}
 
-			adjuctRedPunch = AdjustScoreboard.BC_RED_PUNCH_POINT_PLUS.ToString();
+			adjuctRedPunch = AdjustScoreboard.ADJUST_ADD_RED_PUNCH.ToString();
 		}
 
 
@@ -160,7 +160,7 @@ namespace SelreLin.UI
 			// only inside this guard.
 			if (newGameConfig.RedAthletes.AthletesScore.PunchScores >= int.Parse(rulesPoints.PunchPoints))
 			{
-				adjuctRedPunch = AdjustScoreboard.BC_RED_PUNCH_POINT_CUT.ToString();
+				adjuctRedPunch = AdjustScoreboard.ADJUST_REMOVE_RED_PUNCH.ToString();
 				newGameConfig.RedAthletes.AthletesScore.PunchScores -= int.Parse(rulesPoints.PunchPoints);
 				// When the pending list is empty, the removal is applied to the displayed history
 				// instead. _sc is built once from scoreRedPoint and then reused, and it is shared
@@ -232,7 +232,7 @@ namespace SelreLin.UI
 						newGameConfig.RedAthletes.AthletesScore.GamJeomCount -= 1;
 						BlueGamJeomLabel.Text = newGameConfig.RedAthletes.AthletesScore.GamJeom.ToString();
 						RedGamJeomLabel.Text = newGameConfig.BlueAthletes.AthletesScore.GamJeom.ToString();
-						adjuctBlueGamJeom = AdjustScoreboard.BC_BLUE_GAM_JEOM_CUT.ToString();
+						adjuctBlueGamJeom = AdjustScoreboard.ADJUST_REMOVE_BLUE_PENALTY.ToString();
 					}
 				}
 			}
@@ -271,7 +271,7 @@ namespace SelreLin.UI
 				newGameConfig.RedAthletes.AthletesScore.GamJeomCount += 1;
 				BlueGamJeomLabel.Text = newGameConfig.RedAthletes.AthletesScore.GamJeom.ToString();
 				RedGamJeomLabel.Text = newGameConfig.BlueAthletes.AthletesScore.GamJeom.ToString();
-				adjuctBlueGamJeom = AdjustScoreboard.BC_BLUE_GAM_JEOM_PLUS.ToString();
+				adjuctBlueGamJeom = AdjustScoreboard.ADJUST_ADD_BLUE_PENALTY.ToString();
 			}
 			else
 			{
@@ -297,7 +297,7 @@ namespace SelreLin.UI
 				newGameConfig.BlueAthletes.AthletesScore.GamJeomCount += 1;
 				BlueGamJeomLabel.Text = newGameConfig.RedAthletes.AthletesScore.GamJeom.ToString();
 				RedGamJeomLabel.Text = newGameConfig.BlueAthletes.AthletesScore.GamJeom.ToString();
-				adjuctRedGamJeom = AdjustScoreboard.BC_RED_GAM_JEOM_PLUS.ToString();
+				adjuctRedGamJeom = AdjustScoreboard.ADJUST_ADD_RED_PENALTY.ToString();
 			}
 			else
 			{
@@ -326,7 +326,7 @@ namespace SelreLin.UI
 						newGameConfig.BlueAthletes.AthletesScore.GamJeomCount -= 1;
 						BlueGamJeomLabel.Text = newGameConfig.RedAthletes.AthletesScore.GamJeom.ToString();
 						RedGamJeomLabel.Text = newGameConfig.BlueAthletes.AthletesScore.GamJeom.ToString();
-						adjuctRedGamJeom = AdjustScoreboard.BC_RED_GAM_JEOM_CUT.ToString();
+						adjuctRedGamJeom = AdjustScoreboard.ADJUST_REMOVE_RED_PENALTY.ToString();
 					}
 				}
 			}
@@ -369,7 +369,7 @@ namespace SelreLin.UI
 			{
 				if (newGameConfig.BlueAthletes.AthletesScore.BodyScores >= int.Parse(rulesPoints.BodyPoints))
 				{
-					adjuctBlueBody = AdjustScoreboard.BC_BLUE_BODY_POINT_CUT.ToString();
+					adjuctBlueBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_BODY.ToString();
 					newGameConfig.BlueAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
 					if (blueScoreContents.Count() == 0)
 					{
@@ -437,7 +437,7 @@ namespace SelreLin.UI
 			};
 			blueScoreContents.Add(content);
 
-			adjuctBlueBody = AdjustScoreboard.BC_BLUE_BODY_POINT_PLUS.ToString();
+			adjuctBlueBody = AdjustScoreboard.ADJUST_ADD_BLUE_BODY.ToString();
 
 		}
 
@@ -460,7 +460,7 @@ namespace SelreLin.UI
 			};
 			redScoreContents.Add(content);
 
-			adjuctRedBody = AdjustScoreboard.BC_RED_BODY_POINT_PLUS.ToString();
+			adjuctRedBody = AdjustScoreboard.ADJUST_ADD_RED_BODY.ToString();
 
 		}
 
@@ -487,7 +487,7 @@ namespace SelreLin.UI
 				// BodyPoints "2", a score of 1 is left unchanged.
 				if (newGameConfig.RedAthletes.AthletesScore.BodyScores >= int.Parse(rulesPoints.BodyPoints))
 				{
-					adjuctRedBody = AdjustScoreboard.BC_RED_BODY_POINT_CUT.ToString();
+					adjuctRedBody = AdjustScoreboard.ADJUST_REMOVE_RED_BODY.ToString();
 					newGameConfig.RedAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
 					if (redScoreContents.Count() == 0)
 					{
@@ -546,7 +546,7 @@ namespace SelreLin.UI
 
 				if (newGameConfig.BlueAthletes.AthletesScore.HeadScores >= int.Parse(rulesPoints.HeadPoints))
 				{
-					adjuctBlueHead = AdjustScoreboard.BC_BLUE_HEAD_POINT_CUT.ToString();
+					adjuctBlueHead = AdjustScoreboard.ADJUST_REMOVE_BLUE_HEAD.ToString();
 					newGameConfig.BlueAthletes.AthletesScore.HeadScores -= int.Parse(rulesPoints.HeadPoints);
 					if (blueScoreContents.Count() == 0)
 					{
@@ -616,7 +616,7 @@ namespace SelreLin.UI
 			};
 			blueScoreContents.Add(content);
 
-			adjuctBlueHead = AdjustScoreboard.BC_BLUE_HEAD_POINT_PLUS.ToString();
+			adjuctBlueHead = AdjustScoreboard.ADJUST_ADD_BLUE_HEAD.ToString();
 
 		}
 
@@ -641,7 +641,7 @@ namespace SelreLin.UI
 			};
 			redScoreContents.Add(content);
 
-			adjuctRedHead = AdjustScoreboard.BC_RED_HEAD_POINT_PLUS.ToString();
+			adjuctRedHead = AdjustScoreboard.ADJUST_ADD_RED_HEAD.ToString();
 
 		}
 	}

@@ -92,9 +92,9 @@ namespace SelreLin.UI
             // will be treated as red.
             if (Type.Contains("BLUE"))
             {
-                if (TempLogList.Exists(r => ((r.Type == Type) && ((blueGetPoints) == (0 - blueGetPoints)))))
+                if (TempLogList.Exists(r => ((r.Type == Type) && ((r.blueGetPoints == 0 - blueGetPoints) && (r.redGetPoints == 0 - redGetPoints)))))
                 {
-                    var temp = TempLogList.FirstOrDefault(r => (r.Type == Type) && ((blueGetPoints) == (0 - blueGetPoints)));
+                    var temp = TempLogList.FirstOrDefault(r => (r.Type == Type) && ((r.blueGetPoints == 0 - blueGetPoints) && (r.redGetPoints == 0 - redGetPoints)));
                     if (temp != null) TempLogList.Remove(temp);
                 }
                 else
@@ -106,9 +106,9 @@ namespace SelreLin.UI
             }
             else
             {
-                if (TempLogList.Exists(r => (r.Type == Type) && ((redGetPoints) == (0 - redGetPoints))))
+                if (TempLogList.Exists(r => (r.Type == Type) && ((r.blueGetPoints == 0 - blueGetPoints) && (r.redGetPoints == 0 - redGetPoints))))
                 {
-                    var temp = TempLogList.FirstOrDefault(r => (r.Type == Type) && ((redGetPoints) == (0 - redGetPoints)));
+                    var temp = TempLogList.FirstOrDefault(r => (r.Type == Type) && ((r.blueGetPoints == 0 - blueGetPoints) && (r.redGetPoints == 0 - redGetPoints)));
                     if (temp != null) TempLogList.Remove(temp);
                 }
                 else
@@ -481,7 +481,7 @@ namespace SelreLin.UI
             // the scoreboard still refreshes.
             if (newGameConfig.BlueAthletes.AthletesScore.PunchScores >= int.Parse(rulesPoints.PunchPoints))
             {
-                adjuctBluePunch = SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.BlueSubtractPunchPoints.ToString();                                
+                adjuctBluePunch = SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_PUNCH.ToString();                                
 
                 newGameConfig.BlueAthletes.AthletesScore.PunchScores -= int.Parse(rulesPoints.PunchPoints);
                

@@ -46,7 +46,7 @@ namespace SelreLin.UI
                 if (newGameConfig.RedAthletes.AthletesScore.HeadScores >= int.Parse(rulesPoints.HeadPoints))
                 {
                     // Records that the red head score was adjusted downward, for the scoreboard.
-                    adjuctRedHead = AdjustScoreboard.ReduceRedHeadScore.ToString();
+                    adjuctRedHead = AdjustScoreboard.ADJUST_REMOVE_RED_HEAD.ToString();
                     newGameConfig.RedAthletes.AthletesScore.HeadScores -= int.Parse(rulesPoints.HeadPoints);
                     // With no entries in the dialog's own red list, the icon to drop is taken from
                     // the main window's red score list instead.
@@ -130,7 +130,7 @@ namespace SelreLin.UI
                 // cannot go negative this way.
                 if ( newGameConfig.BlueAthletes.AthletesScore.BodyTechSocres >= int.Parse( rulesPoints.BodyTechPoints ) )
                 {
-                    adjuctBlueTBody = AdjustScoreboard.ReduceTBlueBodyScore.ToString();
+                    adjuctBlueTBody = AdjustScoreboard.ADJUST_REMOVE_BLUE_TBODY.ToString();
                     newGameConfig.BlueAthletes.AthletesScore.BodyTechSocres -= int.Parse( rulesPoints.BodyTechPoints );
                     if (blueScoreContents.Count( ) == 0)
                     {
@@ -201,7 +201,7 @@ namespace SelreLin.UI
                     IsRightJudge1 = true, judges1 = "2", imagepath = @"/Images/MYT.png", IsGetScore = true
                 };
                 blueScoreContents.Add( sc );
-                adjuctBlueTBody = AdjustScoreboard.TBlueBodyScore.ToString( );
+                adjuctBlueTBody = AdjustScoreboard.ADJUST_ADD_BLUE_TBODY.ToString( );
             }
         }
 
@@ -234,7 +234,7 @@ namespace SelreLin.UI
                     IsJudge1 = true, judges1 = "2", imagepath = @"/Images/MYT.png", IsGetScore = true
                 };
                 redScoreContents.Add( sc );
-                adjuctRedTBody = AdjustScoreboard.TRedBodyScore.ToString( );
+                adjuctRedTBody = AdjustScoreboard.ADJUST_ADD_RED_TBODY.ToString( );
             }
         }
 
@@ -256,7 +256,7 @@ namespace SelreLin.UI
             {
                 if ( newGameConfig.RedAthletes.AthletesScore.BodyTechSocres >= int.Parse( rulesPoints.BodyTechPoints ) )
                 {
-                    adjuctRedTBody = AdjustScoreboard.ReduceTRedBodyScore.ToString( );
+                    adjuctRedTBody = AdjustScoreboard.ADJUST_REMOVE_RED_TBODY.ToString( );
                     newGameConfig.RedAthletes.AthletesScore.BodyTechSocres -= int.Parse( rulesPoints.BodyTechPoints );
                     if (redScoreContents.Count( ) == 0)
                     {
@@ -311,7 +311,7 @@ namespace SelreLin.UI
             {
                 if ( newGameConfig.BlueAthletes.AthletesScore.HeadTechScores >= int.Parse( rulesPoints.HeadTechPoints ) )
                 {
-                    adjuctBlueTHead = AdjustScoreboard.ReduceTBlueHeadScore.ToString( );
+                    adjuctBlueTHead = AdjustScoreboard.ADJUST_REMOVE_BLUE_THEAD.ToString( );
                     newGameConfig.BlueAthletes.AthletesScore.HeadTechScores -= int.Parse( rulesPoints.HeadTechPoints );
                     if (blueScoreContents.Count( ) == 0)
                     {
@@ -378,7 +378,7 @@ namespace SelreLin.UI
                     IsRightJudge1 = true, judges1 = "2", imagepath = @"/Images/MYT.png", IsGetScore = true
                 };
                 blueScoreContents.Add( sc );
-                adjuctBlueTHead = AdjustScoreboard.TBlueHeadScore.ToString( );
+                adjuctBlueTHead = AdjustScoreboard.ADJUST_ADD_BLUE_THEAD.ToString( );
             }
         }
 
@@ -408,7 +408,7 @@ namespace SelreLin.UI
                     IsJudge1 = true, judges1 = "2", imagepath = @"/Images/MYT.png", IsGetScore = true
                 };
                 redScoreContents.Add( sc );
-                adjuctRedTHead = AdjustScoreboard.TRedHeadScore.ToString( );
+                adjuctRedTHead = AdjustScoreboard.ADJUST_ADD_RED_THEAD.ToString( );
             }
         }
 
