@@ -79,44 +79,25 @@ namespace SelreLin.UI
         private List<ScoreContent> redScoreboardOperationRecord = new List<ScoreContent>();
 
         /// <summary>
-        /// Buffers one log entry per adjustment in TempLogList instead of writing it at once. The
-        /// entry is chosen by side: a Type containing "BLUE" goes to the blue branch and any other
-        /// Type to the red branch.
+        /// Buffers one log entry per adjustment in TempLogList instead of writing it at once. An
+        /// entry that undoes an earlier buffered entry of the same Type (both values negated)
+        /// removes that entry instead of being added.
         /// </summary>
         public void AddLogParameterToList(string Type, int judgeNumber, int judgePoints,
             int equHitType, int equHitLevel, int footLR,
             int blueGetPoints, int redGetPoints,
             string info, bool noRfid = false, int plus = 0)
         {
-            // The side is read from the Type text, so every blue Type must contain "BLUE" or it
-            // will be treated as red.
-            if (Type.Contains("BLUE"))
+            var temp = TempLogList.FirstOrDefault(r => (r.Type == Type) && (r.blueGetPoints == 0 - blueGetPoints) && (r.redGetPoints == 0 - redGetPoints));
+            if (temp != null)
             {
-                if (TempLogList.Exists(r => ((r.Type == Type) && ((r.blueGetPoints == 0 - blueGetPoints) && (r.redGetPoints == 0 - redGetPoints)))))
-                {
-                    var temp = TempLogList.FirstOrDefault(r => (r.Type == Type) && ((r.blueGetPoints == 0 - blueGetPoints) && (r.redGetPoints == 0 - redGetPoints)));
-                    if (temp != null) TempLogList.Remove(temp);
-                }
-                else
-                {
-                    TempLogList.Add(new TempData(Type, judgeNumber, judgePoints,
-                        equHitType, equHitLevel, footLR,
-                        blueGetPoints, redGetPoints, info, noRfid, plus));
-                }
+                TempLogList.Remove(temp);
             }
             else
             {
-                if (TempLogList.Exists(r => (r.Type == Type) && ((r.blueGetPoints == 0 - blueGetPoints) && (r.redGetPoints == 0 - redGetPoints))))
-                {
-                    var temp = TempLogList.FirstOrDefault(r => (r.Type == Type) && ((r.blueGetPoints == 0 - blueGetPoints) && (r.redGetPoints == 0 - redGetPoints)));
-                    if (temp != null) TempLogList.Remove(temp);
-                }
-                else
-                {
-                    TempLogList.Add(new TempData(Type, judgeNumber, judgePoints,
-                        equHitType, equHitLevel, footLR,
-                        blueGetPoints, redGetPoints, info, noRfid, plus));
-                }
+                TempLogList.Add(new TempData(Type, judgeNumber, judgePoints,
+                    equHitType, equHitLevel, footLR,
+                    blueGetPoints, redGetPoints, info, noRfid, plus));
             }
         }
 
