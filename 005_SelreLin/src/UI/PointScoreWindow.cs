@@ -598,7 +598,7 @@ namespace SelreLin.UI
                         redMainScoreContents = _sc;
                     }
 
-                    AddLogParameterToList(SetPoint.RED_HEAD_TECH_POINT.ToString(), 0, 0, 0, 0, 0, 0, int.Parse(rulesPoints.HeadTechPoints), "", false, 0);
+                    AddLogParameterToList(SetPoint.RED_HEAD_TECH_POINT.ToString(), 0, 0, 0, 0, 0, 0, -int.Parse(rulesPoints.HeadTechPoints), "", false, 0);
                 }
                 // This advances on every click, even when no points were removed.
                 addListCount += 1;
