@@ -81,8 +81,8 @@ namespace SelreLin.Untiy.ControlByDynamic
         {
             LinearGradientBrush linearGradientBrush = new LinearGradientBrush();
             // With one stop and default start and end points, this paints a single solid colour,
-            // the same one used first by the red brush.
-            linearGradientBrush.GradientStops.Add(new GradientStop(Color.FromArgb(0xFF, 0xFD, 0x14, 0x14), 0.0));
+            // the same one used by the first numbered blue brush.
+            linearGradientBrush.GradientStops.Add(new GradientStop(Color.FromArgb(0xFF, 0x1B, 0x7A, 0xF5), 0.0));
             return linearGradientBrush;
         }
 
