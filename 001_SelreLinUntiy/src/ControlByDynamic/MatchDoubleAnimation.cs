@@ -45,17 +45,17 @@ namespace SelreLin.Untiy.ControlByDynamic
                 // 实际放大大小
                 // 过渡时间
                 DoubleAnimation doubleAnimation1 = new DoubleAnimation()
-                { From = control.Width, To = widthto, EasingFunction = easingFunctionBase, Duration = new Duration(TimeSpan.FromSeconds(seconds)) };
-                // The scale factors are taken from sizes: for a 100 wide label with widthto 120,
-                // ScaleX and ScaleY go from 100 to 120. A Width left at its default NaN gives an
-                // unusable From.
+                { From = 1.0, To = widthto / control.ActualWidth, EasingFunction = easingFunctionBase, Duration = new Duration(TimeSpan.FromSeconds(seconds)) };
+                // The scale factors are target sizes relative to the laid-out size: for a 100 wide
+                // label with widthto 120, ScaleX goes from 1 to 1.2.
+                // ActualWidth and ActualHeight are used so a default NaN Width or Height still works.
                 DoubleAnimation doubleAnimation2 = new DoubleAnimation()
-                { From = control.Height, To = heightto, EasingFunction = easingFunctionBase, Duration = new Duration(TimeSpan.FromSeconds(seconds)) };
+                { From = 1.0, To = heightto / control.ActualHeight, EasingFunction = easingFunctionBase, Duration = new Duration(TimeSpan.FromSeconds(seconds)) };
 
                 scaleTransform.BeginAnimation(ScaleTransform.ScaleXProperty, doubleAnimation1);
-                // ScaleY also uses the width animation, so heightto never affects the scale.
-                scaleTransform.BeginAnimation(ScaleTransform.ScaleYProperty, doubleAnimation1);
-                // heightto drives only the angle of a transform that is not attached to the label.
+                // ScaleY follows the height animation, so heightto sets the vertical scale.
+                scaleTransform.BeginAnimation(ScaleTransform.ScaleYProperty, doubleAnimation2);
+                // This angle animation is on a transform that is not attached to the label.
                 rotateTransform.BeginAnimation(RotateTransform.AngleProperty, doubleAnimation2);
                 return 0;
             }
