@@ -157,10 +157,10 @@ namespace ResultsServer
         #endregion
 
         #region sign-in
-        // HttpUtils.CreatePostHttpResponse joins key=value pairs with '&' without URL-encoding them.
+        // HttpUtils.CreatePostHttpResponse posts an application/x-www-form-urlencoded body.
         static Dictionary<string, string> Form(string body) =>
             body.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(kv => kv.Split('=', 2))
-                .ToDictionary(kv => kv[0], kv => kv.Length > 1 ? kv[1] : "");
+                .ToDictionary(kv => WebUtility.UrlDecode(kv[0]), kv => kv.Length > 1 ? WebUtility.UrlDecode(kv[1]) : "");
 
         // The LoginWindow reads status 200 with result.logincode NormalUser / PwdError / UnRegistered,
         // and shows the message of a DataLoss status.

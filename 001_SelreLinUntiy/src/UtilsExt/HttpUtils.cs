@@ -50,17 +50,16 @@ namespace SelreLin.Untiy.UtilsExt
                 {
                     StringBuilder buffer = new StringBuilder();
                     int i = 0;
-                    // Keys and values are joined without URL-encoding, so '&', '=' or spaces
-                    // inside them change the posted form.
+                    // Keys and values are URL-encoded before being joined into the posted form.
                     foreach (string key in parameters.Keys)
                     {
                         if (i > 0)//第一个参数不加&
                         {
-                            buffer.AppendFormat("&{0}={1}", key, parameters[key]);
+                            buffer.AppendFormat("&{0}={1}", WebUtility.UrlEncode(key), WebUtility.UrlEncode(parameters[key]));
                         }
                         else
                         {
-                            buffer.AppendFormat("{0}={1}", key, parameters[key]);
+                            buffer.AppendFormat("{0}={1}", WebUtility.UrlEncode(key), WebUtility.UrlEncode(parameters[key]));
                         }
                         i++;
                     }
