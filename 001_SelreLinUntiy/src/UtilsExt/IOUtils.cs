@@ -84,8 +84,8 @@ namespace SelreLin.Untiy.UtilsExt
         public static void SetLanguage(string language, Window win)
         {
             ResourceDictionary resourceDictionary = null;
-            // With an empty or unknown code, resourceDictionary stays null and is still added
-            // below.
+            // With an empty or unknown code, resourceDictionary stays null and the window's
+            // current dictionaries are left as they are.
             if (language != string.Empty && language != "")
             {
                 try
@@ -119,6 +119,10 @@ namespace SelreLin.Untiy.UtilsExt
                     // A load failure leaves the window's current dictionaries as they are.
                     return;
                 }
+            }
+            if (resourceDictionary == null)
+            {
+                return;
             }
             if (win.Resources.MergedDictionaries.Count > 0)
             {
