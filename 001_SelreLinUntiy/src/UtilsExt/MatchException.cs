@@ -39,17 +39,8 @@ namespace SelreLin.Untiy.UtilsExt
 		{
 			get
 			{
-				// Matches Message; StackTrace returns the message text and never the bare trace.
-				if (m_diskpath == null)
-				{
-					return base.Message + base.StackTrace;
-				}
-				else
-				{
-					StringBuilder builder = new StringBuilder(base.Message);
-					builder.AppendFormat(" (DiskPath = {0}) {1}", m_diskpath, Environment.NewLine);
-					return builder.ToString();
-				}
+				// StackTrace returns the bare trace; the message text is carried by Message.
+				return base.StackTrace;
 			}
 		}
 		
