@@ -100,8 +100,8 @@ namespace SelreLin.Untiy.UtilsExt
         public void setEle(int ele)
         {
             this.ele = ele;
-            // Raises eleEvent directly; with no subscriber this throws a NullReferenceException.
-            eleEvent();
+            // Raises eleEvent when a handler is subscribed.
+            eleEvent?.Invoke();
 
         }
 
