@@ -29,7 +29,7 @@ namespace SelreLin.Untiy.UtilsExt
             {
                 ResourceDictionary dictionary = null;
                 // Only EN, ZH, RU and ES are handled in this overload; any other value leaves
-                // dictionary null, and that null still reaches Add below.
+                // dictionary null, and the window then keeps its current dictionaries.
                 if (language == PssEnum.LanguageType.EN)
                 {
                     dictionary = Application.LoadComponent(new Uri("Resource\\Language\\EN.xaml", UriKind.Relative)) as ResourceDictionary;
@@ -46,6 +46,10 @@ namespace SelreLin.Untiy.UtilsExt
                 else if (language == PssEnum.LanguageType.ES)
                 {
                     dictionary = Application.LoadComponent(new Uri("Resource\\Language\\ES.xaml", UriKind.Relative)) as ResourceDictionary;
+                }
+                if (dictionary == null)
+                {
+                    return;
                 }
                 // Clearing removes every merged dictionary on the window, not only an earlier
                 // language file, so any other merged resources are lost too.
@@ -72,8 +76,8 @@ namespace SelreLin.Untiy.UtilsExt
         public static void SetLanguage(string language, Window win)
         {
             ResourceDictionary dictionary = null;
-            // Both checks test the same thing. An empty code skips loading, so the clear and Add
-            // below still run with a null dictionary.
+            // Both checks test the same thing. An empty code skips loading, and the window then
+            // keeps its current dictionaries.
             if (language != string.Empty && language != "")
             {
                 try
@@ -109,6 +113,10 @@ namespace SelreLin.Untiy.UtilsExt
                     // the current dictionaries in place.
                     return;
                 }
+            }
+            if (dictionary == null)
+            {
+                return;
             }
             if (win.Resources.MergedDictionaries.Count > 0)
             {
@@ -148,6 +156,10 @@ namespace SelreLin.Untiy.UtilsExt
                 else if (language == "ES")
                 {
                     dictionary = Application.LoadComponent(new Uri("Resource\\Language\\ES.xaml", UriKind.Relative)) as ResourceDictionary;
+                }
+                if (dictionary == null)
+                {
+                    return;
                 }
 
                 if (win.Resources.MergedDictionaries.Count > 0)
