@@ -7,7 +7,7 @@ namespace SelreLin.Model.AppModel
     /// Athlete shown on the scoreboard. Setters for the display fields raise a change notification
     /// with a null name, which refreshes all bindings.
     /// </summary>
-    public class Athletes
+    public class Athletes : INotifyPropertyChanged
     {
         private string name;
 
