@@ -141,9 +141,8 @@ namespace SelreLin.Device
             {
                 MatchRoundRuleDetermineContext.Instance.redAthleteEqu.BodyEnable = true;
                 MatchRoundRuleDetermineContext.Instance.redAthleteEqu.Body = redBodyEquNumber;
-                // Both sides increment blueAthleteEqu.EquCount, so this count covers both
-                // protectors.
-                MatchRoundRuleDetermineContext.Instance.blueAthleteEqu.EquCount++;
+                // Each side increments its own EquCount.
+                MatchRoundRuleDetermineContext.Instance.redAthleteEqu.EquCount++;
             }
             else
             {
@@ -180,7 +179,7 @@ namespace SelreLin.Device
             {
                 MatchRoundRuleDetermineContext.Instance.redAthleteEqu.BodyEnable = true;
                 MatchRoundRuleDetermineContext.Instance.redAthleteEqu.Body = redHeadEquNumber;
-                MatchRoundRuleDetermineContext.Instance.blueAthleteEqu.EquCount++;
+                MatchRoundRuleDetermineContext.Instance.redAthleteEqu.EquCount++;
             }
             else
             {
