@@ -67,6 +67,10 @@ namespace SelreLin.Device
                     }
                     else
                     {
+                        for (int i = 0; i < cellCount; ++i)
+                        {
+                            data.Columns.Add();
+                        }
                         startRow = sheet.FirstRowNum;
                     }
 
@@ -83,8 +87,8 @@ namespace SelreLin.Device
                         DataRow dataRow = data.NewRow();
                         for (int j = row.FirstCellNum; j < cellCount; ++j)
                         {
-                            // Without header columns no columns exist, so this indexer needs
-                            // isFirstRowColumn to be true.
+                            // Without a header row the columns are created by position from
+                            // the first row's cell count.
                             if (row.GetCell(j) != null)
                                 dataRow[j] = row.GetCell(j).ToString();
                         }
