@@ -261,19 +261,29 @@ namespace SelreLin
             {
                 Console.WriteLine(paraTimeoutByCoachMinute.ToString() + ":" + paraTimeoutByCoachSecond.ToString());
                 // On the first tick the counter still holds the configured rest value. That tick
-                // takes a minute off and sets the seconds to 59.
+                // takes one second off, borrowing a minute when the seconds are 0.
                 if (paraTimeoutByCoachMinute == Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.roundConfig.RestMinute) && paraTimeoutByCoachSecond == Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.roundConfig.RestSecond))
                 {
-                    paraTimeoutByCoachMinute--;
-                    paraTimeoutByCoachSecond = 59;
+                    if (paraTimeoutByCoachSecond != 0)
+                        paraTimeoutByCoachSecond--;
+                    else if (paraTimeoutByCoachMinute > 0)
+                    {
+                        paraTimeoutByCoachMinute--;
+                        paraTimeoutByCoachSecond = 59;
+                    }
                     Dispatcher.Invoke(DispatcherPriority.Normal, new TimerDispatcherDelegate(this.UpdatePARATimeoutByCoach));
                 }
                 else
                 {
-                    // Seconds stop at 0 and never go negative. The minute is not lowered again in
-                    // this branch.
+                    // Seconds never go negative. At 0 a minute is borrowed while any remain, and
+                    // the clock stops at 0:00.
                     if (paraTimeoutByCoachSecond != 0)
                         paraTimeoutByCoachSecond--;
+                    else if (paraTimeoutByCoachMinute > 0)
+                    {
+                        paraTimeoutByCoachMinute--;
+                        paraTimeoutByCoachSecond = 59;
+                    }
                     Dispatcher.Invoke(DispatcherPriority.Normal, new TimerDispatcherDelegate(this.UpdatePARATimeoutByCoach));
 
                     // The warning sound plays when the seconds equal eleccoe.
