@@ -639,8 +639,9 @@ namespace SelreLin
                     }
                     else
                     {
-                        // Returning here skips the second exit prompt and leaves e.Cancel at the
-                        // value it arrived with.
+                        // Cancelling and returning here keeps the window open and skips the
+                        // second exit prompt.
+                        e.Cancel = true;
                         return;
                     }
                 }
