@@ -244,8 +244,8 @@ namespace SelreLin
                 else if (AppSettingHelper.GetSettingString("UseDoubleGamJeom") == "1")
                 {
                     // 使用 CalculateScoreByDoubleGamJeomConditionToString 方法確保雙倍加分條件已經正確更新
-                    blueScoreLabel.Text = (int.Parse(data.BlueAthletes.AthletesScore.CalculateScoreByDoubleGamJeomConditionToString()) + (blueGamJeomDifference - 1) + (blueCounter * 2)).ToString();
-                    // Blue adds (difference - 1) and red adds the full difference. For example,
+                    blueScoreLabel.Text = (int.Parse(data.BlueAthletes.AthletesScore.CalculateScoreByDoubleGamJeomConditionToString()) + (blueGamJeomDifference - (blueGamJeomScoreVerification - data.BlueAthletes.AthletesScore.GamJeom)) + (blueCounter * 2)).ToString();
+                    // Blue adds the difference less the penalty removed and red adds the full difference. For example,
                     // blue with a score string of 5, difference 2 and 1 entry shows 5 + 1 + 2 = 8.
                     redScoreLabel.Text = (int.Parse(data.RedAthletes.AthletesScore.CalculateScoreByDoubleGamJeomConditionToString()) + redGamJeomDifference + (redCounter * 2)).ToString();
                 }

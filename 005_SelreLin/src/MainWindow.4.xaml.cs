@@ -150,7 +150,9 @@ namespace SelreLin
                     redScoreLabel.Text =
                         (int.Parse(
                              newGameConfig.RedAthletes.AthletesScore.CalculateScoreByDoubleGamJeomConditionToString()) +
-                         (redGamJeomDisparity - 1) + redGamJeomCount * 2).ToString();
+                         (redGamJeomDisparity - (redActualGamJeomCount -
+                                                 newGameConfig.RedAthletes.AthletesScore.GamJeom)) +
+                         redGamJeomCount * 2).ToString();
                 }
             }
         }
