@@ -516,11 +516,11 @@ namespace SelreLin
             // The checks run in this order and the first match wins. With DiffScore 20, scores of
             // 25 and 5 give R-PTG even when matchResultDecision is "RSC". R-SUP is reached only
             // when no earlier rule applied.
-            if (Math.Abs(BlueScore - RedScore) == Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.rulesPoints.DiffScore)) //分差
+            if (Math.Abs(BlueScore - RedScore) >= Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.rulesPoints.DiffScore)) //分差
                 matchRoundDecision = "R-PTG";
             else if (matchResultDecision == "RSC")
                 matchRoundDecision = "R-RSC";
-            else if (Math.Abs(RedMaxScore - BlueMaxScore) == Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.rulesPoints.MaxGamJeom))
+            else if (RedMaxScore >= Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.rulesPoints.MaxGamJeom) || BlueMaxScore >= Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.rulesPoints.MaxGamJeom))
                 matchRoundDecision = "R-PUN";
             else if (matchResultDecision == "DQB")
                 matchRoundDecision = "R-DQB";
