@@ -30,6 +30,7 @@ namespace SelreLin
         /// without a reference. Each new instance overwrites it.
         /// </summary>
         public static MainWindowScreen mainwindowscreen;
+        private volatile bool isClosed;
         /// <summary>
         /// Builds the audience scoreboard and starts the thread that keeps it in step with the main
         /// window. MainWindow.pMainWindow must already exist, because several visibilities below
@@ -99,7 +100,8 @@ namespace SelreLin
             });
             // The copy loop runs on its own thread, because it sleeps between passes and must not
             // block the UI thread. All control access inside it goes through the dispatcher.
-            Thread t = new Thread(show);
+            Closed += (s, e) => isClosed = true;
+            Thread t = new Thread(show) { IsBackground = true };
             t.Start();
         }
 
@@ -110,7 +112,7 @@ namespace SelreLin
         /// </summary>
         private void show()
         {
-            while (true)
+            while (!isClosed)
             {
                 try
                 {
