@@ -16,6 +16,8 @@ namespace SelreLin
         /// </summary>
         public static MainWindowScreenRed mainwindowScreenred = null;
 
+        private volatile bool isClosed = false;
+
         public MainWindowScreenRed()
         {
             InitializeComponent();
@@ -86,15 +88,17 @@ namespace SelreLin
             });
 
             // The worker is started from the constructor, so copying begins as soon as the window
-            // exists. Its loop never exits.
+            // exists. Its loop ends once the window is closed.
+            Closed += (s, e) => isClosed = true;
             System.Threading.Thread Thread02 = new System.Threading.Thread(show);
+            Thread02.IsBackground = true;
             Thread02.Start();
         }
 
         private void show()
         {
             // Each pass copies the main window's state once and then sleeps.
-            while (true)
+            while (!isClosed)
             {
                 try
                 {
