@@ -159,7 +159,7 @@ namespace SelreLin.Tests
 
             Assert.Equal(2, service.SelContestWeiWhere("Open").Count);
             Assert.Equal("F", Assert.Single(service.listContwhere("Open", "F")).Gender);
-            service.DelContest("Open");
+            Assert.Equal(1, service.DelContest("Open"));
             Assert.Null(service.SelContestWeiWhere("Open"));
             Assert.Null(service.listContest());
         }

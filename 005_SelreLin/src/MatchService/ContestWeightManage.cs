@@ -70,18 +70,19 @@ namespace SelreLin.MatchService
                     icontestWeightService.DelContesti(Contest, con, trans);
                     //顺利完成提交事务;  
                     trans.Commit();
+                    b = 1;
                 }
                 catch (Exception er)
                 {
                     //当有操作有问题的时候回滚;  
                     trans.Rollback();
-                    // Errors are logged and swallowed, so the caller is not told when the delete
+                    // Errors are logged and swallowed; the caller sees 0 when the delete
                     // failed.
                     Log.Error(MatchException.GetError(er));
                 }
             }
             con.Close();
-            // b is never assigned, so this always returns 0 whether the delete succeeded or not.
+            // b is 1 when the transaction committed and 0 when it was rolled back.
             return b;
         }
         /// <summary>
