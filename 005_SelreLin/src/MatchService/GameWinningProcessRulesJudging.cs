@@ -145,7 +145,7 @@ namespace SelreLin.MatchService
                     MainWindow.pMainWindow.sentenceStateEnum = SentenceStateEnum.RoundWinbyDiffScores;
                     result = true;
                 }
-                else
+                else if (!result)
                 {
                     //未达到分差，继续比赛
                     MainWindow.pMainWindow.sentenceStateEnum = SentenceStateEnum.NormalRoundEnd;
