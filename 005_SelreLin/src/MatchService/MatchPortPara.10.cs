@@ -304,26 +304,32 @@ namespace SelreLin.MatchService
                             }
                             else if (blueJ1PunchTime != null && blueJ2PunchTime == null && blueJ1TechTime == null && blueJ2TechTime == null)//单方拳
                             {
-                                MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() =>
+                                if (((blueScoreItemTempAfterOneSecond.IsRightJudge1 == true && blueScoreItemTempAfterOneSecond.IsRightJudge2 == false) || (blueScoreItemTempAfterOneSecond.IsRightJudge1 == false && blueScoreItemTempAfterOneSecond.IsRightJudge2 == true)))
                                 {
-                                    MainWindow.pMainWindow.BlueAddScoreListView.Items.Remove(blueScoreItemTempAfterOneSecond);
-                                }));
-                                MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() =>
-                                {
-                                    MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
-                                }));
+                                    MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() =>
+                                    {
+                                        MainWindow.pMainWindow.BlueAddScoreListView.Items.Remove(blueScoreItemTempAfterOneSecond);
+                                    }));
+                                    MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() =>
+                                    {
+                                        MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
+                                    }));
+                                }
                                 blueJ1PunchTime = null;
                             }
                             else if (blueJ1PunchTime == null && blueJ2PunchTime != null && blueJ1TechTime == null && blueJ2TechTime == null)//单方拳
                             {
-                                MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() =>
+                                if (((blueScoreItemTempAfterOneSecond.IsRightJudge1 == true && blueScoreItemTempAfterOneSecond.IsRightJudge2 == false) || (blueScoreItemTempAfterOneSecond.IsRightJudge1 == false && blueScoreItemTempAfterOneSecond.IsRightJudge2 == true)))
                                 {
-                                    MainWindow.pMainWindow.BlueAddScoreListView.Items.Remove(blueScoreItemTempAfterOneSecond);
-                                }));
-                                MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() =>
-                                {
-                                    MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
-                                }));
+                                    MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() =>
+                                    {
+                                        MainWindow.pMainWindow.BlueAddScoreListView.Items.Remove(blueScoreItemTempAfterOneSecond);
+                                    }));
+                                    MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() =>
+                                    {
+                                        MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
+                                    }));
+                                }
                                 blueJ2PunchTime = null;
                             }
                             //单脚单手

@@ -293,8 +293,11 @@ namespace SelreLin.MatchService
                             {
 
 
-                                MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Remove(redScoreItemTempAfterOneSecond); }));
-                                MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh(); }));
+                                if ((redScoreItemTempAfterOneSecond.IsJudge1 && !redScoreItemTempAfterOneSecond.IsJudge2) || (!redScoreItemTempAfterOneSecond.IsJudge1 && redScoreItemTempAfterOneSecond.IsJudge2))
+                                {
+                                    MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Remove(redScoreItemTempAfterOneSecond); }));
+                                    MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh(); }));
+                                }
 
 
                                 redJ1PunchTime = null;
@@ -304,8 +307,11 @@ namespace SelreLin.MatchService
 
 
                                 //中闭合一次打击无效数据去除
-                                MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Remove(redScoreItemTempAfterOneSecond); }));
-                                MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh(); }));
+                                if ((redScoreItemTempAfterOneSecond.IsJudge1 && !redScoreItemTempAfterOneSecond.IsJudge2) || (!redScoreItemTempAfterOneSecond.IsJudge1 && redScoreItemTempAfterOneSecond.IsJudge2))
+                                {
+                                    MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Remove(redScoreItemTempAfterOneSecond); }));
+                                    MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh(); }));
+                                }
 
                                 redJ2PunchTime = null;
                             }
