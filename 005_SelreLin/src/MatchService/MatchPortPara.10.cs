@@ -141,8 +141,8 @@ namespace SelreLin.MatchService
                                     // The entry before the last is reset the same way when it also
                                     // has only one judge, so a pair of half-confirmed kicks does
                                     // not leave one judge mark behind.
-                                    ScoreContent cp = MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 2] as ScoreContent;
-                                    if ((cp.IsRightJudge1 == true && cp.IsRightJudge2 == false) || (cp.IsRightJudge1 == false && cp.IsRightJudge2 == true))
+                                    ScoreContent cp = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count > 1 ? MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 2] as ScoreContent : null;
+                                    if (cp != null && ((cp.IsRightJudge1 == true && cp.IsRightJudge2 == false) || (cp.IsRightJudge1 == false && cp.IsRightJudge2 == true)))
                                     {
                                         cp.IsRightJudge1 = false;
                                         cp.IsRightJudge2 = false;
@@ -346,8 +346,8 @@ namespace SelreLin.MatchService
                                     blueScoreItemTempAfterOneSecond.Corner = 0;
                                     blueScoreItemTempAfterOneSecond.IsGetScore = true;
                                     blueScoreItemTempAfterOneSecond.IsSensor = true;
-                                    ScoreContent bar = MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 2] as ScoreContent;
-                                    if ((bar.IsRightJudge1 == true && bar.IsRightJudge2 == false) || (bar.IsRightJudge1 == false && bar.IsRightJudge2 == true))
+                                    ScoreContent bar = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count > 1 ? MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 2] as ScoreContent : null;
+                                    if (bar != null && ((bar.IsRightJudge1 == true && bar.IsRightJudge2 == false) || (bar.IsRightJudge1 == false && bar.IsRightJudge2 == true)))
                                     {
                                         bar.IsRightJudge1 = false;
                                         bar.IsRightJudge2 = false;

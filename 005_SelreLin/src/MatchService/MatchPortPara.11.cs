@@ -156,13 +156,12 @@ namespace SelreLin.MatchService
 
 
 
-                                    // This reads the second-to-last item. It assumes the list
-                                    // still holds at least two entries after the one-second wait.
-                                    // With a single item the index is -1, which throws and ends up
-                                    // in the catch below.
-                                    var bt = MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 2] as ScoreContent;
+                                    // This reads the second-to-last item when the list still
+                                    // holds at least two entries after the one-second wait.
+                                    // With a single item there is none, and bt stays null.
+                                    var bt = MainWindow.pMainWindow.RedAddScoreListView.Items.Count > 1 ? MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 2] as ScoreContent : null;
 
-                                    if ((bt.IsJudge1 && !bt.IsJudge2) || (!bt.IsJudge1 && bt.IsJudge2))
+                                    if (bt != null && ((bt.IsJudge1 && !bt.IsJudge2) || (!bt.IsJudge1 && bt.IsJudge2)))
                                     {
                                         bt.IsJudge1 = false;
                                         bt.IsJudge2 = false;
@@ -330,12 +329,12 @@ namespace SelreLin.MatchService
                                     redScoreItemTempAfterOneSecond.IsGetScore = true;
                                     redScoreItemTempAfterOneSecond.IsSensor = true;
 
-                                    // As in the tech branch above, this assumes at least two items
-                                    // are still present. The item before the newest is reset only
+                                    // As in the tech branch above, this reads it only when at least
+                                    // two items are still present. The item before the newest is reset only
                                     // if it too was confirmed by exactly one judge.
-                                    var bt = MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 2] as ScoreContent;
+                                    var bt = MainWindow.pMainWindow.RedAddScoreListView.Items.Count > 1 ? MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 2] as ScoreContent : null;
 
-                                    if ((bt.IsJudge1 && !bt.IsJudge2) || (!bt.IsJudge1 && bt.IsJudge2))
+                                    if (bt != null && ((bt.IsJudge1 && !bt.IsJudge2) || (!bt.IsJudge1 && bt.IsJudge2)))
                                     {
                                         bt.IsJudge1 = false;
                                         bt.IsJudge2 = false;
@@ -485,7 +484,7 @@ namespace SelreLin.MatchService
             await Task.Delay(1000);
 
             // Count is read again on every loop pass. Removing an item below shifts the next one
-            // into index i, so the loop skips that item in this pass.
+            // into index i, so the index is stepped back to review that item.
             for (int i = 0; i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count; i++)
             {
                 var blueScoreItemNeedReview = MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as ScoreContent;
@@ -627,6 +626,7 @@ namespace SelreLin.MatchService
                                     // on the UI thread while the loop index is already advancing.
                                     MainWindow.pMainWindow.BlueAddScoreListView.Items.Remove(blueScoreItemNeedReview);
                                     MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
+                                    i--;
                                 }
                             }
                         }
