@@ -154,9 +154,10 @@ namespace SelreLin.MatchService
                                 else    //一個額射訊號都沒有，則將打拳得分從左邊取消。
                                 {
                                     // Removing inside the index loop shifts the next item down
-                                    // into slot i, and i++ then skips that item.
+                                    // into slot i, so i is stepped back to review that item.
                                     MainWindow.pMainWindow.RedAddScoreListView.Items.Remove(redScoreItemNeedReview);
                                     MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh();
+                                    i--;
                                 }
                             }
                         }
@@ -180,7 +181,7 @@ namespace SelreLin.MatchService
                     Thread.Sleep(100);
                     // When the single-referee blue control is visible its own list is checked
                     // instead of BlueAddScoreListView.
-                    if (MainWindow.pMainWindow.SSROneRefereeStyleForBlueControl.Visibility == Visibility.Visible)
+                    if (MainWindow.pMainWindow.Dispatcher.Invoke(() => MainWindow.pMainWindow.SSROneRefereeStyleForBlueControl.Visibility) == Visibility.Visible)
                     {
                         foreach (ScoreContent scoreContent in MainWindow.pMainWindow.SSROneRefereeStyleForBlueControl.blueScoreItemsList)
                         {
@@ -217,6 +218,7 @@ namespace SelreLin.MatchService
                                     {
                                         MainWindow.pMainWindow.BlueAddScoreListView.Items.Remove(scoreContentTemp);
                                     });
+                                    i--;
                                 }
                             }
                         }
@@ -251,6 +253,7 @@ namespace SelreLin.MatchService
                                 {
                                     MainWindow.pMainWindow.RedAddScoreListView.Items.Remove(scoreContentTemp);
                                 });
+                                i--;
                             }
                         }
                     }
