@@ -1434,8 +1434,8 @@ namespace SelreLin.MatchService
                                             ConfirmBlueOrRedAddTechScore("Red", "", "bodySKick", 2, 2, true, score);
                                         }
                                     }
-                                    else if (pro_blue_body && redEquHited != DateTime.MinValue && ((now2 - redEquHited).TotalSeconds < teachEffective && !blueJ1STechTime.HasValue) ||
-                                      (pro_blue_body && redEquHited != DateTime.MinValue && (now2 - redEquHited).TotalSeconds < teachEffective && !blueJ2STechTime.HasValue))
+                                    else if (pro_blue_body && redEquHited != DateTime.MinValue && ((now2 - redEquHited).TotalSeconds < teachEffective && !redJ1STechTime.HasValue) ||
+                                      (pro_blue_body && redEquHited != DateTime.MinValue && (now2 - redEquHited).TotalSeconds < teachEffective && !redJ2STechTime.HasValue))
                                     {
                                         if (judgeNumber == MainWindow.pMainWindow.judge1Device.getDeviceName())
                                         {
