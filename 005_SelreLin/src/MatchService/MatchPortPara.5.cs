@@ -32,9 +32,9 @@ namespace SelreLin.MatchService
                 int delayMilliseconds = Convert.ToInt32(effectiveSeconds * 1000) + 100;
                 Task.Delay(delayMilliseconds).Wait();
                 List<ScoreContent> list = new List<ScoreContent>();
-                // The count is read on every pass because the Dispatcher calls below can shrink
-                // the list during the loop.
-                for (int i = 0; i < MainWindow.pMainWindow.RedAddScoreListView.Items.Count; i++)
+                // The list is walked from the end because the Dispatcher calls below can shrink
+                // it during the loop.
+                for (int i = MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     object item = MainWindow.pMainWindow.RedAddScoreListView.Items[i];
                     ScoreContent temp = item as ScoreContent;
@@ -140,7 +140,7 @@ namespace SelreLin.MatchService
                 Task.Delay(delayMilliseconds).Wait();//休眠
                 List<ScoreContent> list = new List<ScoreContent>();
 
-                for (int i = 0; i < MainWindow.pMainWindow.RedAddScoreListView.Items.Count; i++)
+                for (int i = MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     object item = MainWindow.pMainWindow.RedAddScoreListView.Items[i];
                     ScoreContent temp = item as ScoreContent;
