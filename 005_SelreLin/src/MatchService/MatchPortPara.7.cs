@@ -31,9 +31,9 @@ namespace SelreLin.MatchService
                 // Blocks the calling thread for the whole window, so this must not run on the UI
                 // thread or the dispatcher calls below would have nothing to run them.
                 newtask.Wait();
-                // Count is read again on every pass, so a removal shortens the loop; the entry
-                // that slides into slot i is then skipped until a later pass.
-                for (var i = 0; i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count; i++)
+                // The list is walked from the end, so a removal does not make the loop skip the
+                // entry that slides into slot i.
+                for (var i = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     var temp = MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as ScoreContent;
                     if (temp == null || temp.Guid != guid)
@@ -112,7 +112,7 @@ namespace SelreLin.MatchService
                 int waittime = Convert.ToInt32(time * 1000) + 100;
                 var newtask = Task.Delay(waittime);
                 newtask.Wait();
-                for (var i = 0; i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count; i++)
+                for (var i = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     var temp = MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as ScoreContent;
                     if (temp == null)
@@ -173,7 +173,7 @@ namespace SelreLin.MatchService
                 var newtask = Task.Delay(waittime);
                 newtask.Wait();
 
-                for (var i = 0; i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count; i++)
+                for (var i = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     // No null check here, so an item that is not a ScoreContent raises at the next
                     // line and ends the pass through the catch below.
