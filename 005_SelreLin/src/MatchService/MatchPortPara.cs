@@ -498,6 +498,12 @@ namespace SelreLin.MatchService
                                 // Gives the device 150 ms to reply before the input buffer is
                                 // checked. A slower reply counts as no receiver.
                                 Thread.Sleep(150);
+                                if (sp.BytesToRead == 0)
+                                {
+                                    //无应答，关闭串口以便探测下一个端口
+                                    sp.Close();
+                                    continue;
+                                }
                                 if (sp.BytesToRead != 0)
                                 {
                                     // Splits the waiting bytes into packets in selectPortLs. Byte
@@ -871,14 +877,16 @@ namespace SelreLin.MatchService
                     catch (Exception exception)
                     {
                         Log.Error(MatchException.GetError(exception));
+                        lock (MainWindow.matchProcessContext.ls)
+                        {
+                            if (MainWindow.matchProcessContext.ls.Count() > 0)
+                            {
+                                MainWindow.matchProcessContext.ls.Remove(MainWindow.matchProcessContext.ls.First());
+                            }
+                        }
                     }
                     finally
                     {
-                        if (MainWindow.matchProcessContext.ls.Count() > 0)
-                        {
-                            MainWindow.matchProcessContext.ls.Remove(MainWindow.matchProcessContext.ls.First());
-                        }
-                        MainWindow.matchProcessContext.ls.Clear();
 
 
 
@@ -964,7 +972,7 @@ namespace SelreLin.MatchService
                 // Cancellation only affects the receive task through the token given when it was
                 // created.
                 cts.Cancel();
-                while (_getReceive.Status != TaskStatus.Faulted)
+                while (!_getReceive.IsCompleted)
                 {
                     //等待线程关闭（未关闭则阻止后续操作）
                     Thread.Sleep(10);
