@@ -214,8 +214,8 @@ namespace SelreLin.Tests
             int pid = NewMatchService().AddPersonalMatch(Match("C4", "Blue One"));
             SQLiteParameter[] broken = MatchDataTests.LogLine(0, "BLUE_BODY_POINT", 2, 0).Take(10).ToArray();
 
-            NewResultService().SaveMatchResult(pid, 43, "2024/05/01", "2024/05/01", "12", "7", "Blue", "PTF",
-                new List<SQLiteParameter[]> { MatchDataTests.LogLine(0, "END_ROUND", 0, 0), broken });
+            Assert.False(NewResultService().SaveMatchResult(pid, 43, "2024/05/01", "2024/05/01", "12", "7", "Blue", "PTF",
+                new List<SQLiteParameter[]> { MatchDataTests.LogLine(0, "END_ROUND", 0, 0), broken }));
 
             DataRow match = Query("select * from PersonalMatch").Rows[0];
             Assert.Equal("", match["BlueAthleteFinalScore"].ToString());

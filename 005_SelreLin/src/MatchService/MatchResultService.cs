@@ -50,6 +50,8 @@ namespace SelreLin.MatchService
                 {
                     trans.Rollback();
                     Log.Error(MatchException.GetError(ex));
+                    con.Close();
+                    return false;
                 }
             }
             // If a call before this throws, such as Open or BeginTransaction, the connection is
