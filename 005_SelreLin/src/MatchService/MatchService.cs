@@ -55,6 +55,7 @@ namespace SelreLin.MatchService
                 catch (Exception ex)
                 {
                     trans.Rollback();
+                    ide = 0;
                     Log.Error(MatchException.GetError(ex));
                 }
             }
@@ -165,6 +166,7 @@ namespace SelreLin.MatchService
                 catch (Exception ex)
                 {
                     trans.Rollback();
+                    ide = 0;
                     Log.Error(MatchException.GetError(ex));
                 }
             }
@@ -190,6 +192,7 @@ namespace SelreLin.MatchService
                 catch (Exception ex)
                 {
                     trans.Rollback();
+                    i = 0;
                     Log.Error(MatchException.GetError(ex));
                 }
             }

@@ -52,6 +52,7 @@ namespace SelreLin.MatchService
                 catch (Exception ex)
                 {
                     trans.Rollback();
+                    result = 0;
                     LogExt.Log.Error(MatchException.GetError(ex));
                 }
             }
