@@ -92,7 +92,11 @@ namespace SelreLin.SerialPortContext
                                 // Example: 5A 41 06 01 cs 55 has length 6. The checksum sits at
                                 // index 4 and the tail at index 5.
                                 int frameLength = buffer[2];
-                                if (buffer.Count() >= frameLength)
+                                if (frameLength < 3)
+                                {
+                                    buffer.RemoveAt(0);
+                                }
+                                else if (buffer.Count() >= frameLength)
                                 {
                                     // The array is sized to the whole frame but only frameLength-3
                                     // bytes are filled. The unused bytes stay zero, and XOR with
@@ -214,7 +218,11 @@ namespace SelreLin.SerialPortContext
                                 if (buffer.Count() >= 3)
                                 {
                                     int frameLength = buffer[2];
-                                    if (buffer.Count() >= frameLength)
+                                    if (frameLength < 3)
+                                    {
+                                        buffer.RemoveAt(0);
+                                    }
+                                    else if (buffer.Count() >= frameLength)
                                     {
                                         byte[] copyArray = new byte[(int)buffer[2]];
                                         buffer.CopyTo(1, copyArray, 0, (int)frameLength - 3);
@@ -329,7 +337,10 @@ namespace SelreLin.SerialPortContext
                             if (buffer[0] == 0x5A) {
                                 if (buffer.Count() >= 3) {
                                     int frameLength = buffer[2];
-                                    if (buffer.Count() >= frameLength) {
+                                    if (frameLength < 3) {
+                                        buffer.RemoveAt(0);
+                                    }
+                                    else if (buffer.Count() >= frameLength) {
                                         byte[] copyArray = new byte[(int)buffer[2]];
                                         buffer.CopyTo(1, copyArray, 0, (int)frameLength - 3);
                                         byte checksum = buffer[frameLength - 2];
@@ -1735,11 +1746,15 @@ namespace SelreLin.SerialPortContext
                                 case "BLUE_JUDGE_HEAD_TECH":
                                 case "BLUE_JUDGE_TECH":
                                 case "BLUE_JUDGE_BODY_TECH":
+                                case "BLUE_JUDGE_BODY_S_TECH":
+                                case "BLUE_JUDGE_BODY_T_TECH":
                                     table.AddCell(CreateCellImage("//Images//NewImages//bluejishu.png", 8f, 8f));
                                     break;
                                 case "RED_JUDGE_HEAD_TECH":
                                 case "RED_JUDGE_TECH":
                                 case "RED_JUDGE_BODY_TECH":
+                                case "RED_JUDGE_BODY_S_TECH":
+                                case "RED_JUDGE_BODY_T_TECH":
                                     table.AddCell(CreateCellImage("//Images//NewImages//redjishu.png", 8f, 8f));
                                     break;
                                 case "BLUE_JUDGE_PUNCH":
@@ -2138,7 +2153,7 @@ namespace SelreLin.SerialPortContext
                 Log.Error(ok.GetError());
             }
 
-            return savePath;
+            return path;
         }
 
         /// <summary>
