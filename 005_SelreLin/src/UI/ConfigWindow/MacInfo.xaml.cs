@@ -50,11 +50,18 @@ namespace SelreLin.UI.ConfigWindow
             {
                 _loading.Visibility = Visibility.Visible;
                 // Only exceptions thrown while starting the task reach the catch below; a failure
-                // inside Loading stays in the unobserved task and leaves the loading indicator
-                // visible.
+                // inside Loading is logged within the task and the loading indicator is hidden.
                 var task = System.Threading.Tasks.Task.Run(() =>
                 {
-                    Loading(dia.FileName);
+                    try
+                    {
+                        Loading(dia.FileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Error(MatchException.GetError(ex));
+                        Dispatcher.Invoke(() => { _loading.Visibility = Visibility.Hidden; });
+                    }
                 });
             }
             catch (Exception ex)
