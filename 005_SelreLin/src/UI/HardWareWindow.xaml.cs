@@ -101,8 +101,7 @@ namespace SelreLin.UI
             }
             else
             {
-                // When the red list ends with an entry that has not scored and isTemp is true, the
-                // same press is added twice.
+                // The last red entry decides whether the press is added; it is added at most once.
                 ScoreContent scoreContentTemp = MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1] as ScoreContent;
                 // Adds the press when the last red entry has not yet scored; a non-ScoreContent
                 // last item would throw here.
@@ -115,9 +114,8 @@ namespace SelreLin.UI
                     );
                 }
 
-                // A temporary press is added whenever the list is non-empty, regardless of the
-                // last entry's state.
-                if (isTemp)
+                // Otherwise a temporary press is still added when the list is non-empty.
+                else if (isTemp)
                 {
                     MainWindow.pMainWindow.Dispatcher.Invoke(() =>
                     {
@@ -144,8 +142,8 @@ namespace SelreLin.UI
                 // Waits 100 ms before scanning so presses added just before this call are in the
                 // list; this blocks the calling thread for that time.
                 Task.Delay(100).Wait();
-                // Count is re-read every pass, so removing item i shifts the next item into slot i
-                // and it is skipped; two adjacent invalid presses need two calls to clear both.
+                // Count is re-read every pass, and after removing item i the index steps back so
+                // the item shifted into slot i is checked too.
                 for (int i = 0; i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count; i++)
                 {
 
@@ -165,6 +163,7 @@ namespace SelreLin.UI
                             MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
                         }
                            );
+                        i--;
                     }
                 }
                 // Only the last matching blue scoreboard entry with no image is removed, so each
@@ -193,8 +192,8 @@ namespace SelreLin.UI
             try
             {
                 Task.Delay(100).Wait();
-                // As on the blue side, removing during the forward loop skips the item that
-                // follows each removal.
+                // As on the blue side, the index steps back after each removal so the following
+                // item is checked.
                 for (int i = 0; i < MainWindow.pMainWindow.RedAddScoreListView.Items.Count; i++)
                 {
 
@@ -213,6 +212,7 @@ namespace SelreLin.UI
                             MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh();
                         }
                            );
+                        i--;
                     }
                 }
             }
