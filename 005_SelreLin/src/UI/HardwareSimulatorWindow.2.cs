@@ -23,6 +23,7 @@ public partial class HardwareSimulatorWindow : Window
         {
             if (MainWindow.matchStatus == PssEnum.MatchStatus.MATCH_TIME.ToString())
             {
+                if (!int.TryParse(TbPunch.Text, out _)) return;
                 // Hits below PunchHitLevel are still logged (see else) but add no list entry and
                 // do not arm pro_red_punch.
                 if (int.Parse(TbPunch.Text) >= MainWindow.PunchHitLevel)
@@ -107,12 +108,13 @@ public partial class HardwareSimulatorWindow : Window
                     if (DoubleHelper.GetPunchMode() == 1)
                     {
                         // With two judges, agreement from either judge 2 or judge 3 within 1000 ms
-                        // of this press is enough to award the punch; both earlier timestamps are
+                        // of this press is enough to award the punch; all three timestamps are
                         // cleared so the same presses cannot pair up again.
                         if ((lastBtnJ2BluePunchClick.HasValue && (currerTime - lastBtnJ2BluePunchClick.Value).TotalMilliseconds <= 1000.0) || (lastBtnJ3BluePunchClick.HasValue && (currerTime - lastBtnJ3BluePunchClick.Value).TotalMilliseconds <= 1000.0))
                         {
                             lastBtnJ1BluePunchClick = null;
                             lastBtnJ2BluePunchClick = null;
+                            lastBtnJ3BluePunchClick = null;
                             JudgePoint("bluePunch", 1);
                             MainWindow.pMainWindow.WTMatchActionPosition();
                             // The status is set to Blue_Three_Point only for the two broadcasts
@@ -149,13 +151,7 @@ public partial class HardwareSimulatorWindow : Window
                             {
                                 MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                             });
-                            // The delegate is assigned once and reused; whichever removal method
-                            // is assigned first stays in place for later presses, even ones
-                            // handled by another branch or mode.
-                            if (deleteBluePunch == null)
-                            {
-                                deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
-                            }
+                            deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                             if (deleteBluePunch != null)
                             {
                                 // BeginInvoke runs the removal on a thread-pool thread, so this
@@ -179,14 +175,11 @@ public partial class HardwareSimulatorWindow : Window
                         {
                             JudgeConfirmTechPoint("Blue", "", "punch", 2, 1, true, scoreContent);
                         }
-                        else if (HardwareSimulatorWindow.pro_blue_punch && lastBtnBluePunchClick.HasValue && (currerTime - lastBtnBluePunchClick.Value).TotalMilliseconds < 1000.0 && !lastBtnJ2BluePunchClick.HasValue)
+                        else if (HardwareSimulatorWindow.pro_blue_punch && lastBtnBluePunchClick.HasValue && (currerTime - lastBtnBluePunchClick.Value).TotalMilliseconds < 1000.0 && (!lastBtnJ2BluePunchClick.HasValue || (currerTime - lastBtnJ2BluePunchClick.Value).TotalMilliseconds > 1000.0))
                         {
                             JudgeConfirmTechPoint("Blue", "BluePunch", "punch", 2, 1, true, scoreContent);
                         }
-                        if (deleteBluePunch == null)
-                        {
-                            deleteBluePunch = RemoveBlueInvalidTechPointWhen2Judges;
-                        }
+                        deleteBluePunch = RemoveBlueInvalidTechPointWhen2Judges;
                         if (deleteBluePunch != null)
                         {
                             deleteBluePunch.BeginInvoke(scoreContent.Guid, null, null);
@@ -246,10 +239,10 @@ public partial class HardwareSimulatorWindow : Window
                     {
                         lastBtnJ1BluePunchClick = currerTime;
                         int judgePoints = MatchRoundRuleDetermineContext.Instance.rulesPoints.JudgeRightBottomPoints;
-                        // A marker is reused only while it has not yet scored. Otherwise a new one
+                        // A marker is reused only while it is an unscored punch. Otherwise a new one
                         // is created with its own Guid, so the removal task can tell which marker
                         // it belongs to.
-                        if (tempBlueJudgeScoreContent == null || tempBlueJudgeScoreContent.IsGetScore)
+                        if (tempBlueJudgeScoreContent == null || tempBlueJudgeScoreContent.IsGetScore || tempBlueJudgeScoreContent.imagepath != "/Images/NewImages/BluePunch.png")
                         {
                             tempBlueJudgeScoreContent = new ScoreContent
                             {
@@ -267,10 +260,7 @@ public partial class HardwareSimulatorWindow : Window
                             {
                                 MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                             });
-                            if (deleteBluePunch == null)
-                            {
-                                deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
-                            }
+                            deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                             if (deleteBluePunch != null)
                             {
                                 deleteBluePunch.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);
@@ -347,10 +337,7 @@ public partial class HardwareSimulatorWindow : Window
                         {
                             JudgeConfirmTechPoint("Blue", "", "punch", 1, 1, true, scoreContent);
                         }
-                        if (deleteBluePunch == null)
-                        {
-                            deleteBluePunch = RemoveBlueInvalidTechPoint;
-                        }
+                        deleteBluePunch = RemoveBlueInvalidTechPoint;
                         if (deleteBluePunch != null)
                         {
                             deleteBluePunch.BeginInvoke(scoreContent.Guid, null, null);

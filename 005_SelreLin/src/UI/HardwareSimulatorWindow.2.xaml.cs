@@ -52,10 +52,10 @@ namespace SelreLin.UI
                             || (lastBtnJ3RedPunchClick.HasValue && (currentTime - lastBtnJ3RedPunchClick.Value).TotalMilliseconds <= 1000))
                         {
                             // The agreeing presses are cleared before scoring, so one of them
-                            // cannot be paired again with a later press. J3 is not cleared here,
-                            // so a recent J3 press can still combine with a later J1 press.
+                            // cannot be paired again with a later press.
                             lastBtnJ1RedPunchClick = null;
                             lastBtnJ2RedPunchClick = null;
+                            lastBtnJ3RedPunchClick = null;
 
                             JudgePoint("redPunch", 1);
                             MainWindow.pMainWindow.WTMatchActionPosition();
@@ -95,13 +95,7 @@ namespace SelreLin.UI
                             {
                                 MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                             });
-                            // The handler is attached only when null. This stops the same method
-                            // being added twice to the multicast delegate, which would run the
-                            // removal twice per press.
-                            if (deleteRedPunch == null)
-                            {
-                                deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                            }
+                            deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                             if (deleteRedPunch != null)
                             {
                                 // BeginInvoke runs the removal on a thread-pool thread, so its
@@ -128,7 +122,7 @@ namespace SelreLin.UI
                             JudgeConfirmTechPoint("Red", "", "punch", 2, 1, true, cacheScoreContent);
                         }
                         else if (pro_red_punch && lastBtnRedPunchClick.HasValue && (currentTime - lastBtnRedPunchClick.Value).TotalMilliseconds < 1000
-                            && lastBtnJ2RedPunchClick == null)
+                            && (lastBtnJ2RedPunchClick == null || (currentTime - lastBtnJ2RedPunchClick.Value).TotalMilliseconds > 1000))
                         {
                             JudgeConfirmTechPoint("Red", "RedPunch",
                                "punch", 2, 1, true, cacheScoreContent);
@@ -136,10 +130,7 @@ namespace SelreLin.UI
                         // The remover is keyed by this entry's Guid. When no branch above filled
                         // cacheScoreContent, the Guid passed is whatever a freshly built
                         // ScoreContent holds.
-                        if (deleteRedPunch == null)
-                        {
-                            deleteRedPunch += RemoveRedInvalidTechPointWhen2Judges;
-                        }
+                        deleteRedPunch = RemoveRedInvalidTechPointWhen2Judges;
                         if (deleteRedPunch != null)
                         {
                             deleteRedPunch.BeginInvoke(cacheScoreContent.Guid, null, null);
@@ -220,10 +211,7 @@ namespace SelreLin.UI
                                 MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
 
                             });
-                            if (deleteRedPunch == null)
-                            {
-                                deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                            }
+                            deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                             if (deleteRedPunch != null)
                             {
                                 deleteRedPunch.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);
@@ -233,7 +221,7 @@ namespace SelreLin.UI
                         {
                             // IsGetScore true means the held entry was already counted, so a new
                             // provisional entry is started in place of reusing it.
-                            if (tempRedJudgeScoreContent.IsGetScore)
+                            if (tempRedJudgeScoreContent.IsGetScore || tempRedJudgeScoreContent.imagepath != "/Images/NewImages/redquan.png")
                             {
                                 int punchPoints = MatchRoundRuleDetermineContext.Instance.rulesPoints.JudgeLeftBottomPoints;
                                 //仲裁裁判的独立判分逻辑
@@ -250,10 +238,7 @@ namespace SelreLin.UI
                                 {
                                     MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                                 });
-                                if (deleteRedPunch == null)
-                                {
-                                    deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                                }
+                                deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                                 if (deleteRedPunch != null)
                                 {
                                     deleteRedPunch.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);
@@ -334,10 +319,7 @@ namespace SelreLin.UI
                         {
                             JudgeConfirmTechPoint("Red", "", "punch", 1, 1, true, cacheScoreContent);
                         }
-                        if (deleteRedPunch == null)
-                        {
-                            deleteRedPunch += RemoveRedInvalidTechPoint;
-                        }
+                        deleteRedPunch = RemoveRedInvalidTechPoint;
                         if (deleteRedPunch != null)
                         {
                             deleteRedPunch.BeginInvoke(cacheScoreContent.Guid, null, null);
@@ -472,8 +454,8 @@ namespace SelreLin.UI
                     if ((lastBtnJ2RedTKickClick.HasValue && (defaultDateTime - lastBtnJ2RedTKickClick.Value).TotalMilliseconds <= 1000)
                         || (lastBtnJ3RedTKickClick.HasValue && (defaultDateTime - lastBtnJ3RedTKickClick.Value).TotalMilliseconds <= 1000))
                     {
-                        // When both pro_red_body and pro_red_head are set, body is confirmed first
-                        // and head stays pending for a later press.
+                        // When both pro_red_body and pro_red_head are set and the body hit is
+                        // confirmed, head stays pending for a later press.
                         if (pro_red_body)
                         {
                             DateTime currentTime22 = DateTime.Now;
@@ -495,7 +477,7 @@ namespace SelreLin.UI
                                 MainWindow.matchStatus = MatchAction.MATCH_TIME.ToString();
                             }
                         }
-                        else if (pro_red_head)
+                        if (pro_red_head && lastBtnJ1RedTKickClick.HasValue)
                         {
                             DateTime currentTime22 = DateTime.Now;
                             if (lastBtnRedHeadClick.HasValue && (currentTime22 - lastBtnRedHeadClick.Value).TotalMilliseconds <= 1000)
@@ -524,6 +506,7 @@ namespace SelreLin.UI
                     if ((lastBtnJ2RedTKickClick.HasValue && (defaultDateTime - lastBtnJ2RedTKickClick.Value).TotalMilliseconds <= 2000)
                         && (lastBtnJ3RedTKickClick.HasValue && (defaultDateTime - lastBtnJ3RedTKickClick.Value).TotalMilliseconds <= 2000))
                     {
+                        bool redHeadScored = false;
                         if (pro_red_head)
                         {
                             DateTime currentTimeSmall = DateTime.Now;
@@ -532,6 +515,7 @@ namespace SelreLin.UI
                                 JudgePoint("redTKick", 1);
                                 AddLogParameterToList("RED_HEAD_TECH_POINT", 0, 0, 0, 0, 0, 0, 2);
                                 pro_red_head = false;
+                                redHeadScored = true;
                                 MainWindow.pMainWindow.WTMatchActionPosition();
                                 MainWindow.matchStatus = MatchAction.HEAD_HIT.ToString();
                                 MainWindow.pMainWindow.SendInfoBroadcastToWTTVG();
@@ -539,11 +523,12 @@ namespace SelreLin.UI
                                 MainWindow.matchStatus = MatchAction.MATCH_TIME.ToString();
                             }
                         }
-                        else if (pro_red_body)
+                        if (pro_red_body && !redHeadScored)
                         {
                             DateTime currentTimeSmall = DateTime.Now;
                             if (lastBtnRedTrunkClick.HasValue && (currentTimeSmall - lastBtnRedTrunkClick.Value).TotalMilliseconds <= 2000)
                             {
+                                pro_red_head = false;
                                 JudgePoint("redTKick", 1);
                                 if (DoubleHelper.GetMatchClassification() == (int)MatchClassification.GB)
                                 {
@@ -592,10 +577,7 @@ namespace SelreLin.UI
                         });
                         // The kick entry shares the punch remover delegate (deleteRedPunch), so at
                         // most one remover is attached for both punch and kick entries.
-                        if (deleteRedPunch == null)
-                        {
-                            deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                        }
+                        deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                         if (deleteRedPunch != null)
                         {
                             deleteRedPunch.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);
@@ -620,10 +602,7 @@ namespace SelreLin.UI
                     {
                         JudgeConfirmTechPoint("Red", "", "", 1, 1, true, cacheScoreContent);
                     }
-                    if (deleteRedPunch == null)
-                    {
-                        deleteRedPunch += RemoveRedInvalidTechPoint;
-                    }
+                    deleteRedPunch = RemoveRedInvalidTechPoint;
                     if (deleteRedPunch != null)
                     {
                         deleteRedPunch.BeginInvoke(cacheScoreContent.Guid, null, null);

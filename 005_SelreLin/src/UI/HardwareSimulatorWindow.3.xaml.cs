@@ -138,8 +138,8 @@ namespace SelreLin.UI
                     // example, J1 at t=0 and J2 at t=900 ms agree, while J2 at t=1100 ms does not.
                     if ((lastBtnJ1BlueTKickClick.HasValue && (now - lastBtnJ1BlueTKickClick.Value).TotalMilliseconds <= 1000) || (lastBtnJ3BlueTKickClick.HasValue && (now - lastBtnJ3BlueTKickClick.Value).TotalMilliseconds <= 1000))
                     {
-                        // Body is tested before head here. If both flags are set, the trunk score
-                        // wins in the 2-judge path.
+                        // Body is tested before head here. If both flags are set and the body hit
+                        // is confirmed, the trunk score wins in the 2-judge path.
                         if (pro_blue_body)
                         {
                             DateTime nowTime = DateTime.Now;
@@ -168,7 +168,7 @@ namespace SelreLin.UI
                                 MainWindow.matchStatus = MatchAction.MATCH_TIME.ToString();
                             }
                         }
-                        else if (pro_blue_head)
+                        if (pro_blue_head && lastBtnJ2BlueTKickClick.HasValue)
                         {
                             DateTime nowTime = DateTime.Now;
                             // lastBtnBlueHeadClick.Value is read here before its HasValue test on
@@ -198,6 +198,7 @@ namespace SelreLin.UI
                     if (lastBtnJ1BlueTKickClick.HasValue && (now - lastBtnJ1BlueTKickClick.Value).TotalMilliseconds <= 2000 && lastBtnJ3BlueTKickClick.HasValue && (now - lastBtnJ3BlueTKickClick.Value).TotalMilliseconds <= 2000)
                     {
                         // Head is tested before body here, the reverse of the 2-judge path.
+                        bool blueHeadScored = false;
                         if (pro_blue_head)
                         {
                             DateTime nowTime = DateTime.Now;
@@ -206,6 +207,7 @@ namespace SelreLin.UI
                                 JudgePoint("blueTKick", 2);
                                 AddLogParameterToList("BLUE_HEAD_TECH_POINT", 0, 0, 0, 0, 0, 2, 0, "", false);
                                 pro_blue_head = false;
+                                blueHeadScored = true;
                                 MainWindow.pMainWindow.WTMatchActionPosition();
                                 MainWindow.matchStatus = MatchAction.HEAD_TURNING_KICK.ToString();
                                 MainWindow.pMainWindow.SendInfoBroadcastToWTTVG();
@@ -213,11 +215,12 @@ namespace SelreLin.UI
                                 MainWindow.matchStatus = MatchAction.MATCH_TIME.ToString();
                             }
                         }
-                        else if (pro_blue_body)
+                        if (pro_blue_body && !blueHeadScored)
                         {
                             DateTime nowTime = DateTime.Now;
                             if (lastBtnBlueTrunkClick.HasValue && (nowTime - lastBtnBlueTrunkClick.Value).TotalMilliseconds <= 2000)
                             {
+                                pro_blue_head = false;
                                 JudgePoint("blueTKick", 2);
                                 // Youth body turning kicks are logged as 1 point and adult ones as
                                 // 2, although JudgePoint is called with 2 in both cases.
@@ -270,10 +273,7 @@ namespace SelreLin.UI
                         {
                             MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                         }));
-                        if (deleteBluePunch == null)
-                        {
-                            deleteBluePunch += DeleteNoEffectiveBluePunchNosyn;
-                        }
+                        deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                         if (deleteBluePunch != null)
                         {
                             //异步
@@ -394,10 +394,7 @@ namespace SelreLin.UI
                         {
                             MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                         }));
-                        if (deleteBluePunch == null)
-                        {
-                            deleteBluePunch += DeleteNoEffectiveBluePunchNosyn;
-                        }
+                        deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                         if (deleteBluePunch != null)
                         {
                             //异步
@@ -428,10 +425,11 @@ namespace SelreLin.UI
                         // t=700 ms score a punch.
                         if ((lastBtnJ1RedPunchClick.HasValue && (now - lastBtnJ1RedPunchClick.Value).TotalMilliseconds <= 1000) || (lastBtnJ3RedPunchClick.HasValue && (now - lastBtnJ3RedPunchClick.Value).TotalMilliseconds <= 1000))
                         {
-                            // Only J1 and J2 are cleared, so a recent J3 press can still pair with
-                            // the next J2 or J1 press.
+                            // J1, J2 and J3 are cleared, so none of these presses can pair with
+                            // a later press.
                             lastBtnJ1RedPunchClick = null;
                             lastBtnJ2RedPunchClick = null;
+                            lastBtnJ3RedPunchClick = null;
                             JudgePoint("redPunch", 2);
                             MainWindow.pMainWindow.WTMatchActionPosition();
                             MainWindow.matchStatus = MatchAction.PUNCH.ToString();
@@ -439,8 +437,8 @@ namespace SelreLin.UI
                             MainWindow.pMainWindow.SendMatchInfoToWTOVR();
                             MainWindow.matchStatus = MatchAction.MATCH_TIME.ToString();
 
-                            // Setting the delegate to null lets the next pending punch attach its
-                            // handler again through the null check.
+                            // Setting the delegate to null clears it until the next pending punch
+                            // attaches its handler again.
                             deleteRedPunch = null;
                         }
                         else
@@ -463,10 +461,7 @@ namespace SelreLin.UI
                             {
                                 MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                             }));
-                            if (deleteRedPunch == null)
-                            {
-                                deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                            }
+                            deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                             if (deleteRedPunch != null)
                             {
                                 //异步
@@ -485,18 +480,13 @@ namespace SelreLin.UI
                         {
                             JudgeConfirmTechPoint("Red", "", "punch", 2, 2, true, sc);
                         }
-                        else if (pro_red_punch && lastBtnRedPunchClick.HasValue && (now - lastBtnRedPunchClick.Value).TotalMilliseconds < 1000 && !lastBtnJ1RedPunchClick.HasValue)
+                        else if (pro_red_punch && lastBtnRedPunchClick.HasValue && (now - lastBtnRedPunchClick.Value).TotalMilliseconds < 1000 && (!lastBtnJ1RedPunchClick.HasValue || (now - lastBtnJ1RedPunchClick.Value).TotalMilliseconds > 1000))
                         {
                             JudgeConfirmTechPoint("Red", "RedPunch", "punch", 2, 2, true, sc);
                         }
 
-                        if (deleteRedPunch == null)
-                        {
-                            // In mode 2 the red punch delegate holds the 2-judge clean-up handler.
-                            // If it was first attached in mode 1 or with three judges, it keeps
-                            // that other handler, because it is only set while null.
-                            deleteRedPunch += RemoveRedInvalidTechPointWhen2Judges;
-                        }
+                        // In mode 2 the red punch delegate holds the 2-judge clean-up handler.
+                        deleteRedPunch = RemoveRedInvalidTechPointWhen2Judges;
                         if (deleteRedPunch != null)
                         {
                             //异步
@@ -561,10 +551,7 @@ namespace SelreLin.UI
                             {
                                 MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                             }));
-                            if (deleteRedPunch == null)
-                            {
-                                deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                            }
+                            deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                             if (deleteRedPunch != null)
                             {
                                 //异步
@@ -575,7 +562,7 @@ namespace SelreLin.UI
                         {
                             // IsGetScore set means the pending mark has already been completed, so
                             // a new entry is started instead of changing it.
-                            if (tempRedJudgeScoreContent.IsGetScore)
+                            if (tempRedJudgeScoreContent.IsGetScore || tempRedJudgeScoreContent.imagepath != "/Images/NewImages/redquan.png")
                             {
                                 int point = Untiy.StateExt.MatchRoundRuleDetermineContext.Instance.rulesPoints.JudgeLeftBottomPoints;
                                 tempRedJudgeScoreContent = new ScoreContent() { IsSensor = true, Guid = System.Guid.NewGuid() };
@@ -590,10 +577,7 @@ namespace SelreLin.UI
                                 {
                                     MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                                 }));
-                                if (deleteRedPunch == null)
-                                {
-                                    deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                                }
+                                deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                                 if (deleteRedPunch != null)
                                 {
                                     //异步

@@ -133,7 +133,7 @@ namespace SelreLin.UI
 								MainWindow.matchStatus = MatchAction.MATCH_TIME.ToString();
 							}
 						}	
-						else if (pro_red_head)	{
+						if (pro_red_head && lastBtnJ2RedTKickClick.HasValue)	{
 							DateTime systemTime4	= DateTime.Now;
 							if (lastBtnRedHeadClick.HasValue && (systemTime4 - lastBtnRedHeadClick.Value).TotalMilliseconds <= 1000.0)	{
 								scoreContent	= new ScoreContent	{
@@ -158,12 +158,14 @@ namespace SelreLin.UI
 					// 2000 ms, plus a matching sensor hit and a judge press within 2000 ms. For
 					// example, presses at 5.0 s, 6.2 s and 6.9 s agree, because 6.9 − 5.0 = 1.9 s.
 					if (lastBtnJ1RedTKickClick.HasValue && (systemTime2 - lastBtnJ1RedTKickClick.Value).TotalMilliseconds <= 2000.0 && lastBtnJ3RedTKickClick.HasValue && (systemTime2 - lastBtnJ3RedTKickClick.Value).TotalMilliseconds <= 2000.0)	{
+						bool redHeadScored = false;
 						if (pro_red_head)	{
 							DateTime systemTime5	= DateTime.Now;
 							if (lastBtnRedHeadClick.HasValue && (systemTime5 - lastBtnRedHeadClick.Value).TotalMilliseconds <= 2000.0 && lastBtnRedJudgeClick.HasValue && (systemTime5 - lastBtnRedJudgeClick.Value).TotalMilliseconds <= 2000.0)	{
 								JudgePoint("redTKick",	2);
 								AddLogParameterToList("RED_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	0,	2,	"",	false);
 								pro_red_head = false;
+								redHeadScored = true;
 								MainWindow.pMainWindow.WTMatchActionPosition();
 								MainWindow.matchStatus = MatchAction.REDHEADP3.ToString();
 								MainWindow.pMainWindow.SendInfoBroadcastToWTTVG();
@@ -171,9 +173,10 @@ namespace SelreLin.UI
 								MainWindow.matchStatus = MatchAction.MATCH_TIME.ToString();
 							}
 						}
-						else if (pro_red_body)	{
+						if (pro_red_body && !redHeadScored)	{
 							DateTime systemTime6	= DateTime.Now;
 							if (lastBtnRedTrunkClick.HasValue && (systemTime6 - lastBtnRedTrunkClick.Value).TotalMilliseconds <= 2000.0 && lastBtnRedJudgeClick.HasValue && (systemTime6 - lastBtnRedJudgeClick.Value).TotalMilliseconds <= 2000.0)	{
+								pro_red_head = false;
 								JudgePoint("redTKick",	2);
 								// The logged point value depends on classification: 2 for
 								// classification 0 and 1 for classification 1.
@@ -221,9 +224,7 @@ namespace SelreLin.UI
 						MainWindow.pMainWindow.Dispatcher.Invoke(delegate	{
 							MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
 						});
-						if (deleteRedPunch	== null)	{
-							deleteRedPunch	+=	DeleteNoEffectiveRedPunchNosyn;
-						}
+						deleteRedPunch	=	DeleteNoEffectiveRedPunchNosyn;
 						deleteRedPunch?.BeginInvoke(tempRedJudgeScoreContent.Guid,	null,	null);
 					}
 				}
@@ -323,9 +324,7 @@ namespace SelreLin.UI
 						MainWindow.pMainWindow.Dispatcher.Invoke(delegate	{
 							MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
 						});
-						if (deleteRedPunch	== null)	{
-							deleteRedPunch	+=	DeleteNoEffectiveRedPunchNosyn;
-						}
+						deleteRedPunch	=	DeleteNoEffectiveRedPunchNosyn;
 						deleteRedPunch?.BeginInvoke(tempRedJudgeScoreContent.Guid,	null,	null);
 					}
 				}
@@ -376,16 +375,14 @@ namespace SelreLin.UI
 							MainWindow.pMainWindow.Dispatcher.Invoke(delegate	{
 								MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
 							});
-							if (deleteBluePunch	== null)	{
-								deleteBluePunch	+=	DeleteNoEffectiveBluePunchNosyn;
-							}
+							deleteBluePunch	=	DeleteNoEffectiveBluePunchNosyn;
 							deleteBluePunch?.BeginInvoke(tempBlueJudgeScoreContent.Guid,	null,	null);
 						}
 						else
 						{
 							// If IsGetScore is already true, that entry was already completed, so
 							// a fresh pending entry starts a new vote.
-							if (tempBlueJudgeScoreContent.IsGetScore)
+							if (tempBlueJudgeScoreContent.IsGetScore || tempBlueJudgeScoreContent.imagepath != "/Images/NewImages/BluePunch.png")
 							{
 								int judgeRightBottomPoints = MatchRoundRuleDetermineContext.Instance.rulesPoints.JudgeRightBottomPoints;
 								tempBlueJudgeScoreContent = new ScoreContent	{
@@ -402,9 +399,7 @@ namespace SelreLin.UI
 								MainWindow.pMainWindow.Dispatcher.Invoke(delegate	{
 									MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
 								});
-								if (deleteBluePunch	== null)	{
-									deleteBluePunch	+=	DeleteNoEffectiveBluePunchNosyn;
-								}
+								deleteBluePunch	=	DeleteNoEffectiveBluePunchNosyn;
 								deleteBluePunch?.BeginInvoke(tempBlueJudgeScoreContent.Guid,	null,	null);
 							}
 							else
@@ -456,6 +451,7 @@ namespace SelreLin.UI
 				{
 					if (lastBtnJ1BlueTKickClick.HasValue && (systemTime2 - lastBtnJ1BlueTKickClick.Value).TotalMilliseconds <= 2000.0 && lastBtnJ2BlueTKickClick.HasValue && (systemTime2 - lastBtnJ2BlueTKickClick.Value).TotalMilliseconds <= 2000.0)
 					{
+						bool blueHeadScored = false;
 						if (pro_blue_head)
 						{
 							DateTime systemTime3 = DateTime.Now;
@@ -466,6 +462,7 @@ namespace SelreLin.UI
 								JudgePoint("blueTKick",	3);
 								AddLogParameterToList("BLUE_HEAD_TECH_POINT",	0,	0,	0,	0,	0,	2,	0,	"",	false);
 								pro_blue_head = false;
+								blueHeadScored = true;
 								MainWindow.pMainWindow.WTMatchActionPosition();
 								MainWindow.matchStatus = MatchAction.BLUEHEADP13.ToString();
 								MainWindow.pMainWindow.SendInfoBroadcastToWTTVG();
@@ -473,11 +470,12 @@ namespace SelreLin.UI
 								MainWindow.matchStatus = MatchAction.MATCH_TIME.ToString();
 							}
 						}
-						else if (pro_blue_body)
+						if (pro_blue_body && !blueHeadScored)
 						{
 							DateTime systemTime4 = DateTime.Now;
 							if (lastBtnBlueTrunkClick.HasValue && (systemTime4 - lastBtnBlueTrunkClick.Value).TotalMilliseconds <= 2000.0)
 							{
+								pro_blue_head = false;
 								JudgePoint("blueTKick",	3);
 								if (DoubleHelper.GetMatchClassification() == 0)
 								{
@@ -522,10 +520,7 @@ namespace SelreLin.UI
 						{
 							MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
 						});
-						if (deleteBluePunch == null)
-						{
-							deleteBluePunch	+=	DeleteNoEffectiveBluePunchNosyn;
-						}
+						deleteBluePunch	=	DeleteNoEffectiveBluePunchNosyn;
 						deleteBluePunch?.BeginInvoke(tempBlueJudgeScoreContent.Guid,	null,	null);
 					}
 				}

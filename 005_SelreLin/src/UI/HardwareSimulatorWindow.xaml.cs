@@ -196,6 +196,7 @@ namespace SelreLin.UI
                     // but a press at 2.1 s does not because J2 is then 2100 ms old.
                     if ((this.lastBtnJ2BlueTKickClick.HasValue && (now - this.lastBtnJ2BlueTKickClick.Value).TotalMilliseconds <= 2000d) && (this.lastBtnJ3BlueTKickClick.HasValue && (now - this.lastBtnJ3BlueTKickClick.Value).TotalMilliseconds <= 2000d))
                     {
+                        bool blueHeadScored = false;
                         if (pro_blue_head)
                         {
                             System.DateTime now1 = System.DateTime.Now;
@@ -208,6 +209,7 @@ namespace SelreLin.UI
 
                                 this.AddLogParameterToList("BLUE_HEAD_TECH_POINT", 0, 0, 0, 0, 0, 2, 0, string.Empty, false, 0);
                                 pro_blue_head = false;
+                                blueHeadScored = true;
                                 MainWindow.pMainWindow.WTMatchActionPosition();
                                 MainWindow.matchStatus = ModelWTOVR.WT.Enum.MatchAction.PART1_POINT_SENSOR_LEFT.ToString();
                                 MainWindow.pMainWindow.SendInfoBroadcastToWTTVG();
@@ -215,11 +217,12 @@ namespace SelreLin.UI
                                 MainWindow.matchStatus = ModelWTOVR.WT.Enum.MatchAction.MATCH_TIME.ToString();
                             }
                         }
-                        else if (pro_blue_body)
+                        if (pro_blue_body && !blueHeadScored)
                         {
                             System.DateTime now2 = System.DateTime.Now;
                             if (this.lastBtnBlueTrunkClick.HasValue && (now2 - this.lastBtnBlueTrunkClick.Value).TotalMilliseconds <= 2000d)
                             {
+                                pro_blue_head = false;
                                 this.JudgePoint("blueTKick", 1);
                                 // The body hit logs a different value depending on the match
                                 // classification, 2 for classification 0 and 1 for classification
@@ -281,10 +284,7 @@ namespace SelreLin.UI
                         {
                             MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                         });
-                        if (deleteBluePunch == null)
-                        {
-                            deleteBluePunch = new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
-                        }
+                        deleteBluePunch = new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
                         if (deleteBluePunch != null)
                         {
                             deleteBluePunch.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);
@@ -312,12 +312,7 @@ namespace SelreLin.UI
                             this.JudgeConfirmTechPoint("Blue", "", "", 1, 1, true, scoreContent);
                         }
                     }
-                    // deleteBluePunch is shared with the three-judge branch, so the method it
-                    // calls is whichever branch created it first.
-                    if (deleteBluePunch == null)
-                    {
-                        deleteBluePunch = new DeleteBluePunch(RemoveBlueInvalidTechPoint);
-                    }
+                    deleteBluePunch = new DeleteBluePunch(RemoveBlueInvalidTechPoint);
                     if (deleteBluePunch != null)
                     {
                         deleteBluePunch.BeginInvoke(scoreContent.Guid, null, null);
@@ -508,10 +503,7 @@ namespace SelreLin.UI
                         {
                             MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                         });
-                        if (deleteBluePunch == null)
-                        {
-                            deleteBluePunch = new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
-                        }
+                        deleteBluePunch = new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
                         if (deleteBluePunch != null)
                         {
                             deleteBluePunch.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);
@@ -539,10 +531,7 @@ namespace SelreLin.UI
                             this.JudgeConfirmTechPoint("Blue", "", "", 1, 1, true, scoreContent);
                         }
                     }
-                    if (deleteBluePunch == null)
-                    {
-                        deleteBluePunch = new DeleteBluePunch(RemoveBlueInvalidTechPoint);
-                    }
+                    deleteBluePunch = new DeleteBluePunch(RemoveBlueInvalidTechPoint);
                     if (deleteBluePunch != null)
                     {
                         deleteBluePunch.BeginInvoke(scoreContent.Guid, null, null);
