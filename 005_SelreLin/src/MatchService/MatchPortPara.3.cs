@@ -648,12 +648,9 @@ namespace SelreLin.MatchService
         /// </summary>
         public void PQdeleteBluePunch()
         {
-            // The handler is attached only once, which stops repeated calls from stacking
+            // The handler is assigned, not added, which stops repeated calls from stacking
             // handlers.
-            if (deleteBluePunch == null)
-            {
-                deleteBluePunch += DeleteNoEffectiveBluePunchNosyn;
-            }
+            deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
             //如果委托不为空就执行
             if (deleteBluePunch != null)
             {

@@ -290,10 +290,7 @@ namespace SelreLin.MatchService
                                             // restarts from this repeated press.
                                             prevRedJudgePunchTime = now;
                                             AddLogParameterToList("RED_JUDGE_PUNCH", 1, judgeLeftBottomPoints);
-                                            if (deleteRedPunch == null)
-                                            {
-                                                deleteRedPunch += DeleteNoEffictiveRedPunchNosyn;
-                                            }
+                                            deleteRedPunch = DeleteNoEffictiveRedPunchNosyn;
                                             // The new entry is queued for removal by Guid, so it
                                             // can be dropped if it never collects enough judges.
                                             deleteRedPunch?.BeginInvoke(tempRedJudgePunchScoreContent.Guid, null, null);
@@ -362,10 +359,7 @@ namespace SelreLin.MatchService
                                             IsTestRedPoint = true;
                                             prevRedJudgePunchTime = now;
                                             AddLogParameterToList("RED_JUDGE_PUNCH", 2, judgeLeftBottomPoints);
-                                            if (deleteRedPunch == null)
-                                            {
-                                                deleteRedPunch += DeleteNoEffictiveRedPunchNosyn;
-                                            }
+                                            deleteRedPunch = DeleteNoEffictiveRedPunchNosyn;
                                             deleteRedPunch?.BeginInvoke(tempRedJudgePunchScoreContent.Guid, null, null);
                                         }
                                         else
@@ -416,10 +410,7 @@ namespace SelreLin.MatchService
                                             IsTestRedPoint = true;
                                             prevRedJudgePunchTime = now;
                                             AddLogParameterToList("RED_JUDGE_PUNCH", 3, judgeLeftBottomPoints);
-                                            if (deleteRedPunch == null)
-                                            {
-                                                deleteRedPunch += DeleteNoEffictiveRedPunchNosyn;
-                                            }
+                                            deleteRedPunch = DeleteNoEffictiveRedPunchNosyn;
                                             deleteRedPunch?.BeginInvoke(tempRedJudgePunchScoreContent.Guid, null, null);
                                         }
                                         else
@@ -522,10 +513,7 @@ namespace SelreLin.MatchService
                                         // The removal is queued once, after the judge-specific
                                         // setup, because all three judges share the same
                                         // follow-up.
-                                        if (deleteRedPunch == null)
-                                        {
-                                            deleteRedPunch += DeleteNoEffictiveRedPunchNosyn;
-                                        }
+                                        deleteRedPunch = DeleteNoEffictiveRedPunchNosyn;
                                         deleteRedPunch?.BeginInvoke(tempRedJudgePunchScoreContent.Guid, null, null);
                                     }
                                 }
@@ -606,10 +594,7 @@ namespace SelreLin.MatchService
                                 }
 
                                 //添加技术掉分的处理
-                                if (deleteRedPunch == null)
-                                {
-                                    deleteRedPunch += RemoveRedInvalidTechPointWhen2Judges;
-                                }
+                                deleteRedPunch = RemoveRedInvalidTechPointWhen2Judges;
                                 deleteRedPunch?.BeginInvoke(score.Guid, null, null);
 
                                 if (judgeNumber == MainWindow.pMainWindow.judge1Device.getDeviceName())
@@ -775,10 +760,7 @@ namespace SelreLin.MatchService
                                         }
 
                                         Console.WriteLine("222222222222" + deleteRedPunch?.ToString());
-                                        if (deleteRedPunch == null)
-                                        {
-                                            deleteRedPunch += DeleteNoEffictiveRedPunchNosyn;
-                                        }
+                                        deleteRedPunch = DeleteNoEffictiveRedPunchNosyn;
                                         // The removal is queued with whichever entry was just
                                         // created, including the empty one from a judge other than
                                         // judge 1.
@@ -1152,12 +1134,9 @@ namespace SelreLin.MatchService
                                             prevBlueJudgePunchTime = now;
                                             IsTestBluePoint = true;
                                         }
-                                        // Bound once. The shared blue delegate keeps whichever
-                                        // handler was attached first.
-                                        if (deleteBluePunch == null)
-                                        {
-                                            deleteBluePunch += DeleteNoEffectiveBluePunchNosyn;
-                                        }
+                                        // Rebound each time, so the shared blue delegate runs
+                                        // this handler.
+                                        deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                                         deleteBluePunch?.BeginInvoke(tempBlueJudgePunchScoreContent.Guid, null, null);
                                     }
                                 }
@@ -1380,10 +1359,7 @@ namespace SelreLin.MatchService
                                             AddLogParameterToList("BLUE_JUDGE_PUNCH", 1, judgeRightBottomPoints);
                                         }
                                         Console.WriteLine("111111111111111111" + deleteBluePunch?.ToString());
-                                        if (deleteBluePunch == null)
-                                        {
-                                            deleteBluePunch += DeleteNoEffectiveBluePunchNosyn;
-                                        }
+                                        deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                                         deleteBluePunch?.BeginInvoke(tempBlueJudgePunchScoreContent.Guid, null, null);
                                     }
                                 }
@@ -1648,10 +1624,7 @@ namespace SelreLin.MatchService
                                         IsTestBluePoint = true;
                                     }
 
-                                    if (deleteRedPunch == null)
-                                    {
-                                        deleteRedPunch += DeleteNoEffictiveRedPunchNosyn;
-                                    }
+                                    deleteRedPunch = DeleteNoEffictiveRedPunchNosyn;
                                     deleteRedPunch?.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);
 
                                 }
@@ -2095,10 +2068,7 @@ namespace SelreLin.MatchService
                                         IsTestBluePoint = true;
                                     }
 
-                                    if (deleteBluePunch == null)
-                                    {
-                                        deleteBluePunch += DeleteNoEffectiveBluePunchNosyn;
-                                    }
+                                    deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                                     deleteBluePunch?.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);
                                 }
                                 // getPointReason is logged from whatever was last set.
@@ -2451,10 +2421,7 @@ namespace SelreLin.MatchService
                                             prevRedJudgeTime = now;
                                             IsTestBluePoint = true;
                                         }
-                                        if (deleteRedPunch == null)
-                                        {
-                                            deleteRedPunch += DeleteNoEffictiveRedPunchNosyn;
-                                        }
+                                        deleteRedPunch = DeleteNoEffictiveRedPunchNosyn;
                                         deleteRedPunch?.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);
                                     }
                                 }
@@ -2565,10 +2532,7 @@ namespace SelreLin.MatchService
                                             prevBlueJudgeTime = now;
                                             IsTestBluePoint = true;
                                         }
-                                        if (deleteBluePunch == null)
-                                        {
-                                            deleteBluePunch += DeleteNoEffectiveBluePunchNosyn;
-                                        }
+                                        deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                                         deleteBluePunch?.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);
                                     }
                                 }
@@ -2680,10 +2644,7 @@ namespace SelreLin.MatchService
                                             prevRedJudgeTime = now;
                                             IsTestBluePoint = true;
                                         }
-                                        if (deleteRedPunch == null)
-                                        {
-                                            deleteRedPunch += DeleteNoEffictiveRedPunchNosyn;
-                                        }
+                                        deleteRedPunch = DeleteNoEffictiveRedPunchNosyn;
                                         // Removal is queued with the Guid of
                                         // tempRedJudgePunchScoreContent, not of the head entry
                                         // just created.
@@ -2795,10 +2756,7 @@ namespace SelreLin.MatchService
                                             prevBlueJudgeTime = now;
                                             IsTestBluePoint = true;
                                         }
-                                        if (deleteBluePunch == null)
-                                        {
-                                            deleteBluePunch += DeleteNoEffectiveBluePunchNosyn;
-                                        }
+                                        deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                                         deleteBluePunch?.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);
                                     }
                                 }

@@ -140,13 +140,9 @@ namespace SelreLin.MatchService
                               //获取技术分值
                               ConfirmBlueOrRedAddTechScore("Red", "", @"", heightPos, 1, true, sc);
                            }
-                           // The handler is attached only while the delegate is empty. Whichever
-                           // handler was attached first stays the one invoked, and later branches
-                           // do not replace it.
-                           if (deleteRedPunch == null)
-                           {
-                              deleteRedPunch += new DeleteRedPunch(this.RemoveRedInvalidTechPoint);
-                           }
+                           // The handler is reassigned each time, so this branch's handler is the
+                           // one invoked.
+                           deleteRedPunch = new DeleteRedPunch(this.RemoveRedInvalidTechPoint);
                            if (deleteRedPunch != null)
                            {
                               // BeginInvoke runs the removal on a thread-pool thread with this
@@ -219,10 +215,7 @@ namespace SelreLin.MatchService
                            //获取技术分值
                            ConfirmBlueOrRedAddTechScore("Red", "", @"punch", 1, 1, true, sc);
                         }
-                        if (deleteRedPunch == null)
-                        {
-                           deleteRedPunch += new DeleteRedPunch(this.RemoveRedInvalidTechPoint);
-                        }
+                        deleteRedPunch = new DeleteRedPunch(this.RemoveRedInvalidTechPoint);
                         if (deleteRedPunch != null)
                         {
                            deleteRedPunch.BeginInvoke(sc.Guid, null, null);
@@ -326,13 +319,7 @@ namespace SelreLin.MatchService
                            // This records that red has an unconfirmed judge punch on display.
                            IsTestRedPoint = true;
                            AddLogParameterToList("RED_JUDGE_PUNCH", 1, handPoint, 0, 0, 0, 0, 0, "");
-                           if (deleteRedPunch == null)
-                           {
-                              // This removal handler is only attached if the delegate is still
-                              // empty. If a technique removal handler was attached earlier, that
-                              // one runs instead.
-                              deleteRedPunch += new DeleteRedPunch(this.DeleteNoEffictiveRedPunchNosyn);
-                           }
+                           deleteRedPunch = new DeleteRedPunch(this.DeleteNoEffictiveRedPunchNosyn);
                            if (deleteRedPunch != null)
                            {
                               deleteRedPunch.BeginInvoke(tempRedJudgePunchScoreContent.Guid, null, null);
@@ -408,10 +395,7 @@ namespace SelreLin.MatchService
                               //重新赋值
                               ConfirmBlueOrRedAddTechScore("Blue", "", @"", heightPos, 1, true, sc);
                            }
-                           if (deleteBluePunch == null)
-                           {
-                              deleteBluePunch += new DeleteBluePunch(this.RemoveBlueInvalidTechPoint);
-                           }
+                           deleteBluePunch = new DeleteBluePunch(this.RemoveBlueInvalidTechPoint);
                            if (deleteBluePunch != null)
                            {
                               deleteBluePunch.BeginInvoke(sc.Guid, null, null);
@@ -478,10 +462,7 @@ namespace SelreLin.MatchService
                            //获取技术分值
                            ConfirmBlueOrRedAddTechScore("Blue", "", @"punch", 1, 1, true, sc);
                         }
-                        if (deleteBluePunch == null)
-                        {
-                           deleteBluePunch += new DeleteBluePunch(this.RemoveBlueInvalidTechPoint);
-                        }
+                        deleteBluePunch = new DeleteBluePunch(this.RemoveBlueInvalidTechPoint);
                         if (deleteBluePunch != null)
                         {
                            deleteBluePunch.BeginInvoke(sc.Guid, null, null);
@@ -567,10 +548,7 @@ namespace SelreLin.MatchService
                            // This records that blue has an unconfirmed judge punch on display.
                            IsTestBluePoint = true;
                            AddLogParameterToList("BLUE_JUDGE_PUNCH", 1, BLueHandPoint, 0, 0, 0, 0, 0, "");
-                           if (deleteBluePunch == null)
-                           {
-                              deleteBluePunch += new DeleteBluePunch(this.DeleteNoEffectiveBluePunchNosyn);
-                           }
+                           deleteBluePunch = new DeleteBluePunch(this.DeleteNoEffectiveBluePunchNosyn);
                            if (deleteBluePunch != null)
                            {
                               deleteBluePunch.BeginInvoke(tempBlueJudgePunchScoreContent.Guid, null, null);
@@ -601,10 +579,7 @@ namespace SelreLin.MatchService
                      {
                         ConfirmBlueOrRedAddTechScore("Red", "", "", 1, 1, true, tempRedJudgeScoreContent);
                      }
-                     if (deleteRedPunch == null)
-                     {
-                        deleteRedPunch += new DeleteRedPunch(this.RemoveRedInvalidTechPoint);
-                     }
+                     deleteRedPunch = new DeleteRedPunch(this.RemoveRedInvalidTechPoint);
                      if (deleteRedPunch != null)
                      {
                         deleteRedPunch.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);
@@ -706,10 +681,7 @@ namespace SelreLin.MatchService
                      {
                         ConfirmBlueOrRedAddTechScore("Blue", "", "", 1, 1, true, tempBlueJudgeScoreContent);
                      }
-                     if (deleteBluePunch == null)
-                     {
-                        deleteBluePunch += new DeleteBluePunch(this.RemoveBlueInvalidTechPoint);
-                     }
+                     deleteBluePunch = new DeleteBluePunch(this.RemoveBlueInvalidTechPoint);
                      if (deleteBluePunch != null)
                      {
                         deleteBluePunch.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);

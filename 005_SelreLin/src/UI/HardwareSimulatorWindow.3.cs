@@ -213,13 +213,7 @@ namespace SelreLin.UI {
                         // finished, so the cleanup started next already finds the item.
                         MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                     });
-                     if (deleteRedPunch == null)
-                    {
-                        // deleteRedPunch is shared with the single-judge branch. Whichever branch
-                        // creates it first decides which method runs later in both branches,
-                        // because the delegate is only created when it is null.
-                        deleteRedPunch += new DeleteRedPunch(DeleteNoEffectiveRedPunchNosyn);
-                    }
+                    deleteRedPunch = new DeleteRedPunch(DeleteNoEffectiveRedPunchNosyn);
                     if (deleteRedPunch != null)
                     {
                         deleteRedPunch.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);
@@ -253,10 +247,7 @@ namespace SelreLin.UI {
 
                         }
 
-                        if (deleteRedPunch == null)
-                        {
-                            deleteRedPunch += new DeleteRedPunch(RemoveRedInvalidTechPoint);
-                        }
+                        deleteRedPunch = new DeleteRedPunch(RemoveRedInvalidTechPoint);
                         if (deleteRedPunch != null)
                         {
                             deleteRedPunch.BeginInvoke(scoreContent.Guid, null, null);
@@ -321,6 +312,7 @@ namespace SelreLin.UI {
                             // 为了两人制辅助裁判有效打击2次后加分
                             lastBtnJ1BluePunchClick = null;
                             lastBtnJ2BluePunchClick = null;
+                            lastBtnJ3BluePunchClick = null;
                             JudgePoint("bluePunch", 2);
                             MainWindow.pMainWindow.WTMatchActionPosition();
                             // Punch scoring broadcasts with ROUND_COUNTED as the temporary status,
@@ -356,10 +348,7 @@ namespace SelreLin.UI {
                             {
                                 MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                             });
-                             if (deleteBluePunch == null)
-                            {
-                                deleteBluePunch += new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
-                            }
+                            deleteBluePunch = new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
                             if (deleteBluePunch != null)
                             {
                                 deleteBluePunch.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);
@@ -379,18 +368,14 @@ namespace SelreLin.UI {
                         {
                             JudgeConfirmTechPoint("Blue", "", "punch", 2, 2, true, scoreContent);
                         }
-                        else if (pro_blue_punch && lastBtnBluePunchClick != null && (clickTime - lastBtnBluePunchClick.Value).TotalMilliseconds < 1000 && lastBtnJ1BluePunchClick == null)
+                        else if (pro_blue_punch && lastBtnBluePunchClick != null && (clickTime - lastBtnBluePunchClick.Value).TotalMilliseconds < 1000 && (lastBtnJ1BluePunchClick == null || (clickTime - lastBtnJ1BluePunchClick.Value).TotalMilliseconds > 1000))
                         {
                             JudgeConfirmTechPoint("Blue", "BluePunch", "punch", 2, 2, true, scoreContent);
                         }
 
-                         // This only attaches the two-judge cleanup if the delegate is null. A
-                         // delegate left over from mode 1 or the three-judge system is reused as
-                         // it is.
-                         if (deleteBluePunch == null)
-                         {
-                             deleteBluePunch += new DeleteBluePunch(RemoveBlueInvalidTechPointWhen2Judges);
-                         }
+                         // This attaches the two-judge cleanup. A delegate left over from mode 1
+                         // or the three-judge system is replaced.
+                         deleteBluePunch = new DeleteBluePunch(RemoveBlueInvalidTechPointWhen2Judges);
                          if (deleteBluePunch != null)
                          {
                              deleteBluePunch.BeginInvoke(scoreContent.Guid, null, null);
@@ -474,10 +459,7 @@ namespace SelreLin.UI {
                             {
                                 MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                             });
-                            if (deleteBluePunch == null)
-                            {
-                                deleteBluePunch += new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
-                            }
+                            deleteBluePunch = new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
                             if (deleteBluePunch != null)
                             {
                                 deleteBluePunch.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);
@@ -487,7 +469,7 @@ namespace SelreLin.UI {
                         {
                             // A mark that has already been confirmed must not be overwritten, so a
                             // fresh one is created and the old item stays in the list.
-                            if (tempBlueJudgeScoreContent.IsGetScore)
+                            if (tempBlueJudgeScoreContent.IsGetScore || tempBlueJudgeScoreContent.imagepath != "/Images/NewImages/BluePunch.png")
                             {
                                 // 这是第2次点击且且之前有染色且是有效的，所以需要染新的色
                                 // 获取规则决定的小点数
@@ -506,10 +488,7 @@ namespace SelreLin.UI {
                                 {
                                     MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                                 });
-                                if (deleteBluePunch == null)
-                                {
-                                    deleteBluePunch += new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
-                                }
+                                deleteBluePunch = new DeleteBluePunch(DeleteNoEffectiveBluePunchNosyn);
                                 if (deleteBluePunch != null)
                                 {
                                     deleteBluePunch.BeginInvoke(tempBlueJudgeScoreContent.Guid, null, null);
