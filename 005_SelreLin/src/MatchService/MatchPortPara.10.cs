@@ -225,8 +225,8 @@ namespace SelreLin.MatchService
                                         }));
                                         // After the deletion, the new last entry is checked, to
                                         // see whether it too is a hit from one side only.
-                                        ScoreContent blueScoreItemTempAfterOneSecondPreOneIsInvaild = MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1] as ScoreContent; //看看是不是单独一方击中
-                                        if (((blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1 == true)) || (blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2 == true))
+                                        ScoreContent blueScoreItemTempAfterOneSecondPreOneIsInvaild = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count != 0 ? MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1] as ScoreContent : null; //看看是不是单独一方击中
+                                        if (blueScoreItemTempAfterOneSecondPreOneIsInvaild != null && (((blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1 == true)) || (blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2 == true)))
                                         {
                                             // A punch confirmed by both judges is kept. Only a
                                             // punch with exactly one judge is removed.
@@ -246,7 +246,7 @@ namespace SelreLin.MatchService
                                                 }));
                                             }
                                         }
-                                        else if ((blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1 == true) || (blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2 == true))
+                                        else if (blueScoreItemTempAfterOneSecondPreOneIsInvaild != null && ((blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1 == true) || (blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2 == true)))
                                         {
                                             blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1 = false;
                                             blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2 = false;
@@ -420,10 +420,10 @@ namespace SelreLin.MatchService
                                 }
                             }
                             //对最后一个元素进行处理
-                            ScoreContent blueScoreItemTempRightNow = MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1] as ScoreContent;
+                            ScoreContent blueScoreItemTempRightNow = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count != 0 ? MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1] as ScoreContent : null;
                             // A one-sided punch still at the end is removed at this point,
                             // whichever timestamp branch ran above.
-                            if (blueScoreItemTempRightNow.imagepath == "/Images/punch.png")//删除图片为拳的（包括拳拳的单边）
+                            if (blueScoreItemTempRightNow != null && (blueScoreItemTempRightNow.imagepath == "/Images/punch.png"))//删除图片为拳的（包括拳拳的单边）
                             {
                                 if ((blueScoreItemTempRightNow.IsRightJudge1 == true && blueScoreItemTempRightNow.IsRightJudge2 == false) || (blueScoreItemTempRightNow.IsRightJudge1 == false && blueScoreItemTempRightNow.IsRightJudge2 == true))
                                 {
@@ -437,7 +437,7 @@ namespace SelreLin.MatchService
                                     }));
                                 }
                             }
-                            else if (blueScoreItemTempRightNow.imagepath == "/Images/NewImages/Helmetlogopink.png" || blueScoreItemTempRightNow.imagepath == "/Images/NewImages/trunklogobluesky.png")
+                            else if (blueScoreItemTempRightNow != null && (blueScoreItemTempRightNow.imagepath == "/Images/NewImages/Helmetlogopink.png" || blueScoreItemTempRightNow.imagepath == "/Images/NewImages/trunklogobluesky.png"))
                             {
                                 if ((blueScoreItemTempRightNow.IsRightJudge1 == true && blueScoreItemTempRightNow.IsRightJudge2 == false) || (blueScoreItemTempRightNow.IsRightJudge1 == false && blueScoreItemTempRightNow.IsRightJudge2 == true))
                                 {

@@ -221,14 +221,14 @@ namespace SelreLin.MatchService
                                         MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh(); }));
 
                                         // This reads the list again right after the removal above.
-                                        // If that removal emptied the list, the index is -1 and
-                                        // the exception goes to the catch below.
-                                        ScoreContent redScoreItemTempAfterOneSecondPreOneIsInvaild = MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1] as ScoreContent;
+                                        // If that removal emptied the list, the item is null and
+                                        // is skipped.
+                                        ScoreContent redScoreItemTempAfterOneSecondPreOneIsInvaild = MainWindow.pMainWindow.RedAddScoreListView.Items.Count != 0 ? MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1] as ScoreContent : null;
 
                                         // The previous punch item is removed only when exactly one
                                         // judge confirmed it. A punch item confirmed by both
                                         // judges stays in the list.
-                                        if ((redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1) || (redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2))
+                                        if (redScoreItemTempAfterOneSecondPreOneIsInvaild != null && ((redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1) || (redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2)))
                                         {
                                             if (!(redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1 && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2))
                                             {
@@ -236,7 +236,7 @@ namespace SelreLin.MatchService
                                                 MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => { MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh(); }));
                                             }
                                         }
-                                        else if ((redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1) || (redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2))
+                                        else if (redScoreItemTempAfterOneSecondPreOneIsInvaild != null && ((redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1) || (redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2)))
                                         {
                                             redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1 = false;
                                             redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2 = false;
@@ -411,11 +411,11 @@ namespace SelreLin.MatchService
 
                             // This re-reads the last item because the steps above may have removed
                             // the newest one. Whatever is now last gets the punch and head/body
-                            // clean-up. If the list is empty at this point, the index is -1 and
-                            // the exception is caught below.
-                            ScoreContent redScoreItemTempRightNow = MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1] as ScoreContent;
+                            // clean-up. If the list is empty at this point, the item is null and
+                            // is skipped.
+                            ScoreContent redScoreItemTempRightNow = MainWindow.pMainWindow.RedAddScoreListView.Items.Count != 0 ? MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1] as ScoreContent : null;
 
-                            if (redScoreItemTempRightNow.imagepath == "/Images/punch.png")
+                            if (redScoreItemTempRightNow != null && (redScoreItemTempRightNow.imagepath == "/Images/punch.png"))
                             {
                                 if ((redScoreItemTempRightNow.IsJudge1 && !redScoreItemTempRightNow.IsJudge2) || (!redScoreItemTempRightNow.IsJudge1 && redScoreItemTempRightNow.IsJudge2))
                                 {
@@ -424,7 +424,7 @@ namespace SelreLin.MatchService
                                 }
 
                             }
-                            else if (redScoreItemTempRightNow.imagepath == "/Images/NewImages/Helmetlogopink.png" || redScoreItemTempRightNow.imagepath == "/Images/NewImages/trunklogobluesky.png")
+                            else if (redScoreItemTempRightNow != null && (redScoreItemTempRightNow.imagepath == "/Images/NewImages/Helmetlogopink.png" || redScoreItemTempRightNow.imagepath == "/Images/NewImages/trunklogobluesky.png"))
                             {
                                 if ((redScoreItemTempRightNow.IsJudge1 && !redScoreItemTempRightNow.IsJudge2) || (!redScoreItemTempRightNow.IsJudge1 && redScoreItemTempRightNow.IsJudge2))
                                 {

@@ -155,11 +155,11 @@ namespace SelreLin.UI
                                     blueScoreItemTempAfterOneSecond.IsGetScore = true;
                                     blueScoreItemTempAfterOneSecond.IsSensor = true;
 
-                                    // Reads the entry before the latest one, which assumes the
-                                    // list holds at least two items. Any exception from here is
-                                    // caught below and only logged.
-                                    ScoreContent blueScoreItemTempPre = (ScoreContent)MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 2];
-                                    if ((blueScoreItemTempPre.IsRightJudge1 & !blueScoreItemTempPre.IsRightJudge2) || (!blueScoreItemTempPre.IsRightJudge1 & blueScoreItemTempPre.IsRightJudge2))
+                                    // Reads the entry before the latest one when the list holds at
+                                    // least two items. Any exception from here is caught below and
+                                    // only logged.
+                                    ScoreContent blueScoreItemTempPre = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count > 1 ? (ScoreContent)MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 2] : null;
+                                    if (blueScoreItemTempPre != null && ((blueScoreItemTempPre.IsRightJudge1 & !blueScoreItemTempPre.IsRightJudge2) || (!blueScoreItemTempPre.IsRightJudge1 & blueScoreItemTempPre.IsRightJudge2)))
                                     {
                                         blueScoreItemTempPre.IsRightJudge1 = false;
                                         blueScoreItemTempPre.IsRightJudge2 = false;
@@ -242,12 +242,12 @@ namespace SelreLin.UI
                                         // one-judge punch found there is removed too, a punch both
                                         // judges confirmed is left alone, and a one-judge trunk
                                         // entry is neutralised.
-                                        ScoreContent blueScoreItemTempAfterOneSecondPreOneIsInvaild = (ScoreContent)MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1];
+                                        ScoreContent blueScoreItemTempAfterOneSecondPreOneIsInvaild = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count != 0 ? (ScoreContent)MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1] : null;
 
                                         // The test is true when the entry is a punch and at least
                                         // one judge flag is set. The inner check then separates
                                         // the two-judge case from the one-judge case.
-                                        if ((blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1) || (blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2))
+                                        if (blueScoreItemTempAfterOneSecondPreOneIsInvaild != null && ((blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1) || (blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2)))
                                         {
                                             // A punch both judges confirmed is kept on purpose, so
                                             // this branch does nothing.
@@ -261,7 +261,7 @@ namespace SelreLin.UI
                                                 MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh()));
                                             }
                                         }
-                                        else if ((blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1) || (blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2))
+                                        else if (blueScoreItemTempAfterOneSecondPreOneIsInvaild != null && ((blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1) || (blueScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2)))
                                         {
                                             blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge1 = false;
                                             blueScoreItemTempAfterOneSecondPreOneIsInvaild.IsRightJudge2 = false;
@@ -357,10 +357,9 @@ namespace SelreLin.UI
                                     blueScoreItemTempAfterOneSecond.IsGetScore = true;
                                     blueScoreItemTempAfterOneSecond.IsSensor = true;
 
-                                    // As with the turning-kick case, this assumes at least two
-                                    // entries remain.
-                                    ScoreContent blueScoreItemTempPre = (ScoreContent)MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 2];
-                                    if ((blueScoreItemTempPre.IsRightJudge1 & !blueScoreItemTempPre.IsRightJudge2) || (!blueScoreItemTempPre.IsRightJudge1 & blueScoreItemTempPre.IsRightJudge2))
+                                    // This reads the previous entry only when at least two remain.
+                                    ScoreContent blueScoreItemTempPre = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count > 1 ? (ScoreContent)MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 2] : null;
+                                    if (blueScoreItemTempPre != null && ((blueScoreItemTempPre.IsRightJudge1 & !blueScoreItemTempPre.IsRightJudge2) || (!blueScoreItemTempPre.IsRightJudge1 & blueScoreItemTempPre.IsRightJudge2)))
                                     {
                                         blueScoreItemTempPre.IsRightJudge1 = false;
                                         blueScoreItemTempPre.IsRightJudge2 = false;
@@ -439,9 +438,9 @@ namespace SelreLin.UI
                             // Takes the last entry as it stands after all the removals above. A
                             // leftover one-judge punch is removed, and a one-judge helmet or trunk
                             // entry is neutralised.
-                            ScoreContent blueScoreItemTempRightNow = (ScoreContent)MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1];
+                            ScoreContent blueScoreItemTempRightNow = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count != 0 ? (ScoreContent)MainWindow.pMainWindow.BlueAddScoreListView.Items[MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1] : null;
 
-                            if (blueScoreItemTempRightNow.imagepath == "/Images/punch.png")
+                            if (blueScoreItemTempRightNow != null && blueScoreItemTempRightNow.imagepath == "/Images/punch.png")
                             {
                                 if ((blueScoreItemTempRightNow.IsRightJudge1 & !blueScoreItemTempRightNow.IsRightJudge2) || (!blueScoreItemTempRightNow.IsRightJudge1 & blueScoreItemTempRightNow.IsRightJudge2))
                                 {
@@ -449,7 +448,7 @@ namespace SelreLin.UI
                                     MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() => MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh()));
                                 }
                             }
-                            else if (blueScoreItemTempRightNow.imagepath == "/Images/NewImages/Helmetlogopink.png" || blueScoreItemTempRightNow.imagepath == "/Images/NewImages/trunklogobluesky.png")
+                            else if (blueScoreItemTempRightNow != null && (blueScoreItemTempRightNow.imagepath == "/Images/NewImages/Helmetlogopink.png" || blueScoreItemTempRightNow.imagepath == "/Images/NewImages/trunklogobluesky.png"))
                             {
                                 if ((blueScoreItemTempRightNow.IsRightJudge1 & !blueScoreItemTempRightNow.IsRightJudge2) || (!blueScoreItemTempRightNow.IsRightJudge1 & blueScoreItemTempRightNow.IsRightJudge2))
                                 {
