@@ -34,6 +34,8 @@ namespace SelreLin.MatchService
                 List<ScoreContent> list = new List<ScoreContent>();
                 // The list is walked from the end because the Dispatcher calls below can shrink
                 // it during the loop.
+                MainWindow.pMainWindow.Dispatcher.Invoke(() =>
+                {
                 for (int i = MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     object item = MainWindow.pMainWindow.RedAddScoreListView.Items[i];
@@ -113,6 +115,7 @@ namespace SelreLin.MatchService
                     });
 
                 }
+                });
 
                 // The flag is cleared only when the pass completes. If an exception is thrown, it
                 // keeps its current value and the error is only logged.
@@ -140,6 +143,8 @@ namespace SelreLin.MatchService
                 Task.Delay(delayMilliseconds).Wait();//休眠
                 List<ScoreContent> list = new List<ScoreContent>();
 
+                MainWindow.pMainWindow.Dispatcher.Invoke(() =>
+                {
                 for (int i = MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     object item = MainWindow.pMainWindow.RedAddScoreListView.Items[i];
@@ -192,6 +197,7 @@ namespace SelreLin.MatchService
                         MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh();
                     });
                 }
+                });
 
                 // This is cleared only on success, the same as in the single-event variant.
                 IsTestRedPoint = false;

@@ -33,6 +33,8 @@ namespace SelreLin.MatchService
                 newtask.Wait();
                 // The list is walked from the end, so a removal does not make the loop skip the
                 // entry that slides into slot i.
+                MainWindow.pMainWindow.Dispatcher.Invoke(() =>
+                {
                 for (var i = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     var temp = MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as ScoreContent;
@@ -89,6 +91,7 @@ namespace SelreLin.MatchService
                         MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
                     }));
                 }
+                });
             }
             catch (Exception ex)
             {
@@ -112,6 +115,8 @@ namespace SelreLin.MatchService
                 int waittime = Convert.ToInt32(time * 1000) + 100;
                 var newtask = Task.Delay(waittime);
                 newtask.Wait();
+                MainWindow.pMainWindow.Dispatcher.Invoke(() =>
+                {
                 for (var i = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     var temp = MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as ScoreContent;
@@ -151,6 +156,7 @@ namespace SelreLin.MatchService
                         MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
                     }));
                 }
+                });
             }
             catch (Exception ex)
             {
@@ -173,6 +179,8 @@ namespace SelreLin.MatchService
                 var newtask = Task.Delay(waittime);
                 newtask.Wait();
 
+                MainWindow.pMainWindow.Dispatcher.Invoke(() =>
+                {
                 for (var i = MainWindow.pMainWindow.BlueAddScoreListView.Items.Count - 1; i >= 0; i--)
                 {
                     // No null check here, so an item that is not a ScoreContent raises at the next
@@ -198,6 +206,7 @@ namespace SelreLin.MatchService
                         MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
                     }));
                 }
+                });
                 // Reset only after a pass that got through; an exception leaves it as it was.
                 IsTestRedPoint = false;
             }

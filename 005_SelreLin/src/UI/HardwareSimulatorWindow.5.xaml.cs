@@ -116,13 +116,7 @@ namespace SelreLin.UI
                         {
                             MainWindow.pMainWindow.BlueAddScoreListView.Items.Add(tempBlueJudgeScoreContent);
                         });
-                        // The handler is attached only once, because adding it again would make
-                        // one BeginInvoke run the delayed delete several times.
-                        if (deleteBluePunch == null)
-                        {
-                            deleteBluePunch += DeleteNoEffectiveBluePunchNosyn;
-                        
-                        }
+                        deleteBluePunch = DeleteNoEffectiveBluePunchNosyn;
                         if (deleteBluePunch != null)
                         {
                             // BeginInvoke runs the delayed delete on a pool thread, so the click
@@ -189,10 +183,7 @@ namespace SelreLin.UI
                             {
                                 MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                             });
-                            if (deleteRedPunch == null)
-                            {
-                                deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                            }
+                            deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                             if (deleteRedPunch != null)
                             {
                                 deleteRedPunch.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);//也就是说此方法会一直开一个线程去处理
@@ -201,9 +192,9 @@ namespace SelreLin.UI
                         }//已经加分后继续开始计算是否加分
                         else
                         {
-                            // A red entry that has already scored is not reused; a new one is
-                            // started for the next punch.
-                            if (tempRedJudgeScoreContent.IsGetScore)
+                            // A red entry that has already scored, or is not a punch entry, is
+                            // not reused; a new one is started for the next punch.
+                            if (tempRedJudgeScoreContent.IsGetScore || tempRedJudgeScoreContent.imagepath != "/Images/NewImages/redquan.png")
                             {
                                 var redPoints = MatchRoundRuleDetermineContext.Instance.rulesPoints.JudgeLeftBottomPoints;
                                 tempRedJudgeScoreContent = new ScoreContent() { IsSensor = true, Guid = Guid.NewGuid() };
@@ -218,11 +209,7 @@ namespace SelreLin.UI
                                 {
                                     MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                                 });
-                                if (deleteRedPunch == null)
-                                {
-                                    deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-
-                                }
+                                deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                                 if (deleteRedPunch != null)
                                 {
                                     deleteRedPunch.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);//也就是说此方法会一直开一个线程去处理
@@ -292,8 +279,9 @@ namespace SelreLin.UI
                                             && lastBtnJ2RedTKickClick != null
                                             && (btnJ3RedTKickTime - lastBtnJ2RedTKickClick.Value).TotalMilliseconds <= 2000)
                     {
-                        // Head takes priority over body; when both flags are set, only the head
-                        // hit can score from this press.
+                        // Head takes priority over body; when the head hit scores, the body hit
+                        // cannot score from this press.
+                        bool redHeadScored = false;
                         if (pro_red_head)
                         {
                             DateTime nowHead = DateTime.Now;
@@ -302,6 +290,7 @@ namespace SelreLin.UI
                                 JudgePoint("redTKick", 3);
                                 AddLogParameterToList("RED_HEAD_TECH_POINT", 0, 0, 0, 0, 0, 0, 2, "", false,0);
                                 pro_red_head = false;
+                                redHeadScored = true;
                                 MainWindow.pMainWindow.WTMatchActionPosition();
                                 MainWindow.matchStatus = MatchAction.JUDGE_POINT_RED_HEAD_TECH.ToString();
                                 MainWindow.pMainWindow.SendInfoBroadcastToWTTVG();
@@ -309,11 +298,12 @@ namespace SelreLin.UI
                                 MainWindow.matchStatus = MatchAction.MATCH_TIME.ToString();
                             }
                         }
-                        else if (pro_red_body)
+                        if (pro_red_body && !redHeadScored)
                         {
                             DateTime nowTrunck = DateTime.Now;
                             if (lastBtnRedTrunkClick != null && (nowTrunck - lastBtnRedTrunkClick.Value).TotalMilliseconds <= 2000)
                             {
+                                pro_red_head = false;
                                 JudgePoint("redTKick", 3);
                                 // Body technique points are logged as 2 under classification 0 and
                                 // as 1 under classification 1.
@@ -353,10 +343,7 @@ namespace SelreLin.UI
                         {
                             MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                         });
-                        if (deleteRedPunch == null)
-                        {
-                            deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                        }
+                        deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                         if (deleteRedPunch != null)
                         {
                             deleteRedPunch.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);//也就是说此方法会一直开一个线程去处理
@@ -434,10 +421,7 @@ namespace SelreLin.UI
                         {
                             MainWindow.pMainWindow.RedAddScoreListView.Items.Add(tempRedJudgeScoreContent);
                         });
-                        if (deleteRedPunch == null)
-                        {
-                            deleteRedPunch += DeleteNoEffectiveRedPunchNosyn;
-                        }
+                        deleteRedPunch = DeleteNoEffectiveRedPunchNosyn;
                         if (deleteRedPunch != null)
                         {
                             deleteRedPunch.BeginInvoke(tempRedJudgeScoreContent.Guid, null, null);//也就是说此方法会一直开一个线程去处理
@@ -651,9 +635,11 @@ namespace SelreLin.UI
                 // before the pending entry is checked.
                 int teachingTimeOut = Convert.ToInt32(teachingEffective * 1000);
                 // This runs on the thread-pool thread started by BeginInvoke, so blocking here
-                // does not freeze the window; the list is still read from this thread while
-                // removals are marshalled through the dispatcher.
+                // does not freeze the window; the list is then read and changed on the UI
+                // thread through the dispatcher.
                 Task.Delay(teachingTimeOut).Wait();
+                MainWindow.pMainWindow.Dispatcher.Invoke(() =>
+                {
                 for (int i = 0; i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count; i++)
                 {
                     var temp = MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as ScoreContent;
@@ -715,6 +701,7 @@ namespace SelreLin.UI
 
                     });
                 }
+                });
             }
             catch (Exception exc)
             {
@@ -735,6 +722,8 @@ namespace SelreLin.UI
                 // Same delay as on the blue side: the configured seconds times 1000, blocking only
                 // the background thread.
                 Task.Delay(teachingTimeOut).Wait();
+                MainWindow.pMainWindow.Dispatcher.Invoke(() =>
+                {
                 for (int i = 0; i < MainWindow.pMainWindow.RedAddScoreListView.Items.Count; i++)
                 {
                     var temp = MainWindow.pMainWindow.RedAddScoreListView.Items[i] as ScoreContent;
@@ -793,6 +782,7 @@ namespace SelreLin.UI
 
                     });
                 }
+                });
             }
             catch (Exception exc)
             {
