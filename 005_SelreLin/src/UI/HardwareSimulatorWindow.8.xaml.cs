@@ -160,8 +160,8 @@ namespace SelreLin.UI
                                 // This reads the entry just before the newest one, so at least two
                                 // entries must exist at this point. That entry is settled in the
                                 // same way when only one judge marked it.
-                                ScoreContent bt = MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 2] as ScoreContent;
-                                if ((bt.IsJudge1 && !bt.IsJudge2) || (!bt.IsJudge1 && bt.IsJudge2))
+                                ScoreContent bt = MainWindow.pMainWindow.RedAddScoreListView.Items.Count > 1 ? MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 2] as ScoreContent : null;
+                                if (bt != null && ((bt.IsJudge1 && !bt.IsJudge2) || (!bt.IsJudge1 && bt.IsJudge2)))
                                 {
                                     bt.IsJudge1 = false;
                                     bt.IsJudge2 = false;
@@ -236,9 +236,9 @@ namespace SelreLin.UI
                                     // After the removal, the new newest entry is checked. A punch
                                     // entry there is removed unless both judges marked it. A trunk
                                     // entry there is kept with its marks cleared. This read
-                                    // assumes that at least one entry is left after the removal.
-                                    ScoreContent redScoreItemTempAfterOneSecondPreOneIsInvaild = MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1] as ScoreContent;
-                                    if ((redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1) || (redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2))
+                                    // gives null when no entry is left after the removal.
+                                    ScoreContent redScoreItemTempAfterOneSecondPreOneIsInvaild = MainWindow.pMainWindow.RedAddScoreListView.Items.Count != 0 ? MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1] as ScoreContent : null;
+                                    if (redScoreItemTempAfterOneSecondPreOneIsInvaild != null && ((redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1) || (redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/punch.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2)))
                                     {
                                         // When both judges marked the punch, it counts as
                                         // confirmed and is left untouched.
@@ -261,7 +261,7 @@ namespace SelreLin.UI
 
 
                                     }
-                                    else if ((redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1) || (redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2))
+                                    else if (redScoreItemTempAfterOneSecondPreOneIsInvaild != null && ((redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1) || (redScoreItemTempAfterOneSecondPreOneIsInvaild.imagepath == "/Images/NewImages/trunklogobluesky.png" && redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2)))
                                     {
                                         redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge1 = false;
                                         redScoreItemTempAfterOneSecondPreOneIsInvaild.IsJudge2 = false;
@@ -362,8 +362,8 @@ namespace SelreLin.UI
                                 redScoreItemTempAfterOneSecond.Corner = 0;
                                 redScoreItemTempAfterOneSecond.IsGetScore = true;
                                 redScoreItemTempAfterOneSecond.IsSensor = true;
-                                ScoreContent ali = MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 2] as ScoreContent;
-                                if ((ali.IsJudge1 && !ali.IsJudge2) || (!ali.IsJudge1 && ali.IsJudge2))
+                                ScoreContent ali = MainWindow.pMainWindow.RedAddScoreListView.Items.Count > 1 ? MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 2] as ScoreContent : null;
+                                if (ali != null && ((ali.IsJudge1 && !ali.IsJudge2) || (!ali.IsJudge1 && ali.IsJudge2)))
                                 {
                                     ali.IsJudge1 = false;
                                     ali.IsJudge2 = false;
@@ -437,13 +437,13 @@ namespace SelreLin.UI
 
 
                         // The newest entry is read yet again, because the branches above may have
-                        // removed entries. This read assumes that the list is not empty by now.
-                        ScoreContent redScoreItemTempRightNow = MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1] as ScoreContent;
+                        // removed entries. This read gives null when the list is empty by now.
+                        ScoreContent redScoreItemTempRightNow = MainWindow.pMainWindow.RedAddScoreListView.Items.Count != 0 ? MainWindow.pMainWindow.RedAddScoreListView.Items[MainWindow.pMainWindow.RedAddScoreListView.Items.Count - 1] as ScoreContent : null;
 
                         // A punch entry still marked by only one judge is removed. Helmet and
                         // trunk entries in that state are kept as sensor scores with their marks
                         // cleared.
-                        if (redScoreItemTempRightNow.imagepath == "/Images/punch.png")
+                        if (redScoreItemTempRightNow != null && redScoreItemTempRightNow.imagepath == "/Images/punch.png")
                         {
                             if ((redScoreItemTempRightNow.IsJudge1 && !redScoreItemTempRightNow.IsJudge2) || (!redScoreItemTempRightNow.IsJudge1 && redScoreItemTempRightNow.IsJudge2))
                             {
@@ -458,7 +458,7 @@ namespace SelreLin.UI
                                 }));
                             }
                         }
-                        else if (redScoreItemTempRightNow.imagepath == "/Images/NewImages/Helmetlogopink.png" || redScoreItemTempRightNow.imagepath == "/Images/NewImages/trunklogobluesky.png")
+                        else if (redScoreItemTempRightNow != null && (redScoreItemTempRightNow.imagepath == "/Images/NewImages/Helmetlogopink.png" || redScoreItemTempRightNow.imagepath == "/Images/NewImages/trunklogobluesky.png"))
                         {
                             if ((redScoreItemTempRightNow.IsJudge1 && !redScoreItemTempRightNow.IsJudge2) || (!redScoreItemTempRightNow.IsJudge1 && redScoreItemTempRightNow.IsJudge2))
                             {
@@ -619,6 +619,7 @@ namespace SelreLin.UI
                                 // refreshing the view happen without another Invoke.
                                 MainWindow.pMainWindow.BlueAddScoreListView.Items.Remove(blueScoreItemNeedReview);
                                 MainWindow.pMainWindow.BlueAddScoreListView.Items.Refresh();
+                                i--;
                                 
                             }
                                 
