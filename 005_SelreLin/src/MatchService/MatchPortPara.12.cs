@@ -204,11 +204,15 @@ namespace SelreLin.MatchService
                     else
                     {
                         ScoreContent scoreContentTemp = null;
-                        // These list reads run on the worker thread, while the removal itself is
-                        // sent to the UI thread through the Dispatcher.
-                        for (int i = 0; i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count; i++)
+                        // These list reads and the removal itself are sent to the UI thread
+                        // through the Dispatcher.
+                        for (int i = 0; i < MainWindow.pMainWindow.Dispatcher.Invoke(() => MainWindow.pMainWindow.BlueAddScoreListView.Items.Count); i++)
                         {
-                            scoreContentTemp = MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as ScoreContent;
+                            scoreContentTemp = MainWindow.pMainWindow.Dispatcher.Invoke(() => i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count ? MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as ScoreContent : null);
+                            if (scoreContentTemp == null)
+                            {
+                                continue;
+                            }
                             if (scoreContentTemp.imagepath == "/Images/punch.png" && scoreContentTemp.IsSensor && !scoreContentTemp.IsGetScore && !scoreContentTemp.IsPunchTech)
                             {
                                 Task.Delay(1000).Wait();    //增加電子訊號上傳偵錯的延遲時間
@@ -239,9 +243,13 @@ namespace SelreLin.MatchService
                 {
                     Thread.Sleep(100);
                     ScoreContent scoreContentTemp = null;
-                    for (int i = 0; i < MainWindow.pMainWindow.RedAddScoreListView.Items.Count; i++)
+                    for (int i = 0; i < MainWindow.pMainWindow.Dispatcher.Invoke(() => MainWindow.pMainWindow.RedAddScoreListView.Items.Count); i++)
                     {
-                        scoreContentTemp = MainWindow.pMainWindow.RedAddScoreListView.Items[i] as ScoreContent;
+                        scoreContentTemp = MainWindow.pMainWindow.Dispatcher.Invoke(() => i < MainWindow.pMainWindow.RedAddScoreListView.Items.Count ? MainWindow.pMainWindow.RedAddScoreListView.Items[i] as ScoreContent : null);
+                        if (scoreContentTemp == null)
+                        {
+                            continue;
+                        }
                         // The condition is checked again after the wait, because the sensor or
                         // judge flags can change during that second.
                         if (scoreContentTemp.imagepath == "/Images/punch.png" && scoreContentTemp.IsSensor && !scoreContentTemp.IsGetScore && !scoreContentTemp.IsPunchTech)

@@ -141,9 +141,10 @@ namespace SelreLin.UI
                                 else
                                 {
                                     // Removing an item at index i moves the next item down into
-                                    // that slot, and the loop's i++ then skips it.
+                                    // that slot, so i is stepped back to review it.
                                     MainWindow.pMainWindow.RedAddScoreListView.Items.Remove(redScoreItemNeedReview);
                                     MainWindow.pMainWindow.RedAddScoreListView.Items.Refresh();
+                                    i--;
                                 }
                             }
                         }
@@ -517,6 +518,7 @@ namespace SelreLin.UI
                         {
                             MainWindow.pMainWindow.BlueAddScoreListView.Items.Remove(temp);
                         }));
+                        i--;
                     }
                 }
             }
@@ -544,6 +546,7 @@ namespace SelreLin.UI
                         {
                             MainWindow.pMainWindow.RedAddScoreListView.Items.Remove(temp);
                         }));
+                        i--;
                     }
                 }
             }
@@ -559,11 +562,15 @@ namespace SelreLin.UI
                 {
                     Thread.Sleep(100);
                     StateExt.ScoreContent temp = null;
-                    for (int i = 0; i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count; i++)
+                    for (int i = 0; i < MainWindow.pMainWindow.Dispatcher.Invoke(() => MainWindow.pMainWindow.BlueAddScoreListView.Items.Count); i++)
                     {
-                        // The list is read from a pool thread, not through the dispatcher. A null
-                        // item would throw at temp.imagepath and end the loop.
-                        temp = MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as StateExt.ScoreContent;
+                        // The list is read through the dispatcher. An index that is no longer in
+                        // the list gives null and is skipped.
+                        temp = MainWindow.pMainWindow.Dispatcher.Invoke(() => i < MainWindow.pMainWindow.BlueAddScoreListView.Items.Count ? MainWindow.pMainWindow.BlueAddScoreListView.Items[i] as StateExt.ScoreContent : null);
+                        if (temp == null)
+                        {
+                            continue;
+                        }
                         Console.WriteLine("拳图标下标" + i + temp.imagepath);
                         Console.WriteLine(temp.IsSensor);
                         Console.WriteLine(temp.IsPunchTech);
@@ -595,9 +602,13 @@ namespace SelreLin.UI
                     Thread.Sleep(100);
 
                     StateExt.ScoreContent temp = null;
-                    for (int i = 0; i < MainWindow.pMainWindow.RedAddScoreListView.Items.Count; i++)
+                    for (int i = 0; i < MainWindow.pMainWindow.Dispatcher.Invoke(() => MainWindow.pMainWindow.RedAddScoreListView.Items.Count); i++)
                     {
-                        temp = MainWindow.pMainWindow.RedAddScoreListView.Items[i] as StateExt.ScoreContent;
+                        temp = MainWindow.pMainWindow.Dispatcher.Invoke(() => i < MainWindow.pMainWindow.RedAddScoreListView.Items.Count ? MainWindow.pMainWindow.RedAddScoreListView.Items[i] as StateExt.ScoreContent : null);
+                        if (temp == null)
+                        {
+                            continue;
+                        }
 
                         if (temp.imagepath == "/Images/punch.png" && temp.IsSensor == true && temp.IsGetScore == false && temp.IsPunchTech == false)
                         {
