@@ -154,8 +154,10 @@ namespace SelreLin.UI
 
         private async void BtnBlueHeadKick_Click(object sender, RoutedEventArgs e) {
             if (MainWindow.matchStatus == Model.AppModel.WT.Enum.MatchAction.MATCH_TIME.ToString()) {
-                // This parse and the ones on the text boxes throw on empty or non-numeric text,
-                // and the exception leaves the async void handler before anything is changed.
+                // A level box that is empty or not a number ends the press here; the rules parse
+                // throws on non-numeric text, and the exception leaves the async void handler
+                // before anything is changed.
+                if (!int.TryParse(this.TbHead.Text, out _)) return;
                 int rulesPointsHeadPoints = int.Parse(MatchRoundRuleDetermineContext.Instance.rulesPoints.HeadPoints);
                 // A hit scores when the entered level is at least the configured head level, so a
                 // level equal to the threshold scores; for example, with a threshold of 25, a
@@ -239,6 +241,7 @@ namespace SelreLin.UI
             if (MainWindow.matchStatus == Model.AppModel.WT.Enum.MatchAction.MATCH_TIME.ToString())
             {
 
+                if (!int.TryParse(this.TbTrunk.Text, out _)) return;
                 int rulesPointsBodyPoints = int.Parse(MatchRoundRuleDetermineContext.Instance.rulesPoints.BodyPoints);
                 if (!(int.Parse(this.TbTrunk.Text) < MainWindow.BodyLevel))
                 {
@@ -304,6 +307,7 @@ namespace SelreLin.UI
         {
             if (MainWindow.matchStatus == Model.AppModel.WT.Enum.MatchAction.MATCH_TIME.ToString())
             {
+                if (!int.TryParse(this.TbPunch.Text, out _)) return;
                 // A punch at or above the level is listed and passed to the referee-style counter
                 // with IsGetScore false, so it never adds points, plays no sound and notifies no
                 // feed.
@@ -342,6 +346,7 @@ namespace SelreLin.UI
         {
             if(MainWindow.matchStatus == Model.AppModel.WT.Enum.MatchAction.MATCH_TIME.ToString())
             {
+                if (!int.TryParse(this.TbHead.Text, out _)) return;
                 int rulesPointsHeadPoints = int.Parse(MatchRoundRuleDetermineContext.Instance.rulesPoints.HeadPoints);
                 if (!(int.Parse(this.TbHead.Text) < MainWindow.HeadLevel))
                 {
@@ -405,6 +410,7 @@ namespace SelreLin.UI
         {
             if (MainWindow.matchStatus == Model.AppModel.WT.Enum.MatchAction.MATCH_TIME.ToString())
             {
+                if (!int.TryParse(this.TbTrunk.Text, out _)) return;
                 int rulesPointsBodyPoints = int.Parse(MatchRoundRuleDetermineContext.Instance.rulesPoints.BodyPoints);
                 // The same rule as blue applies: a level equal to the body threshold scores.
                 if (!(int.Parse(this.TbTrunk.Text) < MainWindow.BodyLevel))
