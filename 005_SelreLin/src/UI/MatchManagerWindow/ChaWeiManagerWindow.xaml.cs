@@ -36,8 +36,12 @@ namespace SelreLin.UI.MatchManagerWindow
         }
         private void ShanChuConst_Click(object sender, RoutedEventArgs e)
         {
-            // SelectedItem is null when no row is selected, and the message line would then throw.
+            // SelectedItem is null when no row is selected; nothing is deleted then.
             WeightContent wc = AutCanut.SelectedItem as WeightContent;
+            if (wc == null)
+            {
+                return;
+            }
             MessageBoxResult dr = MessageBox.Show("是否确定删除:" + wc.Gender + " 信息", "提示", MessageBoxButton.OKCancel, MessageBoxImage.Question);
             if (dr == MessageBoxResult.OK)
             {
