@@ -61,8 +61,10 @@ namespace SelreLin.UI.MatchManagerWindow
 
         private void ShanChuConst_Click(object sender, RoutedEventArgs e)
         {
-            // SelectedItem is null if no row is selected, and wc.Gender would then throw.
+            // SelectedItem is null if no row is selected, and then nothing is deleted.
             WeightContent wc = AutCanut.SelectedItem as WeightContent;
+            if (wc == null)
+                return;
             MessageBoxResult dr = MessageBox.Show("是否确定删除:" + wc.Gender + " 信息", "提示", MessageBoxButton.OKCancel, MessageBoxImage.Question);
             if (dr == MessageBoxResult.OK)
             {
