@@ -1663,6 +1663,7 @@ namespace SelreLin.UI.MatchManagerWindow
         private void ShanChu_Click(object sender, RoutedEventArgs e)
         {
             Stage sg = Allstage.SelectedItem as Stage;
+            if (sg == null) { return; }
             MessageBoxResult result = System.Windows.MessageBox.Show("是否确定删除:" + sg.StageName, "提示",
                 MessageBoxButton.OKCancel, MessageBoxImage.Question);
             if (result == MessageBoxResult.OK)
@@ -1681,6 +1682,7 @@ namespace SelreLin.UI.MatchManagerWindow
         private void DelGuoQi_Click(object sender, RoutedEventArgs e)
         {
             FlagInfo sg = AddConfig_FlagsView.SelectedItem as FlagInfo;
+            if (sg == null) { return; }
             MessageBoxResult result = System.Windows.MessageBox.Show("是否确定删除:" + sg.FlagNameAbbr, "提示",
                 MessageBoxButton.OKCancel, MessageBoxImage.Question);
             if (result == MessageBoxResult.OK)
@@ -1867,6 +1869,7 @@ namespace SelreLin.UI.MatchManagerWindow
         private void DelAlrsai_Click(object sender, RoutedEventArgs e)
         {
             MatchConfiguration temp = AlReadyMatchListView.SelectedItem as MatchConfiguration;
+            if (temp == null) { return; }
             MessageBoxResult result = System.Windows.MessageBox.Show("是否确定删除:" + temp.Competitions + temp.Category.gender + temp.phase + temp.Category.name
                 , "提示",
                 MessageBoxButton.OKCancel, MessageBoxImage.Question);
@@ -1935,6 +1938,7 @@ namespace SelreLin.UI.MatchManagerWindow
         private void YuZhi_Click(object sender, RoutedEventArgs e)
         {
             WeightContent sg = AddConfig_ContestGrid.SelectedItem as WeightContent;
+            if (sg == null) { return; }
             MessageBoxResult result = System.Windows.MessageBox.Show("是否确定删除关于:" + sg.Contest
                 + " 所有信息", "提示",
                 MessageBoxButton.OKCancel, MessageBoxImage.Question);
@@ -1954,6 +1958,7 @@ namespace SelreLin.UI.MatchManagerWindow
         private void YuZhiKan_Click(object sender, RoutedEventArgs e)
         {
             WeightContent sg = AddConfig_ContestGrid.SelectedItem as WeightContent;
+            if (sg == null) { return; }
             XuanZe = sg.Contest;
             ChaWeiManagerWindow o = new ChaWeiManagerWindow(_container);
             o.ShowDialog();
@@ -1987,6 +1992,7 @@ namespace SelreLin.UI.MatchManagerWindow
         private void AthletDel_Click(object sender, RoutedEventArgs e)
         {
             AthleteInfo sg = AthleteInfogrid.SelectedItem as AthleteInfo;
+            if (sg == null) { return; }
             MessageBoxResult result = System.Windows.MessageBox.Show("是否确定删除关于:" + sg.AthleteName
                        + " 信息", "提示",
                        MessageBoxButton.OKCancel, MessageBoxImage.Question);
@@ -2178,6 +2184,22 @@ namespace SelreLin.UI.MatchManagerWindow
                                             if (wd.relationships.awayCompetitor.data == null)
                                             {
                                                 wAwayMatchAthletes.attributes.scoreboardName = null;
+                                            }
+                                            if (wd.relationships.homeCompetitor.data != null && mii.id == wd.relationships.homeCompetitor.data.id)
+                                            {
+                                                wHomeMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
+                                            }
+                                            else if (wd.relationships.awayCompetitor.data != null && mii.id == wd.relationships.awayCompetitor.data.id)
+                                            {
+                                                wAwayMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
+                                            }
+                                            else if (mii.id == wd.relationships.matchConfiguration.data.id && mii.type == "match-configurations")
+                                            {
+                                                wMatchMatchConfigurations = JsonUtils.DeserializeJsonToObject<MatchMatchConfigurations>(itemm.ToString());
+                                            }
+                                            else if (mii.id == wd.relationships.@event.data.id && mii.type == "events")
+                                            {
+                                                wMatchMatchEvents = JsonUtils.DeserializeJsonToObject<MatchMatchEvents>(itemm.ToString());
                                             }
                                         }
                                         else
@@ -2399,6 +2421,22 @@ namespace SelreLin.UI.MatchManagerWindow
                                             if (wd.relationships.awayCompetitor.data == null)
                                             {
                                                 wAwayMatchAthletes.attributes.scoreboardName = null;
+                                            }
+                                            if (wd.relationships.homeCompetitor.data != null && mii.id == wd.relationships.homeCompetitor.data.id)
+                                            {
+                                                wHomeMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
+                                            }
+                                            else if (wd.relationships.awayCompetitor.data != null && mii.id == wd.relationships.awayCompetitor.data.id)
+                                            {
+                                                wAwayMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
+                                            }
+                                            else if (mii.id == wd.relationships.matchConfiguration.data.id && mii.type == "match-configurations")
+                                            {
+                                                wMatchMatchConfigurations = JsonUtils.DeserializeJsonToObject<MatchMatchConfigurations>(itemm.ToString());
+                                            }
+                                            else if (mii.id == wd.relationships.@event.data.id && mii.type == "events")
+                                            {
+                                                wMatchMatchEvents = JsonUtils.DeserializeJsonToObject<MatchMatchEvents>(itemm.ToString());
                                             }
                                         }
                                         else
