@@ -234,8 +234,8 @@ namespace SelreLin.UI
             if (ngc.IsTotalScore)
             {
 
-                // In total-score golden point a level score goes to red, because only a strictly
-                // higher blue score picks blue.
+                // In total-score golden point the higher score wins, and a level score selects
+                // no winner.
                 if (MainWindow.IsGoldenMatch)
                 {
                     //判断加时赛 有效打击多（GDP）
@@ -249,7 +249,7 @@ namespace SelreLin.UI
                         MainWindow.matchStatus = MatchAction.ResultConfirmation.ToString();
                         MainWindow.pMainWindow.SendOperationMatchResultToWTOVR();
                     }
-                    else
+                    else if (ngc.BlueAthletes.AthletesScore.ToInt() < ngc.RedAthletes.AthletesScore.ToInt())
                     {
                         RedWinButton_Click();
                         WinByGDPButton_Click();
