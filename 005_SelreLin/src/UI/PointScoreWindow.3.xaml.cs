@@ -508,8 +508,9 @@ namespace SelreLin.UI
         }
 
         /// <summary>
-        /// Adding always logs and adds a list entry of value 2. The score itself is raised only
-        /// outside golden-match play and with UseDoubleGamJeom set to "1".
+        /// Adding always logs, and adds a list entry of value 2 unless golden-match play meets
+        /// UseDoubleGamJeom "1". The score itself is raised only outside golden-match play and with
+        /// UseDoubleGamJeom set to "1".
         /// </summary>
         private void BtnAddBlueDoubleGamJeom_Click(object sender, RoutedEventArgs e)
         {
@@ -538,7 +539,8 @@ namespace SelreLin.UI
             addListCount = addListCount + 1;
             // The value 2 is what the remove handlers look for with Value == 2 before they do
             // anything.
-            MainWindow.pMainWindow.AddRedGamJeomList(2);
+            if (!MainWindow.IsGoldenMatch || AppSettingHelper.GetSettingString("UseDoubleGamJeom") != "1")
+                MainWindow.pMainWindow.AddRedGamJeomList(2);
             ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
         }
 

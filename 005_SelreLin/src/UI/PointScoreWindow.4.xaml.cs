@@ -19,8 +19,8 @@ namespace SelreLin.UI
     {
         private void BtnAddRedDoubleGamJeom_Click(object sender, RoutedEventArgs e)
         {
-            // Only the golden-point check is guarded; the log entry, the blue list entry and the
-            // score refresh below run in every round.
+            // The log entry and the score refresh below run in every round; the blue list entry
+            // is skipped only in golden point with double penalties on, where no GamJeom is added.
             if (!MainWindow.IsGoldenMatch)
             {
                 //判断当前改变扣分条件是否为使用双减分条件
@@ -48,7 +48,8 @@ namespace SelreLin.UI
 
             // This entry of 2 is added even when the double rule is off, so the list count grows
             // in single mode too.
-            MainWindow.pMainWindow.AddBlueGamJeomList(2);
+            if (!MainWindow.IsGoldenMatch || MatchService.AppSettingHelper.GetSettingString("UseDoubleGamJeom") != "1")
+                MainWindow.pMainWindow.AddBlueGamJeomList(2);
 
             //添加完犯规记录后再根据当前选择的扣分条件，展示相应的蓝红分数
             ShowBlueAndRedScoreOnScoreboardByChosenGamJeomCondition();
