@@ -45,10 +45,10 @@ namespace SelreLin.UI
                     if (blueScoreContents.Count() == 0)
                     {
                         StateExt.ScoreContent _last;
-                        // _sc is one list shared by all four reduce handlers and both corners. It
-                        // is rebuilt from scoreBluePoint only when it is null or empty; otherwise
-                        // the existing list is reused. Items that are not ScoreContent become null
-                        // entries through the "as" cast.
+                        // _sc starts from this corner's working list. It is rebuilt from
+                        // scoreBluePoint only when that list is null or empty. Items that are not
+                        // ScoreContent become null entries through the "as" cast.
+                        _sc = blueMainScoreContents;
                         if (_sc == null || _sc.Count == 0)
                         {
                             _sc = new List<StateExt.ScoreContent>();
@@ -158,9 +158,9 @@ namespace SelreLin.UI
                     if (redScoreContents.Count() == 0)
                     {
                         StateExt.ScoreContent _last;
-                        // The same shared _sc list is used here, filled from scoreRedPoint only
-                        // when it is null or empty. A non-empty list left over from a blue
-                        // adjustment is reused as it stands.
+                        // _sc starts from red's working list, filled from scoreRedPoint only when
+                        // it is null or empty.
+                        _sc = redMainScoreContents;
                         if (_sc == null || _sc.Count == 0)
                         {
                             _sc = new List<StateExt.ScoreContent>();
@@ -256,6 +256,7 @@ namespace SelreLin.UI
                     if (blueScoreContents.Count() == 0)
                     {
                         StateExt.ScoreContent _last;
+                        _sc = blueMainScoreContents;
                         if (_sc == null || _sc.Count == 0)
                         {
                             _sc = new List<StateExt.ScoreContent>();
@@ -351,8 +352,9 @@ namespace SelreLin.UI
                     if (redScoreContents.Count() == 0)
                     {
                         StateExt.ScoreContent _last;
-                        // The shared _sc list is filled from scoreRedPoint only when it is null or
-                        // empty.
+                        // _sc starts from red's working list, filled from scoreRedPoint only when
+                        // it is null or empty.
+                        _sc = redMainScoreContents;
                         if (_sc == null || _sc.Count == 0)
                         {
                             _sc = new List<StateExt.ScoreContent>();

@@ -571,6 +571,7 @@ namespace SelreLin.UI
                     // and reused on later clicks.
                     if (redScoreContents.Count() == 0)
                     {
+                        _sc = redMainScoreContents;
                         if (_sc == null || _sc.Count == 0)
                         {
                             _sc = new List<ScoreContent>();

@@ -163,10 +163,11 @@ namespace SelreLin.UI
 				adjuctRedPunch = AdjustScoreboard.ADJUST_REMOVE_RED_PUNCH.ToString();
 				newGameConfig.RedAthletes.AthletesScore.PunchScores -= int.Parse(rulesPoints.PunchPoints);
 				// When the pending list is empty, the removal is applied to the displayed history
-				// instead. _sc is built once from scoreRedPoint and then reused, and it is shared
-				// with the blue reduce handlers.
+				// instead. _sc starts from red's working list, built from scoreRedPoint when that
+				// list is empty.
 				if (redScoreContents.Count() == 0)
 				{
+					_sc = redMainScoreContents;
 					if (_sc == null || _sc.Count == 0)
 					{
 						_sc = new List<ScoreContent>();
@@ -373,6 +374,7 @@ namespace SelreLin.UI
 					newGameConfig.BlueAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
 					if (blueScoreContents.Count() == 0)
 					{
+						_sc = blueMainScoreContents;
 						if (_sc == null || _sc.Count == 0)
 						{
 							_sc = new List<ScoreContent>();
@@ -491,6 +493,7 @@ namespace SelreLin.UI
 					newGameConfig.RedAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
 					if (redScoreContents.Count() == 0)
 					{
+						_sc = redMainScoreContents;
 						if (_sc == null || _sc.Count == 0)
 						{
 							_sc = new List<ScoreContent>();
@@ -550,6 +553,7 @@ namespace SelreLin.UI
 					newGameConfig.BlueAthletes.AthletesScore.HeadScores -= int.Parse(rulesPoints.HeadPoints);
 					if (blueScoreContents.Count() == 0)
 					{
+						_sc = blueMainScoreContents;
 						if (_sc == null || _sc.Count == 0)
 						{
 							_sc = new List<ScoreContent>();
