@@ -44,7 +44,7 @@ namespace SelreLin.UI.ScoreboardScoreRecord
                 if (item.imagepath == score.imagepath)
                 {
                     //将指定的项添加到集合末尾
-                    blueScoreItemsList.Remove(score);
+                    blueScoreItemsList.Remove(item);
                     blueScoreItemsList.Add(score);
                     
                     return;
