@@ -40,6 +40,11 @@ namespace SelreLin.UI
         private int redGamJeomScore;    //'-'
         private int redGoldGamJeomScore;//黄金准点 '-'
 
+        private int blueHitCount;
+        private int redHitCount;
+        private int goldenBlueHitCount;
+        private int goldenRedHitCount;
+
         private float roundMinute; //设置回合时间
         private float roundSecond; //设置回合时间
 
@@ -284,6 +289,10 @@ namespace SelreLin.UI
             redPunchScore = newGameConfig.RedAthletes.AthletesScore.PunchScores;
             redGamJeomScore = newGameConfig.RedAthletes.AthletesScore.GamJeom;
             redGoldGamJeomScore = newGameConfig.RedAthletes.AthletesScore.GoldGamJeom;
+            blueHitCount = MatchRoundRuleDetermineContext.Instance.BlueHitCount;
+            redHitCount = MatchRoundRuleDetermineContext.Instance.RedHitCount;
+            goldenBlueHitCount = MatchRoundRuleDetermineContext.Instance.GoldenBlueHitCount;
+            goldenRedHitCount = MatchRoundRuleDetermineContext.Instance.GoldenRedHitCount;
 
             p_pointScoreWindow = this;
 
@@ -470,6 +479,7 @@ namespace SelreLin.UI
                 // edits a snapshot of the main list rather than the list itself.
                 if (blueScoreContents.Count() == 0)
                 {
+                    _sc = blueMainScoreContents;
                     if (_sc == null || _sc.Count == 0)
                     {
                         _sc = new List<ScoreContent>();

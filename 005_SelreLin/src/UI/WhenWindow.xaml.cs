@@ -52,8 +52,9 @@ namespace SelreLin.UI
                     // the main window's red score list instead.
                     if (redScoreContents.Count( ) == 0)
                     {
-                        // _sc is built from scoreRedPoint only when it is null or empty; otherwise
-                        // the list already held is reused as it stands.
+                        // _sc starts from red's working list and is built from scoreRedPoint only
+                        // when that list is null or empty.
+                        _sc = redMainScoreContents;
                         if (_sc == null || _sc.Count == 0)
                         {
                             _sc = new List<ScoreContent>();
@@ -66,7 +67,7 @@ namespace SelreLin.UI
                         // Takes the most recent head icon, so the latest head hit is the one
                         // undone.
                         ScoreContent lv = _sc.FindLast(b => b.imagepath == @"/Images/NewImages/Helmetlogopink.png");
-                        lv.IsHead = false;
+                        if (lv != null) lv.IsHead = false;
                         // A single remaining entry is kept and only its image is blanked, so the
                         // list never becomes empty here.
                         if (_sc.Count > 1)
@@ -104,7 +105,7 @@ namespace SelreLin.UI
                 if (redScoreContents.Count( ) > 0)
                 {
                     ScoreContent dt = redScoreContents.Find(red => red.imagepath == @"/Images/NewImages/Helmetlogopink.png");
-                    dt.IsHead = false;
+                    if (dt != null) dt.IsHead = false;
                     redScoreContents.Remove(dt);
                 }
             }
@@ -134,8 +135,9 @@ namespace SelreLin.UI
                     newGameConfig.BlueAthletes.AthletesScore.BodyTechSocres -= int.Parse( rulesPoints.BodyTechPoints );
                     if (blueScoreContents.Count( ) == 0)
                     {
-                        // _sc is rebuilt from scoreBluePoint only when null or empty. A non-empty
-                        // _sc is used as it is.
+                        // _sc starts from blue's working list and is rebuilt from scoreBluePoint
+                        // only when that list is null or empty.
+                        _sc = blueMainScoreContents;
                         if (_sc == null || _sc.Count == 0)
                         {
                             _sc = new List<ScoreContent>();
@@ -260,6 +262,7 @@ namespace SelreLin.UI
                     newGameConfig.RedAthletes.AthletesScore.BodyTechSocres -= int.Parse( rulesPoints.BodyTechPoints );
                     if (redScoreContents.Count( ) == 0)
                     {
+                        _sc = redMainScoreContents;
                         if (_sc == null || _sc.Count == 0)
                         {
                             _sc = new List<ScoreContent>();
@@ -315,6 +318,7 @@ namespace SelreLin.UI
                     newGameConfig.BlueAthletes.AthletesScore.HeadTechScores -= int.Parse( rulesPoints.HeadTechPoints );
                     if (blueScoreContents.Count( ) == 0)
                     {
+                        _sc = blueMainScoreContents;
                         if (_sc == null || _sc.Count == 0)
                         {
                             _sc = new List<ScoreContent>();
@@ -471,6 +475,10 @@ namespace SelreLin.UI
         {
             if (!isGivePoints)
             {
+                MatchRoundRuleDetermineContext.Instance.BlueHitCount = blueHitCount;
+                MatchRoundRuleDetermineContext.Instance.RedHitCount = redHitCount;
+                MatchRoundRuleDetermineContext.Instance.GoldenBlueHitCount = goldenBlueHitCount;
+                MatchRoundRuleDetermineContext.Instance.GoldenRedHitCount = goldenRedHitCount;
                 MainWindow.gameMinute = roundMinute;
                 MainWindow.gameSecond = roundSecond;
                 newGameConfig.BlueAthletes.AthletesScore.BodyScores = blueBodyScore;
