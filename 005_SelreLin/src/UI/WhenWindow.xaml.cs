@@ -435,6 +435,7 @@ namespace SelreLin.UI
             newGameConfig.BlueAthletes.AthletesScore.HeadScores = blueHeadScore;
             newGameConfig.BlueAthletes.AthletesScore.HeadTechScores = blueHeadTechScore;
             newGameConfig.BlueAthletes.AthletesScore.PunchScores = bluePunchScore;
+            newGameConfig.BlueAthletes.AthletesScore.GamJeomCount -= newGameConfig.BlueAthletes.AthletesScore.GamJeom - blueGamJeomScore;
             newGameConfig.BlueAthletes.AthletesScore.GamJeom = blueGamJeomScore;
             newGameConfig.BlueAthletes.AthletesScore.GoldGamJeom = blueGoldGamJeomScore;
             newGameConfig.RedAthletes.AthletesScore.BodyScores = redBodyScore;
@@ -442,6 +443,7 @@ namespace SelreLin.UI
             newGameConfig.RedAthletes.AthletesScore.HeadScores = redHeadScore;
             newGameConfig.RedAthletes.AthletesScore.HeadTechScores = redHeadTechScore;
             newGameConfig.RedAthletes.AthletesScore.PunchScores = redPunchScore;
+            newGameConfig.RedAthletes.AthletesScore.GamJeomCount -= newGameConfig.RedAthletes.AthletesScore.GamJeom - redGamJeomScore;
             newGameConfig.RedAthletes.AthletesScore.GamJeom = redGamJeomScore;
             newGameConfig.RedAthletes.AthletesScore.GoldGamJeom = redGoldGamJeomScore;
 
@@ -486,6 +488,7 @@ namespace SelreLin.UI
                 newGameConfig.BlueAthletes.AthletesScore.HeadScores = blueHeadScore;
                 newGameConfig.BlueAthletes.AthletesScore.HeadTechScores = blueHeadTechScore;
                 newGameConfig.BlueAthletes.AthletesScore.PunchScores = bluePunchScore;
+                newGameConfig.BlueAthletes.AthletesScore.GamJeomCount -= newGameConfig.BlueAthletes.AthletesScore.GamJeom - blueGamJeomScore;
                 newGameConfig.BlueAthletes.AthletesScore.GamJeom = blueGamJeomScore;
                 newGameConfig.BlueAthletes.AthletesScore.GoldGamJeom = blueGoldGamJeomScore;
 
@@ -494,6 +497,7 @@ namespace SelreLin.UI
                 newGameConfig.RedAthletes.AthletesScore.HeadScores = redHeadScore;
                 newGameConfig.RedAthletes.AthletesScore.HeadTechScores = redHeadTechScore;
                 newGameConfig.RedAthletes.AthletesScore.PunchScores = redPunchScore;
+                newGameConfig.RedAthletes.AthletesScore.GamJeomCount -= newGameConfig.RedAthletes.AthletesScore.GamJeom - redGamJeomScore;
                 newGameConfig.RedAthletes.AthletesScore.GamJeom = redGamJeomScore;
                 newGameConfig.RedAthletes.AthletesScore.GoldGamJeom = redGoldGamJeomScore;
                 if (MainWindow.isMainInterfaceKyeShiStart)

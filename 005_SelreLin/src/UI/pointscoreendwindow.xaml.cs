@@ -343,11 +343,11 @@ namespace SelreLin.UI
             {
                 newGameConfig.BlueAthletes.AthletesScore.PunchScores -= int.Parse(rulesPoints.PunchPoints);
                 // If nothing was added in this dialog and the timer is stopped, the matching icon
-                // is removed from a copy of the main list. _sc is filled once and shared by every
-                // reduce handler for both corners, so after the first fill it keeps whichever
-                // corner's list was copied first.
+                // is removed from a copy of the main list. _sc is set to this corner's copy before
+                // use, so each corner keeps its own copy once filled.
                 if (blueScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = blueMainScoreContents.Count > 0 ? blueMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -443,6 +443,7 @@ namespace SelreLin.UI
                 newGameConfig.RedAthletes.AthletesScore.PunchScores -= int.Parse(rulesPoints.PunchPoints);
                 if (redScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = redMainScoreContents.Count > 0 ? redMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -591,6 +592,7 @@ namespace SelreLin.UI
                 newGameConfig.BlueAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
                 if (blueScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = blueMainScoreContents.Count > 0 ? blueMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -676,6 +678,7 @@ namespace SelreLin.UI
                 newGameConfig.RedAthletes.AthletesScore.BodyScores -= int.Parse(rulesPoints.BodyPoints);
                 if (redScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = redMainScoreContents.Count > 0 ? redMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -726,6 +729,7 @@ namespace SelreLin.UI
                 newGameConfig.BlueAthletes.AthletesScore.HeadScores -= int.Parse(rulesPoints.HeadPoints);
                 if (blueScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = blueMainScoreContents.Count > 0 ? blueMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -815,6 +819,7 @@ namespace SelreLin.UI
                 newGameConfig.RedAthletes.AthletesScore.HeadScores -= int.Parse(rulesPoints.HeadPoints);
                 if (redScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = redMainScoreContents.Count > 0 ? redMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -868,6 +873,7 @@ namespace SelreLin.UI
                 newGameConfig.BlueAthletes.AthletesScore.BodyTechSocres -= 2;
                 if (blueScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = blueMainScoreContents.Count > 0 ? blueMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -936,6 +942,7 @@ namespace SelreLin.UI
                 newGameConfig.RedAthletes.AthletesScore.BodyTechSocres -= 2;
                 if (redScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = redMainScoreContents.Count > 0 ? redMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -980,6 +987,7 @@ namespace SelreLin.UI
                 newGameConfig.BlueAthletes.AthletesScore.HeadTechScores -= 2;
                 if (blueScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = blueMainScoreContents.Count > 0 ? blueMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -1062,6 +1070,7 @@ namespace SelreLin.UI
             newGameConfig.BlueAthletes.AthletesScore.HeadScores = blueHeadScore;
             newGameConfig.BlueAthletes.AthletesScore.HeadTechScores = blueHeadTechScore;
             newGameConfig.BlueAthletes.AthletesScore.PunchScores = bluePunchScore;
+            newGameConfig.BlueAthletes.AthletesScore.GamJeomCount -= newGameConfig.BlueAthletes.AthletesScore.GamJeom - blueGamJeomScore;
             newGameConfig.BlueAthletes.AthletesScore.GamJeom = blueGamJeomScore;
             newGameConfig.BlueAthletes.AthletesScore.GoldGamJeom = blueGoldGamJeomScore;
             //red角分数
@@ -1070,6 +1079,7 @@ namespace SelreLin.UI
             newGameConfig.RedAthletes.AthletesScore.HeadScores = redHeadScore;
             newGameConfig.RedAthletes.AthletesScore.HeadTechScores = redHeadTechScore;
             newGameConfig.RedAthletes.AthletesScore.PunchScores = redPunchScore;
+            newGameConfig.RedAthletes.AthletesScore.GamJeomCount -= newGameConfig.RedAthletes.AthletesScore.GamJeom - redGamJeomScore;
             newGameConfig.RedAthletes.AthletesScore.GamJeom = redGamJeomScore;
             newGameConfig.RedAthletes.AthletesScore.GoldGamJeom = redGoldGamJeomScore;
 
@@ -1099,6 +1109,7 @@ namespace SelreLin.UI
                 newGameConfig.BlueAthletes.AthletesScore.HeadScores = blueHeadScore;
                 newGameConfig.BlueAthletes.AthletesScore.HeadTechScores = blueHeadTechScore;
                 newGameConfig.BlueAthletes.AthletesScore.PunchScores = bluePunchScore;
+                newGameConfig.BlueAthletes.AthletesScore.GamJeomCount -= newGameConfig.BlueAthletes.AthletesScore.GamJeom - blueGamJeomScore;
                 newGameConfig.BlueAthletes.AthletesScore.GamJeom = blueGamJeomScore;
                 newGameConfig.BlueAthletes.AthletesScore.GoldGamJeom = blueGoldGamJeomScore;
                 //red角分数
@@ -1107,6 +1118,7 @@ namespace SelreLin.UI
                 newGameConfig.RedAthletes.AthletesScore.HeadScores = redHeadScore;
                 newGameConfig.RedAthletes.AthletesScore.HeadTechScores = redHeadTechScore;
                 newGameConfig.RedAthletes.AthletesScore.PunchScores = redPunchScore;
+                newGameConfig.RedAthletes.AthletesScore.GamJeomCount -= newGameConfig.RedAthletes.AthletesScore.GamJeom - redGamJeomScore;
                 newGameConfig.RedAthletes.AthletesScore.GamJeom = redGamJeomScore;
                 newGameConfig.RedAthletes.AthletesScore.GoldGamJeom = redGoldGamJeomScore;
                 ChangesScore changesScore = new ChangesScore(roundMinute, roundSecond);
@@ -1523,6 +1535,7 @@ namespace SelreLin.UI
                 newGameConfig.RedAthletes.AthletesScore.HeadTechScores -= 2;
                 if (redScoreContents.Count == 0 && !MainWindow.IsMillTimerStart)
                 {
+                    _sc = redMainScoreContents.Count > 0 ? redMainScoreContents : null;
                     if (_sc == null)
                     {
                         _sc = new List<ScoreContent>();
@@ -1543,10 +1556,10 @@ namespace SelreLin.UI
                     }
                     else
                     {
-                        // When _sc is empty, this handler returns early. The counter, the labels
-                        // and the dialog-local list are left unchanged, unlike the other reduce
-                        // handlers, which refresh the labels in this case.
-                        return;
+                        // When _sc is empty, the labels are refreshed here, as in the other reduce
+                        // handlers.
+                        this.BlueScoreLabel.Text = this.newGameConfig.BlueAthletes.AthletesScore.ToString();
+                        this.RedScoreLabel.Text = this.newGameConfig.RedAthletes.AthletesScore.ToString();
                     }
                     redMainScoreContents = _sc;
                 }
@@ -1652,6 +1665,7 @@ namespace SelreLin.UI
                 {
                     // PARA handlers refill _sc when it is empty as well as when it is null, and
                     // they do not check the timer state.
+                    _sc = blueMainScoreContents.Count > 0 ? blueMainScoreContents : null;
                     if (_sc == null || _sc.Count == 0)
                     {
                         _sc = new List<ScoreContent>();
@@ -1709,6 +1723,7 @@ namespace SelreLin.UI
                 newGameConfig.RedAthletes.AthletesScore.PunchScores -= int.Parse(rulesPoints.PunchPoints);
                 if (redScoreContents.Count == 0)
                 {
+                    _sc = redMainScoreContents.Count > 0 ? redMainScoreContents : null;
                     if (_sc == null || _sc.Count == 0)
                     {
                         _sc = new List<ScoreContent>();
@@ -1762,6 +1777,7 @@ namespace SelreLin.UI
                 newGameConfig.BlueAthletes.AthletesScore.BodyTechSocres -= rulesPoints.JudgeLeftTechPoints;
                 if (blueScoreContents.Count == 0)
                 {
+                    _sc = blueMainScoreContents.Count > 0 ? blueMainScoreContents : null;
                     if (_sc == null || _sc.Count == 0)
                     {
                         _sc = new List<ScoreContent>();
@@ -1813,6 +1829,7 @@ namespace SelreLin.UI
                 newGameConfig.RedAthletes.AthletesScore.BodyTechSocres -= rulesPoints.JudgeLeftTechPoints;
                 if (redScoreContents.Count == 0)
                 {
+                    _sc = redMainScoreContents.Count > 0 ? redMainScoreContents : null;
                     if (_sc == null || _sc.Count == 0)
                     {
                         _sc = new List<ScoreContent>();
