@@ -70,14 +70,14 @@ namespace SelreLin.Tests
         public void StoredHitsMeetTheJudgeConfirmation()
         {
             // A sensor hit goes into the scorer's list under the protector it struck
-            // (MatchPortPara.2/.3); MatchPortPara.8 matches that list against SENSOR_<scorer>_*.
+            // (MatchPortPara.KickHits/.PunchHits); MatchPortPara.TechScoreConfirm matches that list against SENSOR_<scorer>_*.
             Assert.Equal(DeviceType.SENSOR_BLUE_HEAD_SCORE, DeviceType.RedHead);
             Assert.Equal(DeviceType.SENSOR_BLUE_BODY_SCORE, DeviceType.RedBody);
             Assert.Equal(DeviceType.SENSOR_BLUE_PUNCH_SCORE, DeviceType.Blue);
             Assert.Equal(DeviceType.SENSOR_RED_HEAD_SCORE, DeviceType.BlueHead);
             Assert.Equal(DeviceType.SENSOR_RED_BODY_SCORE, DeviceType.BlueBody);
             Assert.Equal(DeviceType.SENSOR_RED_PUNCH_SCORE, DeviceType.Red);
-            // The simulator stores TYPE_<scorer>_*; HardwareSimulatorWindow.7 matches them.
+            // The simulator stores TYPE_<scorer>_*; HardwareSimulatorWindow.TechPointConfirm matches them.
             Assert.True(DeviceType.TYPE_BLUE_HEAD == DeviceType.Chest && DeviceType.TYPE_BLUE_BODY == DeviceType.Body && DeviceType.TYPE_BLUE_PUNCH == DeviceType.Vest);
             Assert.True(DeviceType.TYPE_RED_HEAD == DeviceType.RedHead && DeviceType.TYPE_RED_BODY == DeviceType.RedBody && DeviceType.DEVICE == DeviceType.Belt);
             // Within one list head, body and punch stay apart.
@@ -92,8 +92,8 @@ namespace SelreLin.Tests
         [Fact]
         public void VideoRequestRolesMeetTheirOutcome()
         {
-            // MainWindow.10 stores the role as text; PointScoreWindow.JudgeIVRFinalStatus and
-            // the broadcast (MainWindow.14, "REFEREE") compare that text. The red request counts
+            // MainWindow.DeviceStatus stores the role as text; PointScoreWindow.JudgeIVRFinalStatus and
+            // the broadcast (MainWindow.TvGraphics, "REFEREE") compare that text. The red request counts
             // as athlete 2, the blue one as athlete 1.
             Assert.Equal(RequestIVRRole.ATHLETE_2.ToString(), RequestIVRRole.Player1.ToString());
             Assert.Equal(RequestIVRRole.ATHLETE_1.ToString(), RequestIVRRole.Player2.ToString());

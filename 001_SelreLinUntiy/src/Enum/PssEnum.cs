@@ -89,9 +89,9 @@ namespace SelreLin.Untiy.Enum
             Mock = NONE,
 
             /// <summary>
-            /// 同一护具的其他写法：传感器(MatchPortPara.2/.3)、模拟器(HardwareSimulatorWindow)
-            /// 存入的与裁判确认(MatchPortPara.8、HardwareSimulatorWindow.7)比对的须是同一个值。
-            /// 传感器得分行记被击中的对方护具(蓝方列表存 RedBody/RedHead)，MatchPortPara.8 在同一列表比对 SENSOR_BLUE_*_SCORE。
+            /// 同一护具的其他写法：传感器(MatchPortPara.KickHits/.PunchHits)、模拟器(HardwareSimulatorWindow)
+            /// 存入的与裁判确认(MatchPortPara.TechScoreConfirm、HardwareSimulatorWindow.TechPointConfirm)比对的须是同一个值。
+            /// 传感器得分行记被击中的对方护具(蓝方列表存 RedBody/RedHead)，MatchPortPara.TechScoreConfirm 在同一列表比对 SENSOR_BLUE_*_SCORE。
             /// </summary>
             BlueBody = BLUEBODY,
             TYPE_BLUE_BODY = BLUEBODY,

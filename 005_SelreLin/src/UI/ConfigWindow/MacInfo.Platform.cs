@@ -1,5 +1,5 @@
 // Left out of the build (<Compile Remove> in SelreLin.csproj): the second design of MacInfo,
-// moved here verbatim from MacInfo.10.xaml.cs. It reads devices from a device platform that is
+// moved here verbatim from MacInfo.Layout.cs. It reads devices from a device platform that is
 // not available (cmd0025/cmd0029 calls, MODalManager, MACInfoManager, ConfigManager), and its
 // members repeat the names of the design this program opens
 // (MacInfo.xaml.cs, .2-.9, .11: new MacInfo(IUnityContainer), local SQLite, MacResult to FunctionWindow).

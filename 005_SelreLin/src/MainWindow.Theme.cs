@@ -1,4 +1,4 @@
-// Left out of the build (see README): moved verbatim out of MainWindow.12.xaml.cs. It needs a
+// Left out of the build (see README): moved verbatim out of MainWindow.Timers.cs. It needs a
 // theme manager (ThemeManager.Accents/GetAppTheme/ChangeAppStyle) from a WPF library that can't be
 // had, and nothing calls it.
 namespace SelreLin
