@@ -1,8 +1,8 @@
 // Stand-in for three servers that the program calls over HTTP and that can't be had here:
-//  - the venue results system (OVR): /venue-management/... and /events-listener/... (003 OVRManager);
-//  - WT's results API (JSON:API): /status, /matches?filter[mat]=..., /matches/{id}/actions|results (003 WTOVRManager);
-//  - the sign-in service: POST /login (setting LoginUrl_login, 005 LoginWindow) and
-//    POST /device-activation (setting DeviceActivation_url, 005 DeviceUtils).
+//  - the venue results system (OVR): /venue-management/... and /events-listener/... (SelreLin.Communication OVRManager);
+//  - WT's results API (JSON:API): /status, /matches?filter[mat]=..., /matches/{id}/actions|results (SelreLin.Communication WTOVRManager);
+//  - the sign-in service: POST /login (setting LoginUrl_login, SelreLin LoginWindow) and
+//    POST /device-activation (setting DeviceActivation_url, SelreLin DeviceUtils).
 // It serves the matches and accounts of the data file it is given, keeps every POST (path and body)
 // and answers from both: a match whose result has been posted is no longer offered.
 using System.Net;

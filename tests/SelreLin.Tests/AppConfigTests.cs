@@ -7,7 +7,7 @@ using Xunit;
 namespace SelreLin.Tests
 {
     /// <summary>
-    /// The unity section of 005's App.config (SelreLin.exe.config), read as data: every mapping the
+    /// The unity section of SelreLin's App.config (SelreLin.exe.config), read as data: every mapping the
     /// container is configured with names a type of the program that implements its interface, and
     /// every service interface the program resolves is mapped.
     /// </summary>
@@ -17,11 +17,11 @@ namespace SelreLin.Tests
         public void UnityMappingsNameClassesThatImplementTheirInterfaces()
         {
             DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "005_SelreLin")))
+            while (!Directory.Exists(Path.Combine(dir.FullName, "SelreLin")))
             {
                 dir = dir.Parent;
             }
-            XElement container = XDocument.Load(Path.Combine(dir.FullName, "005_SelreLin", "App.config"))
+            XElement container = XDocument.Load(Path.Combine(dir.FullName, "SelreLin", "App.config"))
                 .Descendants("container").Single(c => (string)c.Attribute("name") == "MyContainer");
             var program = typeof(SelreLin.MatchService.MatchService).Assembly;
 
@@ -35,7 +35,7 @@ namespace SelreLin.Tests
 
             // The interfaces the program resolves from the container (the other two are cast or
             // assigned directly).
-            var resolved = Directory.GetFiles(Path.Combine(dir.FullName, "005_SelreLin", "src", "IMatchService"), "*.cs")
+            var resolved = Directory.GetFiles(Path.Combine(dir.FullName, "SelreLin", "src", "IMatchService"), "*.cs")
                 .Select(Path.GetFileNameWithoutExtension)
                 .Except(new[] { "IInitialPortPara", "IProcessRulesJudgingService" });
             Assert.Empty(resolved.Except(mapped.Select(t => t.Name)));

@@ -16,7 +16,7 @@ namespace SelreLin.Tests
 {
     /// <summary>
     /// Each test gets a new database file in a temporary folder, created by SQLiteHelper from
-    /// the schema that ships in 004 (SelreLin.sql).
+    /// the schema that ships in SelreLin.Data.Core (SelreLin.sql).
     /// </summary>
     public abstract class FreshDatabase : IDisposable
     {

@@ -9,8 +9,8 @@ using Xunit;
 namespace SelreLin.Tests
 {
     /// <summary>
-    /// The language dictionaries 005_SelreLin/Resource/Language/*.xaml, read as data, against the
-    /// keys the 005 sources look up (TryFindResource(key).ToString() throws on a missing key).
+    /// The language dictionaries SelreLin/Resource/Language/*.xaml, read as data, against the
+    /// keys the SelreLin sources look up (TryFindResource(key).ToString() throws on a missing key).
     /// </summary>
     public class LanguageTests
     {
@@ -29,11 +29,11 @@ namespace SelreLin.Tests
         private static string AppDir()
         {
             DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "005_SelreLin")))
+            while (!Directory.Exists(Path.Combine(dir.FullName, "SelreLin")))
             {
                 dir = dir.Parent;
             }
-            return Path.Combine(dir.FullName, "005_SelreLin");
+            return Path.Combine(dir.FullName, "SelreLin");
         }
 
         private static IEnumerable<string> Sources(string pattern)

@@ -7,7 +7,7 @@ using Xunit;
 namespace SelreLin.Tests
 {
     /// <summary>
-    /// ProtocolResolve: the receiver handshake and the match-log table (needs the 005 project reference).
+    /// ProtocolResolve: the receiver handshake and the match-log table (needs the SelreLin project reference).
     /// </summary>
     public class ProtocolTests
     {

@@ -18,7 +18,7 @@ using Xunit;
 namespace SelreLin.Tests
 {
     /// <summary>
-    /// The services of 005 on a fresh database made from the shipped schema. SQLiteHelper.DbPath is
+    /// The services of SelreLin on a fresh database made from the shipped schema. SQLiteHelper.DbPath is
     /// static: every class that sets it belongs to the "Database" collection, so they never run at
     /// the same time.
     /// </summary>
