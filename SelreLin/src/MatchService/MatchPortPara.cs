@@ -885,12 +885,6 @@ namespace SelreLin.MatchService
                             }
                         }
                     }
-                    finally
-                    {
-
-
-
-                    }
 
                 }
                 Thread.Sleep(20);

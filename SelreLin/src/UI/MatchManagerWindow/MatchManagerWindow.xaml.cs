@@ -2206,23 +2206,19 @@ namespace SelreLin.UI.MatchManagerWindow
                                         {
                                             if (mii.id == wd.relationships.homeCompetitor.data.id)
                                             {
-                                                MatchAthletes wMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
                                                 wHomeMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
 
                                             }
                                             else if (mii.id == wd.relationships.awayCompetitor.data.id)
                                             {
-                                                MatchAthletes wMatchAway = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
                                                 wAwayMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
                                             }
                                             else if (mii.id == wd.relationships.matchConfiguration.data.id && mii.type == "match-configurations")
                                             {
-                                                MatchMatchConfigurations wMatchMatchConfigurationss1 = JsonUtils.DeserializeJsonToObject<MatchMatchConfigurations>(itemm.ToString());
                                                 wMatchMatchConfigurations = JsonUtils.DeserializeJsonToObject<MatchMatchConfigurations>(itemm.ToString());
                                             }
                                             else if (mii.id == wd.relationships.@event.data.id && mii.type == "events")
                                             {
-                                                MatchMatchEvents MMM = JsonUtils.DeserializeJsonToObject<MatchMatchEvents>(itemm.ToString());
                                                 wMatchMatchEvents = JsonUtils.DeserializeJsonToObject<MatchMatchEvents>(itemm.ToString());
                                             }
                                         }
@@ -2443,23 +2439,19 @@ namespace SelreLin.UI.MatchManagerWindow
                                         {
                                             if (mii.id == wd.relationships.homeCompetitor.data.id)
                                             {
-                                                MatchAthletes wMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
                                                 wHomeMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
 
                                             }
                                             else if (mii.id == wd.relationships.awayCompetitor.data.id)
                                             {
-                                                MatchAthletes wMatchAway = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
                                                 wAwayMatchAthletes = JsonUtils.DeserializeJsonToObject<MatchAthletes>(itemm.ToString());
                                             }
                                             else if (mii.id == wd.relationships.matchConfiguration.data.id && mii.type == "match-configurations")
                                             {
-                                                MatchMatchConfigurations wMatchMatchConfigurationss1 = JsonUtils.DeserializeJsonToObject<MatchMatchConfigurations>(itemm.ToString());
                                                 wMatchMatchConfigurations = JsonUtils.DeserializeJsonToObject<MatchMatchConfigurations>(itemm.ToString());
                                             }
                                             else if (mii.id == wd.relationships.@event.data.id && mii.type == "events")
                                             {
-                                                MatchMatchEvents MMM = JsonUtils.DeserializeJsonToObject<MatchMatchEvents>(itemm.ToString());
                                                 wMatchMatchEvents = JsonUtils.DeserializeJsonToObject<MatchMatchEvents>(itemm.ToString());
                                             }
                                         }
