@@ -260,37 +260,24 @@ namespace SelreLin
             try
             {
                 Console.WriteLine(paraTimeoutByCoachMinute.ToString() + ":" + paraTimeoutByCoachSecond.ToString());
-                // On the first tick the counter still holds the configured rest value. That tick
-                // takes one second off, borrowing a minute when the seconds are 0.
-                if (paraTimeoutByCoachMinute == Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.roundConfig.RestMinute) && paraTimeoutByCoachSecond == Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.roundConfig.RestSecond))
+                // On the first tick the counter still holds the configured rest value; that tick
+                // plays no warning.
+                bool firstTick = paraTimeoutByCoachMinute == Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.roundConfig.RestMinute) && paraTimeoutByCoachSecond == Convert.ToInt32(MatchRoundRuleDetermineContext.Instance.roundConfig.RestSecond);
+                // Seconds never go negative. At 0 a minute is borrowed while any remain, and the
+                // clock stops at 0:00.
+                if (paraTimeoutByCoachSecond != 0)
+                    paraTimeoutByCoachSecond--;
+                else if (paraTimeoutByCoachMinute > 0)
                 {
-                    if (paraTimeoutByCoachSecond != 0)
-                        paraTimeoutByCoachSecond--;
-                    else if (paraTimeoutByCoachMinute > 0)
-                    {
-                        paraTimeoutByCoachMinute--;
-                        paraTimeoutByCoachSecond = 59;
-                    }
-                    Dispatcher.Invoke(DispatcherPriority.Normal, new TimerDispatcherDelegate(this.UpdatePARATimeoutByCoach));
+                    paraTimeoutByCoachMinute--;
+                    paraTimeoutByCoachSecond = 59;
                 }
-                else
-                {
-                    // Seconds never go negative. At 0 a minute is borrowed while any remain, and
-                    // the clock stops at 0:00.
-                    if (paraTimeoutByCoachSecond != 0)
-                        paraTimeoutByCoachSecond--;
-                    else if (paraTimeoutByCoachMinute > 0)
-                    {
-                        paraTimeoutByCoachMinute--;
-                        paraTimeoutByCoachSecond = 59;
-                    }
-                    Dispatcher.Invoke(DispatcherPriority.Normal, new TimerDispatcherDelegate(this.UpdatePARATimeoutByCoach));
+                Dispatcher.Invoke(DispatcherPriority.Normal, new TimerDispatcherDelegate(this.UpdatePARATimeoutByCoach));
 
-                    // The warning sound plays when the seconds equal eleccoe.
-                    if (paraTimeoutByCoachSecond == eleccoe)
-                    {
-                        DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.Du, true);
-                    }
+                // The warning sound plays when the seconds equal eleccoe.
+                if (!firstTick && paraTimeoutByCoachSecond == eleccoe)
+                {
+                    DeviceUtils.PlaySounds(MatchRoundRuleDetermineContext.Instance.soundsPath.Du, true);
                 }
             }
             catch (Exception ex)
