@@ -25,8 +25,8 @@ public partial class App : Application
 		base.OnStartup(e);
 		base.DispatcherUnhandledException += App_DispatcherUnhandledException;
 		mutex = new Mutex(initiallyOwned: true, "name", out var createdNew);
-		// A second copy only shows a message here. A language value other than ZH or EN shows
-		// nothing.
+		// A second copy shows a message and shuts down. A language value other than ZH or EN
+		// shows no message.
 		if (!createdNew)
 		{
 			string language = IOUtils.GetVaule("CurrentLanguage").ToString();
@@ -38,6 +38,8 @@ public partial class App : Application
 			{
 				MessageBox.Show("The program is already running");
 			}
+			Shutdown();
+			return;
 		}
 		ShowMainWindow();
 	}

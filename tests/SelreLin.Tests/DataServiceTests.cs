@@ -96,6 +96,7 @@ namespace SelreLin.Tests
                 MatchStartTime = "2024/01/01", MatchEndTime = "2024/01/01", MatchWinner = "",
             };
 
+            Assert.Equal(0, service.GetMaxIdByPersonalMatch());
             int first = service.AddPersonalMatch(match);
             int second = service.AddPersonalMatch(match);
 

@@ -62,6 +62,21 @@ namespace SelreLin.Tests
         }
 
         [Fact]
+        public void AServerThatStopsAnsweringIsNoLongerConnected()
+        {
+            var context = SelreLin.Untiy.StateExt.MatchRoundRuleDetermineContext.Instance;
+            Assert.Equal(200, OVRManager.Ping(url, "1"));
+            Assert.True(context.IsConnectOVR);
+            server.Dispose();
+
+            Assert.Equal(0, OVRManager.Ping(url, "1"));
+            Assert.False(context.IsConnectOVR);
+            context.IsConnectOVR = true;
+            Assert.Equal(0, WTOVRManager.Status(url));
+            Assert.False(context.IsConnectOVR);
+        }
+
+        [Fact]
         public async Task WtCallsReachTheServerWhichKeepsWhatTheyPost()
         {
             var action = new MatchActionJson();

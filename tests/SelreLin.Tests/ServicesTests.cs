@@ -94,6 +94,11 @@ namespace SelreLin.Tests
             Assert.Equal(new[] { "A1B2C3", "D4E5F6" }, court1.Rows.Cast<DataRow>().Select(r => r["MacNum"].ToString()).OrderBy(s => s).ToArray());
             // MacInfo's place combo box lists the upper-cased field and queries with it.
             Assert.Equal("0A0B0C", service.InitPlaceCombox("COURT2").Rows[0]["MacNum"]);
+
+            // A sheet without the Position column fails and leaves the stored list as it was.
+            table.Columns.Remove("Position");
+            Assert.False(service.AddExcelInfoToDb(table));
+            Assert.Equal(new[] { "COURT1", "COURT2" }, service.GetDistinctMacInfo().OrderBy(s => s).ToArray());
         }
 
         [Fact]

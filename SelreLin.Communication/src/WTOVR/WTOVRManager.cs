@@ -57,9 +57,9 @@ namespace SelreLin.Communication.WTOVR
             {
                 Log.Error(MatchException.GetError(httpUrl + "/status", webEx));
                 
-                // Only a timeout clears the connected flag; other failures, such as a refused
-                // connection or an HTTP error status, leave it unchanged.
-                if (webEx.Status == WebExceptionStatus.Timeout)
+                // No response at all (a timeout, a refused connection, an unknown host) clears the
+                // connected flag; an HTTP error status leaves it unchanged.
+                if (webEx.Response == null)
                 {
                     MatchRoundRuleDetermineContext.Instance.IsConnectOVR=false;
                 }

@@ -2,6 +2,7 @@ using SelreLin.Data.Core.IDataService;
 using SelreLin.Data.Core.DataProvider;
 using SelreLin.Model.DataContext;
 using System.Data;
+using System.Data.SQLite;
 using System.Linq;
 
 namespace SelreLin.Data.Core.DataService
@@ -13,7 +14,7 @@ namespace SelreLin.Data.Core.DataService
         /// </summary>
         /// <param name="macInfoModel"></param>
         /// <returns></returns>
-        public int AddMacInfoList(MacInfoModel macInfoModel)
+        public int AddMacInfoList(MacInfoModel macInfoModel, SQLiteConnection conn = null, SQLiteTransaction transaction = null)
         {
             // The four reserve columns are always written as empty strings.
             var sql = string.Format("insert into MacInfo (MacField, MacPosition, MacNum, MacLabel," +
@@ -21,18 +22,18 @@ namespace SelreLin.Data.Core.DataService
                 "('{0}', '{1}', '{2}', '{3}','{4}','{5}','{6}','{7}');",
                 SqlValue.Escape(macInfoModel.MacField),SqlValue.Escape(macInfoModel.MacPosition),
                 SqlValue.Escape(macInfoModel.MacNum),SqlValue.Escape(macInfoModel.MacLabel), "","","","");
-            return SQLiteHelper.ExecuteNonQuery(sql, CommandType.Text);
+            return conn == null ? SQLiteHelper.ExecuteNonQuery(sql, CommandType.Text) : SQLiteHelper.ExecuteOneQuery(sql, conn, transaction);
         }
         /// <summary>
         /// 删除macinfo数据
         /// </summary>
         /// <returns></returns>
-        public int DelMacInfo()
+        public int DelMacInfo(SQLiteConnection conn = null, SQLiteTransaction transaction = null)
         {
             // Clearing the table and resetting sqlite_sequence makes the next AUTOINCREMENT MacID
             // start again from 1. Both statements run in a single call.
             var sql = "delete from MacInfo;update sqlite_sequence set seq ='0' where name ='MacInfo'";
-            return SQLiteHelper.ExecuteNonQuery(sql, CommandType.Text);
+            return conn == null ? SQLiteHelper.ExecuteNonQuery(sql, CommandType.Text) : SQLiteHelper.ExecuteOneQuery(sql, conn, transaction);
         }
 
         /// <summary>

@@ -71,14 +71,13 @@ namespace SelreLin.Data.Core.DataService
         }
 
         /// <summary>
-        /// On an empty table MAX returns NULL, and parsing its text throws, so this only works once
-        /// at least one match exists.
+        /// On an empty table MAX returns NULL, and the highest id is then 0.
         /// </summary>
         public int GetMaxIdByPersonalMatch()
         {
             string strSql = string.Format("SELECT MAX(p_id) from PersonalMatch"); //最大ID
             object objId = SQLiteHelper.ExecuteScalar(strSql, CommandType.Text);
-            return int.Parse(objId.ToString());
+            return objId == null || objId == DBNull.Value ? 0 : int.Parse(objId.ToString());
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using SelreLin.Model.DataContext;
 using System.Data;
+using System.Data.SQLite;
 
 namespace SelreLin.Data.Core.IDataService
 {
@@ -19,7 +20,7 @@ namespace SelreLin.Data.Core.IDataService
         /// 添加Mac列表
         /// </summary>
         /// <returns></returns>
-        int AddMacInfoList(MacInfoModel macInfoModel);
+        int AddMacInfoList(MacInfoModel macInfoModel, SQLiteConnection conn = null, SQLiteTransaction transaction = null);
 
         /// <summary>
         /// 更新Mac实体类
@@ -32,7 +33,7 @@ namespace SelreLin.Data.Core.IDataService
         /// 清除Mac实体类
         /// </summary>
         /// <returns></returns>
-        int DelMacInfo();
+        int DelMacInfo(SQLiteConnection conn = null, SQLiteTransaction transaction = null);
 
         /// <summary>
         /// 查询AC记录的列表（不重复列表)

@@ -66,8 +66,8 @@ namespace SelreLin.Untiy.ControlByDynamic
         }
 
         /// <summary>
-        /// Recursively collects every descendant of type T, with the name filter applied only at
-        /// the first level; deeper levels pass an empty name and so match any T.
+        /// Recursively collects every descendant of type T with this name, at every level; an
+        /// empty name matches any T.
         /// </summary>
         public static List<T> GetChildObjects<T>(DependencyObject obj, string name) where T : FrameworkElement
         {
@@ -84,7 +84,7 @@ namespace SelreLin.Untiy.ControlByDynamic
                 {
                     childList.Add((T)child);
                 }
-                childList.AddRange(GetChildObjects<T>(child, ""));
+                childList.AddRange(GetChildObjects<T>(child, name));
 
             }
             return childList;

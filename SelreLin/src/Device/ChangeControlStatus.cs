@@ -163,11 +163,11 @@ namespace SelreLin.Device
         /// <returns></returns>
         public static bool ConnectHeadEqu(int ConnectNumber, string blueHeadEquNumber, string redHeadEquNumber)
         {
-            // Head units write to the same Body fields and counters as the body units.
+            // Head units write the Head fields and count in the same EquCount as the body units.
             if (ConnectEqu(ConnectNumber, blueHeadEquNumber))
             {
-                MatchRoundRuleDetermineContext.Instance.blueAthleteEqu.BodyEnable = true;
-                MatchRoundRuleDetermineContext.Instance.blueAthleteEqu.Body = blueHeadEquNumber;
+                MatchRoundRuleDetermineContext.Instance.blueAthleteEqu.HeadEnable = true;
+                MatchRoundRuleDetermineContext.Instance.blueAthleteEqu.Head = blueHeadEquNumber;
                 MatchRoundRuleDetermineContext.Instance.blueAthleteEqu.EquCount++;
             }
             else
@@ -177,8 +177,8 @@ namespace SelreLin.Device
             }
             if (ConnectEqu(ConnectNumber, redHeadEquNumber))
             {
-                MatchRoundRuleDetermineContext.Instance.redAthleteEqu.BodyEnable = true;
-                MatchRoundRuleDetermineContext.Instance.redAthleteEqu.Body = redHeadEquNumber;
+                MatchRoundRuleDetermineContext.Instance.redAthleteEqu.HeadEnable = true;
+                MatchRoundRuleDetermineContext.Instance.redAthleteEqu.Head = redHeadEquNumber;
                 MatchRoundRuleDetermineContext.Instance.redAthleteEqu.EquCount++;
             }
             else

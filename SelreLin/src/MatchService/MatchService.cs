@@ -250,10 +250,15 @@ namespace SelreLin.MatchService
         {
             MacInfoModel model = null;
             bool bRet = false;
+            // The old list is deleted and the new one added in one transaction, so a failed
+            // import keeps the old list.
+            SQLiteConnection con = SQLiteHelper.GetCon();
+            con.Open();
+            SQLiteTransaction trans = con.BeginTransaction();
             try
             {
                 //删除已有数据
-                macInfoService.DelMacInfo();
+                macInfoService.DelMacInfo(con, trans);
 
                 for (int i = 0; i < dataTable.Rows.Count; i++)
                 {
@@ -265,15 +270,18 @@ namespace SelreLin.MatchService
                         MacPosition = dataTable.Rows[i]["Position"].ToString()
                     };
                     //添加记录
-                    macInfoService.AddMacInfoList(model);
+                    macInfoService.AddMacInfoList(model, con, trans);
                 }
+                trans.Commit();
                 bRet = true;
             }
             catch (Exception ex)
             {
+                trans.Rollback();
                 bRet = false;
                 Log.Error(MatchException.GetError(ex));
             }
+            con.Close();
             return bRet;
         }
 

@@ -109,12 +109,12 @@ namespace SelreLin.MatchService
             {
                 if (enableDiffScore)//是否启动分数差
                 {
-                    MatchRoundRuleDetermineContext.Instance.blueMaxGamJeomWin = false;
-                    MatchRoundRuleDetermineContext.Instance.redMaxGamJeomWin = false;
                     // Both signed differences are tested so that either side can lead, and an
-                    // exact gap counts.
+                    // exact gap counts. Only a gap that decides clears the penalty-win flags.
                     if (athleteBlueScores - athleteRedScores >= roundDifference || athleteRedScores - athleteBlueScores >= roundDifference)
                     {
+                        MatchRoundRuleDetermineContext.Instance.blueMaxGamJeomWin = false;
+                        MatchRoundRuleDetermineContext.Instance.redMaxGamJeomWin = false;
                         MainWindow.pMainWindow.sentenceStateEnum = SentenceStateEnum.最高点승;
                         MainWindow.pMainWindow.DifferentialMsgResult = result = true;
                     }
@@ -126,10 +126,10 @@ namespace SelreLin.MatchService
             {
                 if (enableDiffScore)//是否启动分数差
                 {
-                    MatchRoundRuleDetermineContext.Instance.blueMaxGamJeomWin = false;
-                    MatchRoundRuleDetermineContext.Instance.redMaxGamJeomWin = false;
                     if (athleteBlueScores - athleteRedScores >= roundDifference || athleteRedScores - athleteBlueScores >= roundDifference)
                     {
+                        MatchRoundRuleDetermineContext.Instance.blueMaxGamJeomWin = false;
+                        MatchRoundRuleDetermineContext.Instance.redMaxGamJeomWin = false;
                         MainWindow.pMainWindow.sentenceStateEnum = SentenceStateEnum.最高点승;
                         MainWindow.pMainWindow.DifferentialMsgResult = result = true;
                     }

@@ -171,9 +171,9 @@ namespace SelreLin.UI
                         if (pro_blue_head && lastBtnJ2BlueTKickClick.HasValue)
                         {
                             DateTime nowTime = DateTime.Now;
-                            // lastBtnBlueHeadClick.Value is read here before its HasValue test on
-                            // the next line.
-                            Console.WriteLine("现在的时间和上头的时间相减："+(nowTime - lastBtnBlueHeadClick.Value).TotalMilliseconds.ToString());
+                            // The head flag is static and the head time belongs to this window, so
+                            // the time may be unset here; the line then logs no gap.
+                            Console.WriteLine("现在的时间和上头的时间相减："+(nowTime - lastBtnBlueHeadClick)?.TotalMilliseconds.ToString());
                             if (lastBtnBlueHeadClick.HasValue && (nowTime - lastBtnBlueHeadClick.Value).TotalMilliseconds <= 1000)
                             {
                                 sc = new ScoreContent() { IsSensor = true, Guid = System.Guid.NewGuid() };
@@ -313,7 +313,7 @@ namespace SelreLin.UI
                     {
                         JudgeConfirmTechPoint("Blue", "", "bodySKick", 2, 2, true, sc);
                     }
-                    else if (pro_blue_body && lastBtnBlueTrunkClick.HasValue && (now - lastBtnBlueTrunkClick.Value).TotalMilliseconds < 1000 && !lastBtnJ2BlueTKickClick.HasValue)
+                    else if (pro_blue_body && lastBtnBlueTrunkClick.HasValue && (now - lastBtnBlueTrunkClick.Value).TotalMilliseconds < 1000 && !lastBtnJ2BlueSKickClick.HasValue)
                     {
                         JudgeConfirmTechPoint("Blue", "BlueBodySKick", "", 2, 2, true, sc);
                     }

@@ -158,7 +158,7 @@ namespace SelreLin.UI
                         {
                             System.DateTime now2 = System.DateTime.Now;
 
-                            Console.WriteLine("现在的时间和上头的时间相减：" + (now2 - this.lastBtnBlueHeadClick.Value).TotalMilliseconds.ToString());
+                            Console.WriteLine("现在的时间和上头的时间相减：" + (now2 - this.lastBtnBlueHeadClick)?.TotalMilliseconds.ToString());
                             if (this.lastBtnBlueHeadClick.HasValue && (now2 - this.lastBtnBlueHeadClick.Value).TotalMilliseconds <= 1000d)
                             {
                                 scoreContent = new ScoreContent
@@ -408,7 +408,7 @@ namespace SelreLin.UI
                         {
                             this.JudgeConfirmTechPoint("Blue", "", "bodySKick", 2, 1, true, scoreContent);
                         }
-                        else if (pro_blue_body && this.lastBtnBlueTrunkClick.HasValue && (now - this.lastBtnBlueTrunkClick.Value).TotalMilliseconds < 1000d && !this.lastBtnJ2BlueTKickClick.HasValue)
+                        else if (pro_blue_body && this.lastBtnBlueTrunkClick.HasValue && (now - this.lastBtnBlueTrunkClick.Value).TotalMilliseconds < 1000d && !this.lastBtnJ2BlueSKickClick.HasValue)
                         {
                             this.JudgeConfirmTechPoint("Blue", "BlueBodySKick", "", 2, 1, true, scoreContent);
                         }

@@ -135,11 +135,10 @@ namespace SelreLin.UI
 										IsBodyTech = false,
 										IsBody = true
 									};
-									// On this fallback list the tech entry found by the search is
-									// not the one replaced; the last entry is dropped and the
-									// plain hit appended, so the list length stays the same.
-									this.blueScoreContents.RemoveAt(this.blueScoreContents.Count - 1);
-									this.blueScoreContents.Add(scoreContent2);
+									// On this fallback list too the tech entry found by the
+									// search is replaced in place by the plain hit.
+									this.blueScoreContents.RemoveAt(num2);
+									this.blueScoreContents.Insert(num2, scoreContent2);
 									this.adjuctBlueTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_TBODY).ToString();
 								}
 							}
@@ -222,8 +221,8 @@ namespace SelreLin.UI
 										IsHeadTech = false,
 										IsHead = true
 									};
-									this.blueScoreContents.RemoveAt(this.blueScoreContents.Count - 1);
-									this.blueScoreContents.Add(scoreContent2);
+									this.blueScoreContents.RemoveAt(num2);
+									this.blueScoreContents.Insert(num2, scoreContent2);
 									this.adjuctBlueTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_THEAD).ToString();
 								}
 							}
@@ -309,8 +308,8 @@ namespace SelreLin.UI
 										IsBodyTechSKick = false,
 										IsBody = true
 									};
-									this.blueScoreContents.RemoveAt(this.blueScoreContents.Count - 1);
-									this.blueScoreContents.Add(scoreContent2);
+									this.blueScoreContents.RemoveAt(num2);
+									this.blueScoreContents.Insert(num2, scoreContent2);
 									this.adjuctBluePARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_BLUE_PARA_SBODY).ToString();
 								}
 							}
@@ -414,8 +413,8 @@ namespace SelreLin.UI
 										IsBodyTech = false,
 										IsBody = true
 									};
-									this.redScoreContents.RemoveAt(this.redScoreContents.Count - 1);
-									this.redScoreContents.Add(scoreContent2);
+									this.redScoreContents.RemoveAt(num2);
+									this.redScoreContents.Insert(num2, scoreContent2);
 									this.adjuctRedTBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_RED_TBODY).ToString();
 								}
 							}
@@ -495,8 +494,8 @@ namespace SelreLin.UI
 										IsHeadTech = false,
 										IsHead = true
 									};
-									this.redScoreContents.RemoveAt(this.redScoreContents.Count - 1);
-									this.redScoreContents.Add(scoreContent2);
+									this.redScoreContents.RemoveAt(num2);
+									this.redScoreContents.Insert(num2, scoreContent2);
 									this.adjuctRedTHead = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_RED_THEAD).ToString();
 								}
 							}
@@ -576,8 +575,8 @@ namespace SelreLin.UI
 										IsBodyTechSKick = false,
 										IsBody = true
 									};
-									this.redScoreContents.RemoveAt(this.redScoreContents.Count - 1);
-									this.redScoreContents.Add(scoreContent2);
+									this.redScoreContents.RemoveAt(num2);
+									this.redScoreContents.Insert(num2, scoreContent2);
 									this.adjuctRedPARASBody = (SelreLin.Model.AppModel.WT.Enum.AdjustScoreboard.ADJUST_REMOVE_RED_PARA_SBODY).ToString();
 								}
 							}

@@ -42,7 +42,9 @@ namespace SelreLin.Communication.OVR.Context
             catch (WebException ex)
             {
                 Log.Error(MatchException.GetError(ex));
-                if (ex.Status == WebExceptionStatus.Timeout)
+                // No response at all (a timeout, a refused connection, an unknown host) means the
+                // service is unreachable; an HTTP error status still comes from it.
+                if (ex.Response == null)
                 {
                     MatchRoundRuleDetermineContext.Instance.IsConnectOVR = false;
                 }

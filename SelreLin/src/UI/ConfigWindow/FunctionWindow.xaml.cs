@@ -1572,7 +1572,7 @@ namespace SelreLin.UI.ConfigWindow
         /// <param name="e"></param>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            if (RepetitionStr(shortcutKeystr))
+            if (RepetitionStr(new[] { MainWindow.startMatchkey, MainWindow.stopMatchKey, MainWindow.nextMatchKey, MainWindow.scoreboardKey, MainWindow.FinalResultKey, MainWindow.kyeshiKey, MainWindow.BlueGamJeom, MainWindow.RedGamJeom }))
             {
                 SelreLin.ConfigFile.Key.Default.Next = MainWindow.nextMatchKey;
                 SelreLin.ConfigFile.Key.Default.Point = MainWindow.scoreboardKey;
@@ -2191,9 +2191,8 @@ namespace SelreLin.UI.ConfigWindow
                 mInfos = new List<LogMatch>();
                 for (int i = 0; i < dv.Rows.Count; i++)
                 {
-                    // All three filters empty lists every row. In the mixed cases && binds tighter
-                    // than ||, so a match on the red athlete name alone can be enough to include a
-                    // row.
+                    // All three filters empty lists every row. In the mixed cases the athlete name
+                    // may be either the blue or the red athlete's.
                     if (matnumber == "" && athletename == "" && begintime == "")
                     {
                         var newInfo = new LogMatch
@@ -2210,8 +2209,8 @@ namespace SelreLin.UI.ConfigWindow
                     else if (matnumber != "" && athletename != "" && begintime != "")
                     {
                         if (dv.Rows[i]["MatchNumber"].ToString() == matnumber &&
-                            dv.Rows[i]["BlueAthleteName"].ToString() == athletename
-                            || dv.Rows[i]["RedAthleteName"].ToString() == athletename && begintime == dv.Rows[i]["MatchStartTime"].ToString())
+                            (dv.Rows[i]["BlueAthleteName"].ToString() == athletename
+                            || dv.Rows[i]["RedAthleteName"].ToString() == athletename) && begintime == dv.Rows[i]["MatchStartTime"].ToString())
                         {
                             var newInfo = new LogMatch
                             {
@@ -2228,7 +2227,7 @@ namespace SelreLin.UI.ConfigWindow
                     else if (matnumber != "" && athletename != "")
                     {
                         if (dv.Rows[i]["MatchNumber"].ToString() == matnumber &&
-                            dv.Rows[i]["BlueAthleteName"].ToString() == athletename || dv.Rows[i]["RedAthleteName"].ToString() == athletename)
+                            (dv.Rows[i]["BlueAthleteName"].ToString() == athletename || dv.Rows[i]["RedAthleteName"].ToString() == athletename))
                         {
                             var newInfo = new LogMatch
                             {
@@ -2245,7 +2244,7 @@ namespace SelreLin.UI.ConfigWindow
                     else if (athletename != "" && begintime != "")
                     {
                         if (begintime == dv.Rows[i]["MatchStartTime"].ToString() &&
-                            dv.Rows[i]["BlueAthleteName"].ToString() == athletename || dv.Rows[i]["RedAthleteName"].ToString() == athletename)
+                            (dv.Rows[i]["BlueAthleteName"].ToString() == athletename || dv.Rows[i]["RedAthleteName"].ToString() == athletename))
                         {
                             var newInfo = new LogMatch
                             {

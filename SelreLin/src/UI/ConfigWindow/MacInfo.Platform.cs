@@ -73,7 +73,7 @@ namespace SelreLin.UI.ConfigWindow
 
         private List<string> arrayList2 = new List<string>();
         //拳重仪设备数据查询
-        private List<cmd0029> Pscmd0029model;
+        private List<cmd0029> Pscmd0029model = new List<cmd0029>();
         //获取获取设备上拳重列表、电子护具列表、 获取时间同步信息
         private List<cmd0025> Pscmd0025model;
         /// <summary>
@@ -88,7 +88,8 @@ namespace SelreLin.UI.ConfigWindow
             MODalManager.ViewModel(this, this.mb, 0.8);
             // InitializeComponent has already attached PlaceCombobox_Changed, so this assignment
             // raises SelectionChanged and runs the place handler during construction, before
-            // _configManager exists and before any device list has been fetched.
+            // _configManager exists and before any device list has been fetched (the place
+            // handler then filters the empty list it starts with).
             placeCombobox.SelectedIndex = 0;
             _configManager = new ConfigManager();
             MACDATA = new DataSet();
@@ -426,10 +427,13 @@ namespace SelreLin.UI.ConfigWindow
             // Ids are the strings "1" to "4". Any other string does nothing.
             switch (Id)
             {
-                // For place "1", every check box is unticked and every address cleared before
+                // For every place, every check box is unticked and every address cleared before
                 // loading, so addresses from a previously shown place do not stay on screen for
                 // slots the new place does not fill.
                 case "1":
+                case "2":
+                case "3":
+                case "4":
                     //所有（蓝方）
                     blueHeadCheckBox1.IsChecked = false;
                     blueBodyCheckBox1.IsChecked = false;
@@ -611,16 +615,7 @@ namespace SelreLin.UI.ConfigWindow
                     redHeadTextBox21.Text = "";
                     redBodyTextBox21.Text = "";
                     //首先根据场馆分类
-                    SearchPlace(1);
-                    break;
-                case "2":
-                    SearchPlace(2);
-                    break;
-                case "3":
-                    SearchPlace(3);
-                    break;
-                case "4":
-                    SearchPlace(4);
+                    SearchPlace(int.Parse(Id));
                     break;
             }
         }
@@ -2046,8 +2041,8 @@ namespace SelreLin.UI.ConfigWindow
         private void SearchPlace(int p)
         {
 
-            // Pscmd0029model must be non-null here. AsEnumerable on a null list throws
-            // ArgumentNullException.
+            // Pscmd0029model starts empty, so a place chosen before GetMac lists no devices. It
+            // must be non-null here: AsEnumerable on a null list throws ArgumentNullException.
             var results = Pscmd0029model.AsEnumerable();
 
             // Each case filters the cached device list by its PlaceId field. A p outside 1–4
