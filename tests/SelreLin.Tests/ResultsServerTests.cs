@@ -77,6 +77,25 @@ namespace SelreLin.Tests
         }
 
         [Fact]
+        public void ADownloadReplacesTheFileOfAnEarlierOne()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string path = Path.Combine(dir, "update.txt");
+                Assert.True(OVRManager.HttpDownload(url + "/status", path));
+                Assert.True(OVRManager.HttpDownload(url + "/status", path));
+                Assert.True(File.Exists(path));
+            }
+            finally
+            {
+                Directory.Delete(dir + "\\temp", true); // HttpDownload names its temp folder with a Windows separator
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public async Task WtCallsReachTheServerWhichKeepsWhatTheyPost()
         {
             var action = new MatchActionJson();

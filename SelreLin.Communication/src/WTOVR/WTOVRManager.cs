@@ -214,6 +214,7 @@ namespace SelreLin.Communication.WTOVR
                         // 请求成功
                         var responseBody = await response.Content.ReadAsStringAsync();
                         Console.WriteLine("比赛事件请求成功！响应内容: " + responseBody);
+                        respString = responseBody;
                      
                     }
                     else
@@ -238,8 +239,7 @@ namespace SelreLin.Communication.WTOVR
                 }
 
             }
-            // respString is never assigned, so callers always get an empty string whatever the
-            // outcome.
+            // The server's answer on success; empty when the post failed.
             return respString;
         }
 
@@ -273,6 +273,7 @@ namespace SelreLin.Communication.WTOVR
                         // 请求成功
                         var responseBody = await response.Content.ReadAsStringAsync();
                         Console.WriteLine("比赛结果请求成功！响应内容: " + responseBody);
+                        respString = responseBody;
 
                     }
                     else
@@ -297,8 +298,7 @@ namespace SelreLin.Communication.WTOVR
                 }
 
             }
-            // Always empty, as with the action post; the caller cannot tell success from failure
-            // through the return value.
+            // The server's answer on success; empty when the post failed.
             return respString;
         }
     }

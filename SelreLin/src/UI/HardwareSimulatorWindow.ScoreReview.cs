@@ -154,7 +154,7 @@ namespace SelreLin.UI
         }
         /// <summary>
         /// Looks at the last blue score record. If only one of the two right judges approved it,
-        /// all approvals and the score flags on it are reset.
+        /// all approvals and the score flags on it are reset, unless it is a technique hit.
         /// </summary>
         private async void TraverseBlueScoreRecord()
         {
@@ -182,9 +182,8 @@ namespace SelreLin.UI
                 // Records approved by both judges or by neither stay as they are.
                 if ((blueScoreRecord.IsRightJudge1 && !blueScoreRecord.IsRightJudge2) || (!blueScoreRecord.IsRightJudge1 && blueScoreRecord.IsRightJudge2))
                 {
-                    // Because of the ||, this test passes unless IsBodyTechSKick is set and
-                    // IsHeadTech and IsBodyTech are both set.
-                    if (!(blueScoreRecord.IsHeadTech && blueScoreRecord.IsBodyTech) || !blueScoreRecord.IsBodyTechSKick)
+                    // Technique hits (head, body or spinning) keep their approval and score.
+                    if (!(blueScoreRecord.IsHeadTech || blueScoreRecord.IsBodyTech || blueScoreRecord.IsBodyTechSKick))
                     {
                         MainWindow.pMainWindow.Dispatcher.Invoke(new Action(() =>
                         {

@@ -76,24 +76,24 @@ namespace SelreLin.UI
 
                         this.blueMainScoreContents = _sc;
                     }
+                    // List.Find returns the earliest matching marker, either a generic blue tech image
+                    // or a turning-kick image, and that one is removed. When nothing matches, Remove
+                    // gets null and the list is left unchanged.
+                    if (this.blueScoreContents.Count() > 0)
+                    {
+                        StateExt.ScoreContent blueBody_b = this.blueScoreContents.Find(blue => blue.imagepath == "/Images/BlueTech.png" || blue.imagepath == "/Images/MYT.png");
+                        this.blueScoreContents.Remove(blueBody_b);
+                    }
+
                     // The log call is positional. For blue, the signed change goes in the seventh
                     // value argument and the red slot stays 0. A negative value records a removal.
                     AddLogParameterToList("BLUE_BODY_T_TECH_POINT", 0, 0, 0, 0, 0, -Int32.Parse(rulesPoints.PARATurningKickPoints), 0, "", false, 0);
                 }
-                // This counter, the label refresh and the marker cleanup below still run when no
-                // points were deducted because the total was too low.
+                // This counter and the label refresh still run when no points were deducted
+                // because the total was too low; a pending marker is only taken with its points.
                 addListCount++;
                 this.BlueScoreLabel.Text = $"{newGameConfig.BlueAthletes.AthletesScore}";
                 this.RedScoreLabel.Text = $"{newGameConfig.RedAthletes.AthletesScore}";
-
-                // List.Find returns the earliest matching marker, either a generic blue tech image
-                // or a turning-kick image, and that one is removed. When nothing matches, Remove
-                // gets null and the list is left unchanged.
-                if (this.blueScoreContents.Count() > 0)
-                {
-                    StateExt.ScoreContent blueBody_b = this.blueScoreContents.Find(blue => blue.imagepath == "/Images/BlueTech.png" || blue.imagepath == "/Images/MYT.png");
-                    this.blueScoreContents.Remove(blueBody_b);
-                }
             }
         }
 
@@ -184,6 +184,14 @@ namespace SelreLin.UI
                         this.redMainScoreContents = _sc;
                     }
 
+                    if (this.redScoreContents.Count() > 0)
+                    {
+                        // The earliest red tech or turning-kick marker is removed. The variable name
+                        // is blue, but this works on the red list.
+                        StateExt.ScoreContent blueBody_b = this.redScoreContents.Find(red => red.imagepath == "/Images/RedTech.png" || red.imagepath == "/Images/MYT.png");
+                        this.redScoreContents.Remove(blueBody_b);
+                    }
+
                     // For red, the signed change goes in the eighth value argument and the blue
                     // slot stays 0.
                     AddLogParameterToList("RED_BODY_T_TECH_POINT", 0, 0, 0, 0, 0, 0, -Int32.Parse(rulesPoints.PARATurningKickPoints), "", false, 0);
@@ -191,14 +199,6 @@ namespace SelreLin.UI
                 addListCount++;
                 this.BlueScoreLabel.Text = $"{newGameConfig.BlueAthletes.AthletesScore}";
                 this.RedScoreLabel.Text = $"{newGameConfig.RedAthletes.AthletesScore}";
-
-                if (this.redScoreContents.Count() > 0)
-                {
-                    // The earliest red tech or turning-kick marker is removed. The variable name
-                    // is blue, but this works on the red list.
-                    StateExt.ScoreContent blueBody_b = this.redScoreContents.Find(red => red.imagepath == "/Images/RedTech.png" || red.imagepath == "/Images/MYT.png");
-                    this.redScoreContents.Remove(blueBody_b);
-                }
             }
         }
 
@@ -281,18 +281,18 @@ namespace SelreLin.UI
 
                         this.blueMainScoreContents = _sc;
                     }
+                    if (this.blueScoreContents.Count() > 0)
+                    {
+                        // The earliest blue tech or spinning-kick marker is removed.
+                        StateExt.ScoreContent blueBody_b = this.blueScoreContents.Find(blue => blue.imagepath == "/Images/BlueTech.png" || blue.imagepath == "/Images/STECH1.png");
+                        this.blueScoreContents.Remove(blueBody_b);
+                    }
+
                     AddLogParameterToList("BLUE_BODY_S_TECH_POINT", 0, 0, 0, 0, 0, -Int32.Parse(rulesPoints.PARASpinningKickPoints), 0, "", false, 0);
                 }
                 addListCount++;
                 this.BlueScoreLabel.Text = $"{newGameConfig.BlueAthletes.AthletesScore}";
                 this.RedScoreLabel.Text = $"{newGameConfig.RedAthletes.AthletesScore}";
-
-                if (this.blueScoreContents.Count() > 0)
-                {
-                    // The earliest blue tech or spinning-kick marker is removed.
-                    StateExt.ScoreContent blueBody_b = this.blueScoreContents.Find(blue => blue.imagepath == "/Images/BlueTech.png" || blue.imagepath == "/Images/STECH1.png");
-                    this.blueScoreContents.Remove(blueBody_b);
-                }
             }
         }
 
@@ -377,6 +377,13 @@ namespace SelreLin.UI
                         this.redMainScoreContents = _sc;
                     }
 
+                    if (this.redScoreContents.Count() > 0)
+                    {
+                        // The earliest red tech or spinning-kick marker is removed.
+                        StateExt.ScoreContent blueBody_b = this.redScoreContents.Find(red => red.imagepath == "/Images/RedTech.png" || red.imagepath == "/Images/STECH1.png");
+                        this.redScoreContents.Remove(blueBody_b);
+                    }
+
                     // The red value goes in the eighth argument. A negative value records a
                     // removal.
                     AddLogParameterToList("RED_BODY_S_TECH_POINT", 0, 0, 0, 0, 0, 0, -Int32.Parse(rulesPoints.PARASpinningKickPoints), "", false, 0);
@@ -384,13 +391,6 @@ namespace SelreLin.UI
                 addListCount++;
                 this.BlueScoreLabel.Text = $"{newGameConfig.BlueAthletes.AthletesScore}";
                 this.RedScoreLabel.Text = $"{newGameConfig.RedAthletes.AthletesScore}";
-
-                if (this.redScoreContents.Count() > 0)
-                {
-                    // The earliest red tech or spinning-kick marker is removed.
-                    StateExt.ScoreContent blueBody_b = this.redScoreContents.Find(red => red.imagepath == "/Images/RedTech.png" || red.imagepath == "/Images/STECH1.png");
-                    this.redScoreContents.Remove(blueBody_b);
-                }
             }
         }
 

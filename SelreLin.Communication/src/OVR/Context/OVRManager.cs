@@ -124,6 +124,7 @@ namespace SelreLin.Communication.OVR.Context
                 {
                     //超时的时候 可能是服务器接受不到请求则请重新发送请求
                 }
+                Log.Error(MatchException.GetError(ex));
             }
             catch (Exception ex)
             {
@@ -166,7 +167,7 @@ namespace SelreLin.Communication.OVR.Context
                 }
                 if (newStream == null)
                 {
-                    return "";
+                    return "false";
                 }
                 newStream?.Write(bytes, 0, bytes.Length);
                 newStream?.Flush();
@@ -240,6 +241,7 @@ namespace SelreLin.Communication.OVR.Context
                 {
                     //超时的时候 可能是服务器接受不到请求则请重新发送请求
                 }
+                Log.Error(MatchException.GetError(ex));
             }
             catch (Exception ex)
             {
@@ -437,6 +439,7 @@ namespace SelreLin.Communication.OVR.Context
             {
                 newStream = null;
                 MessageBox.Show("服务器连接失败！");
+                return "false";
             }
             newStream.Write(bytes, 0, bytes.Length);
             newStream.Flush();
@@ -500,13 +503,15 @@ namespace SelreLin.Communication.OVR.Context
             {
                 File.Delete(tempFile);
             }
+            FileStream fs = null;
+            HttpWebResponse response = null;
             try
             {
-                FileStream fs = new FileStream(tempFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                fs = new FileStream(tempFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
                
                 HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
               
-                HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+                response = request.GetResponse() as HttpWebResponse;
               
                 var responsestream = response.GetResponseStream();
              
@@ -519,11 +524,19 @@ namespace SelreLin.Communication.OVR.Context
                 }
                 fs.Close();
                 responsestream.Close();
+                // A file from an earlier download is replaced.
+                if (File.Exists(path))
+                {
+                    File.Delete(path);
+                }
                 File.Move(tempFile, path);
                 return true;
             }
             catch (Exception ex)
             {
+                // A failed download releases the temp file, so the next one can delete it.
+                fs?.Close();
+                response?.Close();
                 Log.Error(MatchException.GetError(ex));
                 return false;
             }

@@ -3111,8 +3111,8 @@ namespace SelreLin.UI.ConfigWindow
         private void DeleteMatchLogButton_Click2(object sender, RoutedEventArgs e)
         {
             // Deletes every row currently listed, so an active search filter limits what is
-            // removed.
-            foreach (var s in AduDataGrids.ItemsSource)
+            // removed. An empty archive leaves no list to walk.
+            foreach (var s in AduDataGrids.ItemsSource ?? new List<LogMatch>())
             {
                 var log = s as LogMatch;
                 int pid = log.pid;

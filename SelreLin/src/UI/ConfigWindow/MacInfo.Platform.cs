@@ -94,6 +94,9 @@ namespace SelreLin.UI.ConfigWindow
             _configManager = new ConfigManager();
             MACDATA = new DataSet();
             _action = action;
+            // InitializeComponent builds the controls in code, so the closed handler that hands
+            // the settings back is attached here ("base": the Closed() method hides the event).
+            base.Closed += DMSkinWindow_Closed;
             // BindCombobox may change the selected index again, which raises SelectionChanged a
             // second time if the stored place name maps to an index other than 0.
             BindCombobox();
@@ -104,7 +107,7 @@ namespace SelreLin.UI.ConfigWindow
             GetMac();//查询当前赛位的设备数据
             string CHildGearName = _configManager._Appsetings.Get("CHildGearName");
             // Fills Pscmd0025model. InitEvent, and GetMac(int) when the 0029 list has entries,
-            // both read element [0] of this list, so this call must stay ahead of them.
+            // both read the first element of this list, so this call must stay ahead of them.
             Get_EquipmenDataSync();
             InitEvent();
             this.Focus();
@@ -122,7 +125,7 @@ namespace SelreLin.UI.ConfigWindow
             // place is selected.
             var cmd0025Rsp = CallPlatformClient.CallPlatform(new SerializableCid(0, 25), new cmd0025() { PlaceId = _configManager._Appsetings.Get("PlaceId").ToInt() });
             // A direct cast throws InvalidCastException if Datas holds any other type. A null
-            // Datas passes through as null, and later code that indexes [0] then fails.
+            // Datas passes through as null, which InitEvent and GetMac(int) take as no record.
             Pscmd0025model = (List<cmd0025>)cmd0025Rsp.Datas; //获取
 
         }
@@ -1789,9 +1792,9 @@ namespace SelreLin.UI.ConfigWindow
                     {
                         PsProtector Prot = new PsProtector();
 
-                        // Reads Pscmd0025model[0], so that list must hold at least one element
-                        // whenever the 0029 list is not empty.
-                        if (cmd.Mac != Pscmd0025model[0].HardMacAddr)
+                        // Reads the first current-hardware record; with none, every device
+                        // takes the first branch.
+                        if (cmd.Mac != Pscmd0025model?.FirstOrDefault()?.HardMacAddr)
                         {
                             Prot.Device =cmd.Mac;
 
@@ -1801,7 +1804,7 @@ namespace SelreLin.UI.ConfigWindow
                             // appends the addresses again, duplicates included.
                             arrayList1.Add(cmd.Mac);
                         }
-                        else if (cmd.Mac == Pscmd0025model[0].HardMacAddr)
+                        else if (cmd.Mac == Pscmd0025model?.FirstOrDefault()?.HardMacAddr)
                         {
                             Prot.Device = cmd.Mac;
 
@@ -2907,7 +2910,12 @@ namespace SelreLin.UI.ConfigWindow
         /// </summary>
         private void InitEvent()
         {
-
+            // With no current-hardware record no area can match, so all four stay grey.
+            if (Pscmd0025model == null || Pscmd0025model.Count == 0)
+            {
+                HeadblueCanvas.Background = BodybleCanvas.Background = HeadblueCanvas1.Background = BodybleCanvas1.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#656565"));
+                return;
+            }
             // A slot is highlighted (#17B6FF) only when three things hold: the current hardware
             // address equals the configured text, the address is not blank, and OutSet is 0. Every
             // other case gets grey (#656565).
